@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class menu_pause_replay_sc : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	    
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    
+	}
+
+	/// <summary>
+	/// Sets state 4 with re_b and m4a reset to restart play; settings are saved only if the pause
+	/// settings panel was open.
+	/// </summary>
+	void OnClick()
+	{
+		Ana.as_click1.Play ();
+		Ana.m = 4;
+		Ana.re_b = true;
+		Ana.m4a = 0;
+
+		if (Ana.pause_set_b) {
+			
+			Ana.pause_set_b = false;
+			
+			Ana.SaveSet ();
+			
+		}
+
+		
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class menu_playbuton_sc : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	    
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    
+	}
+
+	/// <summary>
+	/// Same restart sequence as replay: state 4, re_b set, m4a reset.
+	/// </summary>
+	void OnClick()
+	{
+		Ana.as_click1.Play();
+		Ana.m = 4;
+		Ana.re_b = true;
+		Ana.m4a = 0;
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class mn_aferin_replay : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		Ana.aferin_replaybt = gameObject;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    
+	}
+
+	/// <summary>
+	/// Same restart sequence as the play button; Start publishes this button to Ana.
+	/// </summary>
+	void OnClick()
+	{
+		Ana.as_click1.Play();
+		Ana.m = 4;
+		Ana.re_b = true;
+		Ana.m4a = 0;
+	}
+}

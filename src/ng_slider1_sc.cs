@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class ng_slider1_sc : MonoBehaviour
+{
+
+		private UISlider slider1;
+
+		// Use this for initialization
+		void Start ()
+		{
+				slider1 = gameObject.GetComponent<UISlider> ();
+
+				slider1.onDragFinished += OnCh;
+		}
+		
+		// Update is called once per frame
+		void Update ()
+		{
+		
+		}
+
+
+
+
+		/// <summary>
+		/// Only logs the slider value when a drag ends.
+		/// </summary>
+		void OnCh ()
+		{
+				Debug.Log (slider1.value.ToString ());
+		}
+}

@@ -1,0 +1,1189 @@
+using UnityEngine;
+
+public class spider2_sc : MonoBehaviour {
+	public Rigidbody rb;
+	public Texture[] tx;
+	
+	private Collider cldr; 
+	private const float LIM_SU = 20f;
+	private const float LIM_SU_RED = 15f;
+	private const float LIM_SINIR = 9f;
+	private const float AGAC_MESAFE = 5f;
+	
+	private int mode_yilana;
+	
+	//posla alakali
+	private Vector3 pos;
+	
+	//donmayla alakali
+	private bool don_b;
+	
+	//adim ve adim devri
+	int mode;
+	
+	bool carpma;
+	
+	//bekleme aciklari
+	bool rot_sureci_b;
+	bool rot_emir_b;
+	float rot_nihai_y;
+	float rot_hedef_t;
+	float rot_dy;
+	float rot_top_y;
+	
+	//hareket emirleri
+	int mov_mode;
+	
+	//bekleme
+	float idle_o; float idle_min_t; float idle_max_t; float idle_t; float idle_c;
+	
+	//hareket hizi
+	float hiz; float hiz_c; float hiz_t; float hiz_min; float hiz_max; float hiz_min_t; float hiz_max_t,hiz_sinirli;
+	
+	//rotasyon
+	float rot_t; float rot_c; float rot_min_t; float rot_max_t; float rot_denge_o; float roty_sertlik; float roty_genis_min; float roty_genis_max;
+	
+	Renderer rende;
+	public bool expimp;
+	
+	//BYPASS
+	float bk_c; float bk_t; bool bk; float c_don;
+	
+	//YAVASLAMA
+	bool yavaslatma_b; float yavaslatma_c;
+	bool carpzip;
+	
+	public bool sleep;
+	
+	AudioSource as_1;
+	AudioSource as_2;
+	float c_au; float t_au;
+	string an0,an1,an2,an3,an4,an5,an6,an7,an8,an9;
+	
+	bool saldiri_b;
+	bool hit_b;
+	float saldiri_c,saldiri_t,hit_c;
+	int saldiri_anim;
+	
+	UISprite eng_sp,ces_sp,kiz_sp;
+	float eng,anger,courage;
+	
+	void Start () {
+		expimp=true;
+		
+		rende=(Renderer)this.gameObject.GetComponentInChildren(typeof(Renderer));
+		rb = (Rigidbody)this.gameObject.GetComponent("Rigidbody");
+		rb.mass=100f;
+		cldr=(Collider)this.gameObject.GetComponentInChildren(typeof(Collider));
+		
+		pos=this.transform.position;
+	
+		AudioSource[] gg;
+		gg=this.gameObject.GetComponents<AudioSource>();
+		// Needs at least two AudioSources. The first plays in range 2, the second in the nearest
+		// range.
+		as_1=gg[0];
+		as_2=gg[1];
+		
+		an0="idle";
+		an1="idle";
+		
+		an2="walk";
+		an3="walk";
+		
+		an4="death";
+		an5="death";
+		
+		an6="attack";
+		an7="attack";
+		an8="attack";
+		
+		an9="idle";
+		
+		animation[an0].speed=1f;
+		animation[an1].speed=1f;
+		
+		animation[an2].speed=1f;
+		animation[an3].speed=1f;
+		
+		animation[an4].speed=1f;
+		animation[an5].speed=1f;
+		
+		animation[an6].speed=1f;
+		animation[an7].speed=1f;
+		animation[an8].speed=1f;
+		
+		animation[an9].speed=1f;
+		
+		// Walking runs at double speed for the fast gait. mov_mode 0 uses an3 and the slowed gait
+		// uses an2.
+		animation[an3].speed=animation[an2].speed*2f;
+	}
+	void Update () {
+		
+		if(Ana.game_b==false){return;}
+		if(expimp==false){return;}
+		
+		//engbar
+		EngBar();
+		
+		//Donme olayi
+		if(don_b==true){if(rende.isVisible){DonCoz();}return;}
+		
+		// While visible, c_don keeps its value. Once off-screen in range 0 or 3, it is forced
+		// above the threshold so the spider freezes at once, provided donma_t is below 10. In
+		// ranges 1 and 2 it freezes only after donma_t seconds.
+		if(rende.isVisible==false){
+			if (mode_yilana==0||mode_yilana==3) {
+				c_don=10f;
+			}
+			c_don+=Time.deltaTime;
+		
+			if(c_don>Ana.donma_t){
+				c_don=0f;
+				Don();
+				return;
+			}
+		}
+		
+		pos=this.transform.position;
+		
+		if(mode==0){}else{
+			
+			//YILANA MESAFE
+			Yilana();
+			
+			//IDLE
+			IdleCtrl();
+		
+			//(1)BYPASS KONTROL
+			if(mode==2){RotKontrol();Rot();}
+			
+			//(2)MOV CTRL REP
+			if(mode==2){MovCtrl();Mov();
+				if(carpzip){
+					// After bumping small obstacles the spider hops up and back. rot_t is pushed
+					// just beyond rot_c so a new random turn comes soon.
+					rigidbody.AddForce(Vector3.up*80f+this.transform.TransformDirection(Vector3.back*10f));
+					this.transform.position+=this.transform.TransformDirection (Vector3.back*0.5f);
+					this.transform.position+=this.transform.TransformDirection (Vector3.up*0.5f);
+					carpzip=false;
+					rot_t=rot_c+0.3f;
+				}
+				
+			}
+		}
+		
+		//anim
+		Anim();
+		
+		//YEREL KONTROL ////KENAR KONTROL	
+		Duzeltme();
+		
+		//ses
+		Au();
+	}
+	//==
+	
+	void Yilana(){
+		
+		Vector3 vvv=this.transform.position;
+		vvv=vvv+this.transform.TransformDirection (Vector3.forward*0.1f);
+		
+		//YILANA MESAFE
+		float x_y=Vector3.Distance(vvv,Ana.yilannokta.transform.position);
+		
+		// The first spider within 4 units claims the shared attacker slot, but only while no
+		// attack is running.
+		if(x_y<4f && Ana.saldiri_var_b==false && saldiri_b==false){
+			Ana.saldiran_go=this.gameObject;
+			Ana.zebra_var=true;
+		}
+		
+		// Range 1 is nearest, then 2, 0 is the middle band and 3 is far. Being near resets bk_t so
+		// the current bypass can end quickly.
+		if(x_y<Ana.yakin_mesa){mode_yilana=1;bk_t=0f;
+		}else{if(x_y<Ana.kova_mesa){mode_yilana=2;
+			}else{if(x_y>Ana.uzak_mesa){mode_yilana=3;
+				}else{mode_yilana=0;}}}
+		
+	}
+	
+	void Au(){
+		if(mode == 0){
+			if(as_1.isPlaying){as_1.Stop();}
+			if(as_2.isPlaying){as_2.Stop();}
+			return;
+		}
+		
+		as_1.volume=0.9f*Ana.set_sound;
+		as_2.volume=0.9f*Ana.set_sound;
+		
+		c_au+=Time.deltaTime;
+		if(c_au>t_au){
+			
+			c_au=0f;
+			
+			int mode_ses=0;
+			
+			if(mode_yilana==0){mode_ses=0;}else{
+				if(mode_yilana==1){mode_ses=2;}else{
+					if(mode_yilana==2){mode_ses=1;}else{
+						if(mode_yilana==3){mode_ses=0;}
+					}
+				}
+			}
+			
+			if(mode_ses==0){
+				if(as_1.isPlaying){as_1.Stop();}
+				if(as_2.isPlaying){as_2.Stop();}
+				t_au=Random.Range(0.5f,1f);
+			}else{if(mode_ses==1){
+					t_au=Random.Range(0.5f,1.5f);
+					if(as_2.isPlaying){as_2.Stop();}
+					if(!as_1.isPlaying){as_1.Play();}
+				}else{
+					if(mode_ses==2){
+						t_au=Random.Range(0.3f,0.9f);
+						if(as_1.isPlaying){as_1.Stop();}
+						if(!as_2.isPlaying){as_2.Play();}
+					}}}
+		}
+	}
+	
+	//==
+	void RotKontrol(){
+		//BYPASS
+		if(bk==true){
+			
+			bk_c+=Time.deltaTime;
+			if(bk_c>bk_t){
+				bk_c=0f;
+				bk=false;
+			}
+			
+		}else{
+			bool aaaa=false;
+			
+			bool dikkat=aaaa;
+			bool bak=aaaa;
+			bool bak_sadece_limit=aaaa;
+			
+			//YEREL LIM CODE
+			if(Mathf.Abs(this.transform.position.x)>Ana.TH){
+				bak_sadece_limit=true;
+			}
+			if(Mathf.Abs(this.transform.position.z)>Ana.TH){
+				bak_sadece_limit=true;
+			}
+			
+			if(bak_sadece_limit==false){
+				
+				Vector3 vvv;
+				float hudod;
+				
+				vvv=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU);
+				hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+					
+				if(hudod<Ana.su_y){dikkat=true;}
+				
+				if(mode_yilana==1||mode_yilana==2){bak=true;}
+				
+				//saldiri
+				if(saldiri_b){
+					bak=false;
+					carpma=false;
+				}
+					
+				if(dikkat==true){//SU KENARI
+					
+					rot_t*=5.0f;
+					
+					int deneme=0;
+					float unva=(float)Random.Range((int)10,(int)320);
+					
+					// dfac is the live transform, not a copy. These trial rotations really turn
+					// the spider, and the ordered turn is then measured from this new heading.
+					Transform dfac=this.transform;
+					dfac.Rotate(0f,unva,0f);
+					
+					vvv=pos+dfac.TransformDirection (Vector3.forward*LIM_SU);
+					hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+					
+					// Tries at most 11 steps of 30 degrees, about one full circle, to find a
+					// heading whose point 20 units ahead is above water. If none is found, the
+					// last heading is used anyway.
+					while(hudod<Ana.su_y+0.1f && deneme<11){
+						dfac.Rotate(0f,30f,0f);deneme++;
+						vvv=pos+dfac.TransformDirection (Vector3.forward*LIM_SU);
+						hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+					}
+					
+					RotEmirVerEuler(dfac.rotation.eulerAngles.y,0.3f);
+					bk=true;bk_c=0f;bk_t=2f;
+					
+				}else{
+					
+					bool yrt=true;
+					
+					if((bak==false)&&(carpma==true)){carpma=false;
+						float asdf=Random.Range(150f,210f);
+						RotEmirVerSagaSola(asdf,0.3f);
+						bk=true;bk_c=0f;bk_t=0.4f;
+						
+					}else{//buyuk donus
+					
+						if(bak==true && carpma==true){carpma=false;
+							
+							// The chosen heading has to lie within 75 degrees of the snake head's
+							// facing and between 100 and 260 degrees from the spider's own facing.
+							// If the two ranges do not overlap, only the second one is used.
+							float xvxv=Ana.aaaaBas.transform.rotation.eulerAngles.y;;
+							float iepvs,iepv,epbvs,epbv;
+							
+							//birinci aci
+							float uyvs=Ana.Aci180(xvxv+75f);
+							float uyv=Ana.Aci180(xvxv-75f);
+							if(uyv<uyvs){
+								iepvs=uyv;
+								iepv=uyvs;
+							}else{
+								iepvs=uyvs;
+								iepv=uyv;
+							}
+							
+							//ikinci aci
+							xvxv=this.transform.rotation.eulerAngles.y;
+							uyvs=Ana.Aci180(xvxv+260f);
+							uyv=Ana.Aci180(xvxv+100f);
+							if(uyv<uyvs){
+								epbvs=uyv;
+								epbv=uyvs;
+							}else{
+								epbvs=uyvs;
+								epbv=uyv;
+							}
+							
+							//kesisim kontrol
+							float hepvs,hepv;
+							if(iepvs<epbvs){
+								hepvs=epbvs;
+							}else{
+								hepvs=iepvs;
+							}
+							
+							if(iepv<epbv){
+								hepv=iepv;
+							}else{
+								hepv=epbv;
+							}
+							
+							// Aci180 keeps the ranges within -180 to 180, but a range that crosses
+							// the wrap point comes out reversed. Random.Range still returns a
+							// value between the two ends.
+							if(hepvs<hepv){
+								xvxv=Random.Range(hepvs, hepv);
+							}else{
+								xvxv=Random.Range(epbvs, epbv);
+							}
+												
+							//buyuk donus
+							RotEmirVerEuler(xvxv,0.3f);
+							bk=true;bk_c=0f;bk_t=1f;
+						}else{////////////////////////////////////////vurusuyorsa
+							
+							Saldiri();
+							
+							if(saldiri_b){//saldiri yonu
+								
+								if(mode_yilana==1){
+									float aci_bu=Ana.Aci180(this.transform.rotation.eulerAngles.y);
+									float aci_bas=Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y);
+									float aci_fark=Ana.Aci180(aci_bu-aci_bas);
+									// A spider facing roughly the same way as the snake head turns
+									// 120 to 155 degrees away toward the same side before it is
+									// allowed to aim at the snake.
+									if(Mathf.Abs(aci_fark)<90f){
+										aci_fark=Mathf.Sign(aci_fark)*Random.Range(120f,155f);
+										RotEmirVerSagaSola(aci_fark,0.4f);
+										bk=true;bk_c=0f;bk_t=0.45f;
+										return;
+									}
+								}
+								
+								Quaternion bakis=Quaternion.LookRotation(Ana.yilannokta.transform.position-this.transform.position);
+								RotEmirVerQuad(bakis,0.4f);
+								bk=true;bk_c=0f;bk_t=0.45f;
+								return;
+							}
+							
+							if(bak){
+								vvv=this.transform.position;
+								vvv=vvv+this.transform.TransformDirection (Vector3.forward*0.2f);
+								// Checks whether a small step forward would bring the spider
+								// closer to the snake head. Only in that case is it steered along
+								// the snake's heading.
+								if((Vector3.Distance(vvv,Ana.aaaaBas.transform.position)-Vector3.Distance(pos,Ana.aaaaBas.transform.position))<0f){
+									float xvxv=Ana.aaaaBas.transform.rotation.eulerAngles.y;
+									float yvyv=(float)Random.Range(-75,75);
+									xvxv+=yvyv;
+									RotEmirVerEuler(xvxv,0.3f);
+									bk=true;bk_c=0f;bk_t=0.2f;
+									yrt=false;}
+							}else{
+								//onu engel
+								Vector3 ray_bas=this.transform.position;
+								Vector3 ray_yon=this.transform.TransformDirection (Vector3.forward*1f);
+								Debug.DrawRay(ray_bas,ray_yon);
+								RaycastHit hit;
+								if(Physics.Raycast(new Ray(ray_bas,ray_yon),out hit,5f)){
+									// The padding keeps Substring(0,4) in range for collider names
+									// shorter than four characters.
+									string engel=hit.collider.name+"12345";
+									if(engel.Substring(0,4)!="agac"){
+										Debug.Log("dondondon");
+										Debug.Log("donus4");
+										float asdf=Random.Range(10f,30f);
+										RotEmirVerSagaSola(asdf,0.1f);
+										bk=true;bk_c=0f;bk_t=0.12f;
+										yrt=false;
+									}
+								}
+							}
+							
+							//minik donus
+							if(yrt){RotSerbest();}
+						}
+					}
+				}
+					
+			}else{//COK YEREL KENAR
+				
+				rot_t=3f;
+				
+				int deneme=0;
+				float unva=(float)Random.Range((int)10,(int)320);
+				
+				Transform dfac=this.transform;
+				dfac.Rotate(0f,unva,0f);
+				
+				Vector3 vvv=pos+dfac.TransformDirection (Vector3.forward*9.0f);
+				
+				// The same search as the water case, but it checks a point 9 units ahead against
+				// the square map bound TH.
+				while((Mathf.Abs(vvv.z)>Ana.TH||Mathf.Abs(vvv.x)>Ana.TH) && deneme<11){
+					dfac.Rotate(0f,30f,0f);deneme++;
+					vvv=pos+dfac.TransformDirection (Vector3.forward*9.0f);
+				}
+				
+				RotEmirVerEuler(dfac.rotation.eulerAngles.y,0.3f);
+				bk=true;bk_c=0f;bk_t=2f;
+			}
+		}
+	}
+	
+	void RotSerbest(){
+	
+		rot_c+=Time.deltaTime;
+		if(rot_c>rot_t){rot_c=0f;
+			rot_t=(float)Random.Range(rot_min_t,rot_max_t);
+			float f_asd;
+			
+			float vvv=roty_sertlik*10f;
+			float c_asd;
+			c_asd=(float)Random.Range(roty_genis_min,roty_genis_max);
+			if(Ana.Sans(rot_denge_o)){c_asd*=-1f;}
+			
+			f_asd=c_asd;
+			
+			RotEmirVerSagaSola(f_asd,vvv);
+		}
+	}
+	
+	//dondurme
+	void RotEmirVerSagaSola(float y, float t){
+		
+		rot_sureci_b=false;
+		rot_nihai_y=Ana.Aci180(y);
+		rot_hedef_t=t;
+		rot_emir_b=true;
+	}
+	
+	void RotEmirVerQuad(Quaternion q, float t){
+		
+		rot_sureci_b=false;
+		// Quad and Euler store a relative turn of -180 to 180 from the current heading, so Rot
+		// always takes the short way round. SagaSola takes an already relative angle.
+		rot_nihai_y=Ana.Aci180(q.eulerAngles.y-transform.rotation.eulerAngles.y);
+		rot_hedef_t=t;
+		rot_emir_b=true;
+	}
+	
+	void RotEmirVerEuler(float y, float t){
+		rot_sureci_b=false;
+		rot_nihai_y=Ana.Aci180(y-transform.rotation.eulerAngles.y);
+		rot_hedef_t=t;
+		rot_emir_b=true;
+	}
+	
+	void Rot(){
+		
+		if(rot_sureci_b==false){
+			if(rot_emir_b){
+				rot_emir_b=false;
+				rot_sureci_b=true;
+				
+				rot_top_y=0f;
+			}
+		}
+		
+		if(rot_sureci_b){
+			
+			// The turn is spread over rot_hedef_t seconds. A 90 degree order with t=0.3 turns
+			// about 300 degrees per second.
+			rot_dy = Time.deltaTime*rot_nihai_y/rot_hedef_t;
+			
+			//nihaidan cikinca dur (toplam uzerinden)
+			float xvas=Mathf.Abs(rot_nihai_y)-Mathf.Abs(rot_top_y);
+			if(xvas<Mathf.Abs(rot_dy)){rot_dy=Mathf.Sign(rot_dy)*xvas;rot_sureci_b=false;}
+			
+			float y_rs=this.transform.rotation.eulerAngles.y;
+			this.transform.rotation = Quaternion.Euler(0,y_rs+rot_dy,0);
+			rot_top_y+=rot_dy;
+			
+		}
+	}
+	
+	//hiz kontrol
+	void IdleCtrl(){//1 idle normal
+		
+		if(mode==1){
+			
+			if(mode_yilana==1||mode_yilana==2){
+				mode=2;
+			}else{
+				
+				idle_c+=Time.deltaTime;
+				if(idle_c>idle_t){
+					
+					float okapi;
+					// Far spiders idle far more often: there is a 0.95 chance to keep idling,
+					// instead of idle_o.
+					okapi=idle_o;if(mode_yilana==3){okapi=0.95f;}
+					
+					idle_c=0f;
+					idle_t=(float)Random.Range(idle_min_t,idle_max_t);
+					if(!Ana.Sans(okapi)){
+						mode=2;
+					}
+				}else{return;}
+			}
+		}
+			
+		// hiz_c keeps counting even when a speed roll is skipped. While the snake is near, the
+		// roll returns before it can switch the spider to idle, so a near spider never stops to
+		// idle.
+		hiz_c+=Time.deltaTime;
+		if(hiz_c>hiz_t){
+			hiz_c=0f;
+			hiz_t=(float)Random.Range(hiz_min_t,hiz_max_t);
+			
+			float ss=idle_o;if(mode_yilana==3){ss=0.95f;
+			}else{if(mode_yilana==1||mode_yilana==2){return;}}
+			
+			if(Ana.Sans(ss)){
+				
+				mode=1;
+			}else{
+				hiz=(float)Random.Range(hiz_min,hiz_max);	
+			}
+		}
+	}
+	
+	void MovCtrl(){//1-yavas 2-dur 3-saldiri
+		
+		//SU KONTROL
+		mov_mode=0;
+		Vector3 vvv;
+		vvv=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU_RED);
+		
+		//LIM KONTROL
+		if(Mathf.Abs(vvv.x)>Ana.THLIM||Mathf.Abs(vvv.z)>Ana.THLIM){mov_mode=2;bk_t=0.1f;return;}
+		vvv=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU_RED);
+		float hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+		
+		if(hudod<Ana.su_y){mov_mode=2;bk_t=0.1f;return;}
+		
+		//SALDIRI LOGIK
+		if(mode_yilana==1&&saldiri_b){mov_mode=3; return;}
+
+		//diger saldiri
+		if(Ana.saldiri_var_b){return;}
+		
+		//DIREKT YILANA SALDIRMA LOGIGI ICIN VS..
+		if(mode_yilana==1 || mode_yilana==1){
+			Vector3 vvv1,vvv2;
+			float vv1,vv2;
+			vvv1=Ana.aaaaBas.transform.position;
+			vvv2=pos+this.transform.TransformDirection (Vector3.forward*0.1f);
+			vv1=Vector3.Distance(vvv1,pos);
+			vv2=Vector3.Distance(vvv1,vvv2);
+			if(vv2<vv1){mov_mode=2;return;}
+		}
+		
+		//YAVASLAMA KONTROL
+		if(yavaslatma_b){
+			mov_mode=1;
+			yavaslatma_c+=Time.deltaTime;
+			if(yavaslatma_c>0.5f){yavaslatma_b=false;
+			}
+		}
+	}
+	
+	void Mov(){
+		switch(mov_mode){
+		case 0:this.transform.position+=this.transform.TransformDirection(Vector3.forward*hiz*Time.deltaTime);break;
+		case 1:this.transform.position+=this.transform.TransformDirection(Vector3.forward*hiz_sinirli*Time.deltaTime);break;
+		case 2:break;
+		case 3:break;
+		}
+	}
+	
+	//==
+	void Don(){	
+		// Freezing makes the collider a trigger and turns gravity off, so the sleeping body
+		// neither falls nor blocks anything while off-screen.
+		gameObject.rigidbody.useGravity=false;
+		cldr.isTrigger=true;
+		
+		rigidbody.velocity=new Vector3(0f,0f,0f);
+		rigidbody.angularVelocity=new Vector3(0f,0f,0f);
+		rigidbody.Sleep();
+		
+		don_b=true;
+	}
+	void DonCoz(){
+		cldr.isTrigger=false;
+		gameObject.rigidbody.useGravity=true;
+		don_b=false;
+	}
+	
+	//==
+	void Saldiri(){
+		
+		if(MesafeLim()){
+			
+			saldiri_c+=Time.deltaTime;
+			
+			if(Ana.saldiri_var_b){
+				return;
+			}
+			
+			// Every 2 to 4 seconds, courage is the chance of starting an attack and 1-courage is
+			// the chance of giving up. Both rolls are skipped while another attack is running.
+			if(saldiri_c>saldiri_t){
+				saldiri_c=0f;
+				saldiri_t=(float)Random.Range(2,5);				
+				
+				if(saldiri_b){
+					float adim=(1f-courage);
+					if(Ana.Sans(adim)){
+						saldiri_b=false;
+					}
+				}else{
+					if(Ana.Sans(courage)){
+						saldiri_b=true;
+					}
+				}
+			}
+		}else{
+			saldiri_b=false;
+			saldiri_c=0f;
+			saldiri_t=1f;
+		}
+	}
+	
+	bool MesafeLim(){
+		float hudod=Vector3.Distance(this.transform.position,Ana.aaaaBas.transform.position);
+		// Attacking is allowed only within 5 units less than the far threshold.
+		float adasd=Ana.uzak_mesa-5f;
+		if(hudod<adasd){return true;}
+		return false;
+	}
+	float MesafeKac(){
+		return Vector3.Distance(this.transform.position,Ana.aaaaBas.transform.position);
+	}
+	//==
+	
+	void EngBar(){
+		//FAR!
+		if (!rende.isVisible) {
+			if(eng_sp!=null){NGUITools.SetActive(eng_sp.gameObject,false);}
+			return;
+		}
+		
+		//FAROK!
+		if(eng_sp!=null){NGUITools.SetActive(eng_sp.gameObject,true);}
+		
+		// The tiny random offset makes the slider value change every frame.
+		ces_sp.GetComponent<UISlider>().value=courage+Random.Range(0.0001f,0.001f);
+		kiz_sp.GetComponent<UISlider>().value=2.6f-anger+Random.Range(0.0001f,0.001f);
+		
+		
+		Vector3 vvv;
+		vvv=this.transform.position+this.transform.TransformDirection (Vector3.up*2f);
+		vvv=Ana.play_cam.WorldToViewportPoint(vvv);
+		
+		float widht;
+		float height=Screen.height;
+		widht=Screen.width;
+		
+		// Fits a 1280x720 reference frame to the screen aspect ratio. A wider screen keeps a
+		// height of 720, a taller one keeps a width of 1280, so the bar stays over the head.
+		float oran=height/widht;
+		float minnet=0.5625f;
+		float oranfixx=minnet/oran;
+		
+		if(oran<=minnet){
+			widht=1280f*oranfixx;
+			height=720f;
+		}else{
+			height=720f*(1f/oranfixx);widht=1280f;
+		}
+		
+		
+		vvv.x*=widht;
+		vvv.x-=widht/2f;
+		
+		vvv.y*=height;
+		vvv.y-=height/2f;
+		
+		eng_sp.transform.localPosition=vvv;
+	}
+	
+	void Anim(){
+		
+		if(hit_b){
+			hit_c+=Time.deltaTime;
+			if(hit_c>0.5f){hit_b=false;
+			}else{
+				
+				if(!animation.IsPlaying(an9)){
+					animation.CrossFade(an9,0.03f);
+				}
+				return;
+			}
+		}
+		
+		//DEATH
+		if(mode==0){
+		
+			if(!animation.IsPlaying(an4)){
+				animation.CrossFade(an4,0.03f);
+			}else if(animation[an4].normalizedTime > 0.85f){Ana.PuanAdd(100u);Exp();}
+			
+		}else{
+			//WALK RUN
+			if(mode==2){
+				
+				if(mov_mode==0){
+					
+					if(!animation.IsPlaying(an3)){
+						animation.CrossFade(an3,0.05f);
+					}
+					
+				}else if(mov_mode==1){
+					
+					if(!animation.IsPlaying(an2)){
+						animation.CrossFade(an2,0.05f);
+					}
+					
+				}else if(mov_mode==2){
+					
+					if(!animation.IsPlaying(an1)){
+						animation.CrossFade(an1,0.1f);
+					}
+					
+				}else{
+					
+					if(mov_mode==3){
+					
+					//SALDIRI
+					switch(saldiri_anim){
+						
+					case 0:
+						
+						if(!animation.IsPlaying(an6)){
+							
+							// Only one attacker at a time can start a strike. The shared flags
+							// hand the snake a 500 unit push forward, left or right, with anger as
+							// its duration.
+							if(Ana.saldiri_var_b==false){
+								
+								Ana.saldiran_go=this.gameObject;
+								
+								Ana.saldiri_var_b=true;
+								Ana.darbe_direk_b=true;
+								Ana.darbe_c=0f;
+								Ana.darbe_t=anger;
+								Ana.darbe_kuvvet=Vector3.up*0f+this.transform.TransformDirection(Vector3.forward*500f);
+								
+								animation.CrossFade(an6,0.1f);
+							}
+							
+						}else if(animation[an6].normalizedTime>0.85f){
+							
+							// Random.RandomRange(0,3) returns 0, 1 or 2, which covers all three
+							// attack variants.
+							saldiri_anim=Random.RandomRange(0,3);
+							Debug.Log(saldiri_anim.ToString());
+						}
+						break;
+						
+						//+
+					case 1:
+						
+						if(!animation.IsPlaying(an7)){
+							if(Ana.saldiri_var_b==false){
+								
+								
+								Ana.saldiran_go=this.gameObject;
+								
+								Ana.saldiri_var_b=true;
+								Ana.darbe_direk_b=true;
+								Ana.darbe_c=0f;
+								Ana.darbe_t=anger;
+								Ana.darbe_kuvvet=Vector3.up*0f+this.transform.TransformDirection(Vector3.left*500f);
+								
+								animation.CrossFade(an7,0.1f);
+							}
+							
+						}else if(animation[an7].normalizedTime>0.85f){
+							
+							saldiri_anim=Random.RandomRange(0,3);
+							Debug.Log(saldiri_anim.ToString());
+						}
+						break;
+						
+					//+
+					case 2:
+						
+						if(!animation.IsPlaying(an8)){
+							if(Ana.saldiri_var_b==false){
+								
+								
+								Ana.saldiran_go=this.gameObject;
+								
+								Ana.saldiri_var_b=true;
+								Ana.darbe_direk_b=true;
+								Ana.darbe_c=0f;
+								Ana.darbe_t=anger;
+								Ana.darbe_kuvvet=Vector3.up*0f+this.transform.TransformDirection(Vector3.right*500f);
+								animation.CrossFade(an8,0.1f);
+							}
+							
+						}else if(animation[an8].normalizedTime>0.85f){
+							
+							saldiri_anim=Random.RandomRange(0,3);
+							Debug.Log(saldiri_anim.ToString());
+						}
+						break;
+					}}
+				}
+				
+				
+			}else{
+				
+				//IDLE
+				if(mode==1){
+					
+					if(Ana.Sans(0.3f)){
+						if(!animation.IsPlaying(an0)&&!animation.IsPlaying(an1)){
+							animation.CrossFade(an1,0.2f);
+						}
+					}else{
+						if(!animation.IsPlaying(an1)&&!animation.IsPlaying(an0)){
+							animation.CrossFade(an0,0.2f);
+						}
+					}
+					
+				}}}
+	}
+	//========
+	
+	void Duzeltme(){
+		
+		float cc2,dd2;
+		cc2=3f;
+		dd2=60f;
+		
+		float we1,we2;
+		
+		we1=this.transform.rotation.eulerAngles.x;
+		we2=this.transform.rotation.eulerAngles.z;
+		
+		if(we1>180){we1-=360;}
+		if(we2>180){we2-=360;}
+		
+		
+		//strgirme
+		float cc,dd;
+		cc=cc2;
+		dd=dd2;
+		
+		//sonvar
+		float kasd=0.5f;
+		
+		//LOOP
+		if(we2>cc){this.transform.Rotate(0,0,-cc);}
+		if(we2<-cc){this.transform.Rotate(0,0,-(-cc));}
+		if(we1>cc){this.transform.Rotate(-kasd,0,0);}
+		if(we1<-cc){this.transform.Rotate(-(-kasd),0,0);}
+		
+		
+		if(we2>dd){this.transform.Rotate(0,0,-dd);}
+		if(we2<-dd){this.transform.Rotate(0,0,-(-dd));}
+		if(we1>dd){this.transform.Rotate(-dd,0,0);}
+		if(we1<-dd){this.transform.Rotate(-(-dd),0,0);}
+		
+		if(mode==0){rigidbody.velocity=new Vector3(0f,rigidbody.velocity.y*0.98f,0f);}
+		
+		rigidbody.angularVelocity = rigidbody.angularVelocity*0.9f;
+		
+		// Upward velocity is strongly damped so bumps do not launch the spider. When it is more
+		// than 0.3 above the ground, vertical speed is boosted so it falls back quickly.
+		if(rigidbody.velocity.y>0f){
+			rigidbody.velocity=new Vector3(rigidbody.velocity.x*0.98f,rigidbody.velocity.y*0.3f,rigidbody.velocity.z*0.98f);
+		}else{
+			rigidbody.velocity=new Vector3(rigidbody.velocity.x*0.98f,rigidbody.velocity.y*0.998f,rigidbody.velocity.z*0.98f);
+		}
+		
+		if(this.transform.position.y-Ana.TerH(this.transform.position.x,this.transform.position.z)>0.3f){
+			rigidbody.velocity=new Vector3(rigidbody.velocity.x*1.0f,rigidbody.velocity.y*1.5f,rigidbody.velocity.z*1.0f);
+		}
+	}
+	
+	void OnCollisionEnter(Collision co){
+		
+		if(co.collider.name[0]=='T'){return;}
+		
+		string oone=co.collider.name+"12345";oone=oone.Substring(0,4);
+		if(oone=="kaya"){carpma=true;}else{
+			if(oone=="agac"){carpma=true;}else{
+				if(oone=="odun"||oone=="muce"||oone=="mant"){
+					if(Ana.Sans(0.6f)){carpzip=true;yavaslatma_b=true;}else{carpma=true;}
+				}}}
+				
+		if(carpma==true){yavaslatma_b=true;}
+	}
+	
+	
+	void OnTriggerEnter(Collider co){
+		// Converting a Collider to a string adds Unity's type suffix to the name, so only the
+		// first five characters are compared. The padding guards against short strings.
+		string oone=co+"12345";oone=oone.Substring(0,5);
+		// A poison hit kills the spider at once. Points are given only on the first hit, but the
+		// task counter goes up on every entry.
+		if(oone=="czehi"){
+			if(mode!=0){Ana.PuanAddZehir(10u);}
+			mode=0;
+			Ana.gorev_c++;if(Ana.gorev_c>=Ana.gorev_h){Ana.LevelOk();}
+		}else{//isir
+			
+			if(oone=="aaaaB"){
+				// Only snake states 100 and 2 do damage. The second one deals twice the damage and
+				// gives twice the points.
+				if(Ana.m_aaaa==100u){
+					
+					Ana.PuanAdd(10u);
+					SnakeBite(0.1f);
+					
+					Debug.Log("carptinvurus!!!!!!!!!!");
+					if(!Ana.bloodEff_ps.isPlaying){Ana.bloodEff_ps.Play();}
+					
+				}else if(Ana.m_aaaa==2u){
+					
+					Ana.PuanAdd(20u);
+					SnakeBite(0.2f);
+				
+					Debug.Log("carptinilk!!!!!!!!!!");
+					if(!Ana.bloodEff_ps.isPlaying){Ana.bloodEff_ps.Play();}
+				}
+				
+			}
+		}
+	}
+	
+	
+	void SnakeBite(float a){
+		
+		if(mode==0){return;}
+		
+		if(mode==0){return;}
+		
+		// With bites of 0.1 or 0.2 and starting energy of 1.0, a spider dies after 5 to 10 bites.
+		// The energy bar shows the damage taken as 1-eng.
+		eng+=-a;
+		if(mode!=0){Ana.PuanAdd(10u);}
+		
+		if(eng<=0f){
+			eng=0;
+			
+			mode=0;
+			
+			Ana.gorev_c++;if(Ana.gorev_c>=Ana.gorev_h){Ana.LevelOk();}
+		}
+		
+		eng_sp.GetComponent<UISlider>().value=1-eng;
+		
+		if(mode!=0){hit_b=true;hit_c=0f;}
+		
+	}
+	
+	void Exp(){
+		expimp=false;
+		animation.Stop();
+		// Parks the object far above the map with its collider off, so it can be respawned through
+		// Imp.
+		this.gameObject.transform.position=new Vector3(0f,0f+1234567f,0f);
+		this.gameObject.rigidbody.useGravity=false;
+		
+		cldr.isTrigger=true;
+		cldr.enabled=false;
+		
+		rigidbody.velocity=new Vector3(0f,0f,0f);
+		rigidbody.angularVelocity=new Vector3(0f,0f,0f);
+		rigidbody.Sleep();
+		
+		if(eng_sp!=null){NGUITools.SetActive(eng_sp.gameObject,false);}
+	}
+	
+	void Imp(uint renk_zorluk){
+		uint av_id=renk_zorluk/1000u;
+		uint renk_zorlukv=renk_zorluk%1000u;
+		
+		// Only remainders 0 to 19 pick a bar set. Any other value leaves eng_sp null, and the
+		// slider write just after this would then fail.
+		switch (renk_zorlukv%100u+1u) {
+			case 1:eng_sp=Ana.sprite_en_01;ces_sp=Ana.cesaret_01;kiz_sp=Ana.kizginlik_01;break;
+			case 2:eng_sp=Ana.sprite_en_02;ces_sp=Ana.cesaret_02;kiz_sp=Ana.kizginlik_02;break;
+			case 3:eng_sp=Ana.sprite_en_03;ces_sp=Ana.cesaret_03;kiz_sp=Ana.kizginlik_03;break;
+			case 4:eng_sp=Ana.sprite_en_04;ces_sp=Ana.cesaret_04;kiz_sp=Ana.kizginlik_04;break;
+			case 5:eng_sp=Ana.sprite_en_05;ces_sp=Ana.cesaret_05;kiz_sp=Ana.kizginlik_05;break;
+			
+			case 6:eng_sp=Ana.sprite_en_06;ces_sp=Ana.cesaret_06;kiz_sp=Ana.kizginlik_06;break;
+			case 7:eng_sp=Ana.sprite_en_07;ces_sp=Ana.cesaret_07;kiz_sp=Ana.kizginlik_07;break;
+			case 8:eng_sp=Ana.sprite_en_08;ces_sp=Ana.cesaret_08;kiz_sp=Ana.kizginlik_08;break;
+			case 9:eng_sp=Ana.sprite_en_09;ces_sp=Ana.cesaret_09;kiz_sp=Ana.kizginlik_09;break;
+			case 10:eng_sp=Ana.sprite_en_10;ces_sp=Ana.cesaret_10;kiz_sp=Ana.kizginlik_10;break;
+			
+			case 11:eng_sp=Ana.sprite_en_11;ces_sp=Ana.cesaret_11;kiz_sp=Ana.kizginlik_11;break;
+			case 12:eng_sp=Ana.sprite_en_12;ces_sp=Ana.cesaret_12;kiz_sp=Ana.kizginlik_12;break;
+			case 13:eng_sp=Ana.sprite_en_13;ces_sp=Ana.cesaret_13;kiz_sp=Ana.kizginlik_13;break;
+			case 14:eng_sp=Ana.sprite_en_14;ces_sp=Ana.cesaret_14;kiz_sp=Ana.kizginlik_14;break;
+			case 15:eng_sp=Ana.sprite_en_15;ces_sp=Ana.cesaret_15;kiz_sp=Ana.kizginlik_15;break;
+			
+			case 16:eng_sp=Ana.sprite_en_16;ces_sp=Ana.cesaret_16;kiz_sp=Ana.kizginlik_16;break;
+			case 17:eng_sp=Ana.sprite_en_17;ces_sp=Ana.cesaret_17;kiz_sp=Ana.kizginlik_17;break;
+			case 18:eng_sp=Ana.sprite_en_18;ces_sp=Ana.cesaret_18;kiz_sp=Ana.kizginlik_18;break;
+			case 19:eng_sp=Ana.sprite_en_19;ces_sp=Ana.cesaret_19;kiz_sp=Ana.kizginlik_19;break;
+			case 20:eng_sp=Ana.sprite_en_20;ces_sp=Ana.cesaret_20;kiz_sp=Ana.kizginlik_20;break;
+		}
+		
+		eng=1.0f;
+		
+		eng_sp.GetComponent<UISlider>().value=0.0f;
+		
+		// Imp packs two indices into one number: the thousands give the level entry, the remainder
+		// gives the creature entry. Example: 3012 gives level 3, entry 12, and the bar set is
+		// picked by 12%100+1 = 13.
+		rende.material.mainTexture=tx[Ana.levs[av_id].avlar[renk_zorlukv].renk];
+		
+		cldr.enabled=true;
+		cldr.isTrigger=false;
+		
+		gameObject.rigidbody.useGravity=true;
+		
+		expimp=true;
+		
+		//PARAMETRE
+		{
+			carpma=false;
+			don_b=false;
+			
+			mode=2;
+			
+			hiz_sinirli=1f;
+			
+			//parametre olm
+			mov_mode=0;
+			
+			//objje gore parametre durumlari
+			idle_o=0.8f;
+			idle_min_t=0.5f;idle_max_t=1f;
+			
+			float deg,deg2;
+			
+			// Difficulty scales every tuning value by man_zorluk+0.5, and the product is capped at
+			// 1. Example: hiz_p 0.6 at man_zorluk 1 gives 0.9, so hiz_min_t = 0.5+2*0.1 = 0.7 and
+			// hiz_max_t = 2.8.
+			float zozo=Ana.man_zorluk+0.5f;
+			
+			deg=Ana.levs[av_id].avlar[renk_zorlukv].hiz_p;
+			deg2=zozo*deg;
+			if(deg2>1f){deg2=1f;}
+			
+			hiz_min_t=0.5f+2f*(1f-deg2);hiz_max_t=hiz_min_t*4;hiz_t=1f;
+			
+			deg=Ana.levs[av_id].avlar[renk_zorlukv].hiz_v;
+			deg2=zozo*deg;
+			if(deg2>1f){deg2=1f;}
+			
+			hiz_min=(0.4f+0.7f*deg2)*Ana.speedrun;hiz_max=hiz_min*1.5f;hiz=Ana.speedrun;
+			
+			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_p;
+			deg2=zozo*deg;
+			if(deg2>1f){deg2=1f;}
+			
+			rot_min_t=0.1f+1.6f*(1f-deg2);rot_max_t=rot_min_t*3f;rot_t=1f;
+			
+			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_t;
+			deg2=zozo*deg;
+			if(deg2>1f){deg2=1f;}
+			
+			// Stored at a tenth of its size because RotSerbest multiplies it by 10 again to get
+			// the turn duration. The result is 0.1 to 2 seconds.
+			roty_sertlik=0.1f+1.9f*(1f-deg2);roty_sertlik*=0.1f;
+			
+			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_y;
+			deg2=zozo*deg;
+			if(deg2>1f){deg2=1f;}
+			
+			roty_genis_min=5f+17f*deg2;roty_genis_max=roty_genis_min*4f;
+			
+			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_o;
+			
+			rot_denge_o=0.1f+0.8f*(1f-deg);
+			
+			this.transform.rotation=Quaternion.Euler (Vector3.zero);
+			rigidbody.velocity=new Vector3(rigidbody.velocity.x,-20f,rigidbody.velocity.z);
+			
+		}
+		
+		
+		{
+			// The anger range is 0.7 to 2.7 for ekA between 0 and 1. The bar shows 2.6-anger, so
+			// the calmest value fills it almost completely.
+			anger=0.7f+((1f-Ana.levs[av_id].avlar[renk_zorlukv].ekA)*2f);
+			courage=Ana.levs[av_id].avlar[renk_zorlukv].ekB;
+			ces_sp.GetComponent<UISlider>().value=courage;
+			kiz_sp.GetComponent<UISlider>().value=2.6f-anger;
+		}
+		
+		
+		// This overrides the mass of 100 set in Start, so heavier bodies follow the object's
+		// scale.
+		rb.mass=10f*this.transform.lossyScale.x;
+	}
+	
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class tex4_sc : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnPress(bool isDown)
+{
+		if(isDown)
+	{
+	// Pressing starts running and releasing sends NotRun, so running lasts only while the button
+	// is held.
+	Ana.aaaa.SendMessage("BtRun");
+	}
+	else
+	{
+	Ana.aaaa.SendMessage("NotRun");
+	}
+}
+	void OnClick()
+{
+}
+}
