@@ -158,6 +158,7 @@ public class aaaa : MonoBehaviour {
 		Pozisyon();
 		Duzeltme();
 		Saldiri();
+		Nisan();
 	}
 
 	void LateUpdate() {

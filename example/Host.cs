@@ -1,0 +1,98 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// The host's part: builds the scene, runs the frame loop, takes one command a line and tells what
+/// the screen shows.
+/// </summary>
+public class Host {
+
+	public readonly ana_sc ana;
+
+	public Host() {
+		ana = Scene.Build();
+		PlayerLoop.Frame();
+	}
+
+	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static GameObject Widget(string name) {
+		GameObject g = GameObject.Find(name);
+		if (g == null) throw new ArgumentException("no active object " + name);
+		return g;
+	}
+
+	static void Wired(string name) {
+		Action a;
+		if (Scene.wired.TryGetValue(name, out a)) a();
+	}
+
+	// Runs one command line and returns what the screen shows after it.
+	public string Run(string line) {
+		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#")) return "";
+		switch (w[0]) {
+		case "frames":
+			for (int i = int.Parse(w[1]); i > 0; i--) PlayerLoop.Frame();
+			break;
+		case "hold":
+			foreach (string k in w.Skip(1)) Input.keys.Add(k);
+			break;
+		case "release":
+			foreach (string k in w.Skip(1)) Input.keys.Remove(k);
+			break;
+		case "click":
+			Widget(w[1]).SendMessage("OnClick");
+			Wired(w[1]);
+			break;
+		case "press":
+		case "unpress":
+			Widget(w[1]).SendMessage("OnPress", w[0] == "press");
+			break;
+		case "tilt":
+			Input.acceleration = new Vector3(F(w[1]), F(w[2]), F(w[3]));
+			break;
+		case "slide":
+			UISlider s = Widget(w[1]).GetComponent<UISlider>();
+			s.value = F(w[2]);
+			Wired(w[1]);
+			if (s.onDragFinished != null) s.onDragFinished();
+			break;
+		case "pick":
+			UIPopupList p = Widget(w[1]).GetComponent<UIPopupList>();
+			p.value = w[2];
+			UIPopupList.current = p;
+			Wired(w[1]);
+			UIPopupList.current = null;
+			break;
+		case "show":
+			return Status() + Animals();
+		default:
+			throw new ArgumentException("unknown command " + w[0]);
+		}
+		return Status();
+	}
+
+	public string Status() {
+		Vector3 e = Ana.aaaa.transform.position;
+		float h = e.y - Ana.TerH(e.x, e.z);
+		StringBuilder sb = new StringBuilder();
+		sb.AppendFormat(CultureInfo.InvariantCulture,
+			"state={0} play={1} level={2} score={3} energy={4:F2} mission={5}/{6} poison={7} eagle={8} h={9:F1} anim={10} alive={11}\n",
+			Ana.m, Ana.game_b, Ana.lev_i, Ana.puan, Ana.enerji, Ana.gorev_c, Ana.gorev_h, Ana.zehir_sayisi, e, h, Ana.m_aaaa,
+			ana.avlar.Count(a => a.transform.position.y < 100000f));
+		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>()) sb.AppendLine("  " + l.name + ": " + l.text);
+		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType<GUIText>()) sb.AppendLine("  " + t.name + ": " + t.text);
+		return sb.ToString();
+	}
+
+	public string Animals() {
+		StringBuilder sb = new StringBuilder();
+		foreach (GameObject a in ana.avlar)
+			sb.AppendLine("  " + a.name + " " + a.transform.position + (a.transform.position.y < 100000f ? "" : " gone"));
+		return sb.ToString();
+	}
+}
