@@ -13,6 +13,7 @@ public class tex4_sc : MonoBehaviour {
 	}
 	void OnPress(bool isDown)
 {
+		Ana.ctrl_run_b=isDown;
 		if(isDown)
 	{
 	// Pressing starts running and releasing sends NotRun, so running lasts only while the button
