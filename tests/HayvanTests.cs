@@ -1,0 +1,58 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Job 4: every species wanders, calls and charges the eagle near it, freezes out of sight and thaws.
+public class HayvanTests {
+	static Host Yalniz(int i, out GameObject av) {
+		Host h = Oyun.Yeni();
+		h.Run("frames 1");
+		foreach (Ana.Lev lv in Ana.levs) foreach (Ana.Av a in lv.avlar) a.ekB = 1f;
+		h.Run("click menu_play");
+		h.Run("frames 1");
+		av = h.ana.avlar[i];
+		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+		return h;
+	}
+
+	static void Koy(GameObject av, float z) {
+		Vector3 p = Ana.aaaa.transform.position + new Vector3(0f, 0f, z);
+		av.transform.position = new Vector3(p.x, Ana.TerH(p.x, p.z), p.z);
+	}
+
+	[Fact]
+	public void Every_species_wanders_calls_charges_freezes_and_thaws() {
+		for (int i = 0; i < Scene.turler.Length; i++) {
+			GameObject av;
+			Host h = Yalniz(i, out av);
+			// the pig and the zebra start with no courage, so they never charge
+			bool cesur = av.name != "pig" && av.name != "zebra";
+
+			Koy(av, 8f);
+			bool ses = false, saldiri = false;
+			for (int f = 0; f < 600 && !(ses && (saldiri || !cesur)); f++) {
+				h.Run("frames 1");
+				ses |= av.GetComponents<AudioSource>().Any(a => a.isPlaying);
+				saldiri |= Ana.saldiri_var_b && Ana.saldiran_go == av;
+			}
+			Assert.True(ses, av.name + " calls");
+			Assert.True(saldiri == cesur, av.name + " charges");
+			if (cesur) {
+				h.Run("frames 30");
+				Assert.True(Ana.enerji < 1f, av.name + " hits");
+			}
+
+			Koy(av, 40f);
+			Vector3 p0 = av.transform.position;
+			h.Run("frames 200");
+			Assert.True(Vector3.Distance(p0, av.transform.position) > 5f, av.name + " wanders");
+
+			Koy(av, -60f);
+			h.Run("frames 250");
+			Assert.True(av.collider.isTrigger && !av.rigidbody.useGravity, av.name + " freezes");
+			Koy(av, 30f);
+			h.Run("frames 2");
+			Assert.False(av.collider.isTrigger, av.name + " thaws");
+		}
+	}
+}
