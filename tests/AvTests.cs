@@ -1,0 +1,65 @@
+using UnityEngine;
+using Xunit;
+
+// Job 6: catching an animal and dropping it from the air.
+public class AvTests {
+	// a level with one calm bear in front of the eagle, caught with z
+	static GameObject Yakala(Host h) {
+		h.Run("frames 1");
+		foreach (Ana.Lev lv in Ana.levs) foreach (Ana.Av a in lv.avlar) a.ekB = 0f;
+		h.Run("click menu_play");
+		h.Run("frames 1");
+		GameObject av = h.ana.avlar[1];
+		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+		Vector3 p = Ana.yilannokta.transform.position;
+		av.transform.position = new Vector3(p.x, Ana.TerH(p.x, p.z), p.z + 1.5f);
+		h.Run("hold z");
+		for (int f = 0; f < 20 && Ana.m_aaaa != 55; f++) h.Run("frames 1");
+		Assert.Equal(55, Ana.m_aaaa);
+		Assert.Same(av, Ana.prey_go);
+		return av;
+	}
+
+	static float Yukseklik() {
+		Vector3 e = Ana.aaaa.transform.position;
+		return e.y - Ana.TerH(e.x, e.z);
+	}
+
+	[Fact]
+	public void Caught_prey_is_carried_and_dies_when_dropped() {
+		Host h = Oyun.Yeni();
+		GameObject av = Yakala(h);
+		h.Run("frames 40");
+		Assert.True(Yukseklik() > 6f);
+		Assert.Equal(Ana.kartal_ayak_go.transform.position.x, av.transform.position.x, 2);
+		Assert.True(av.transform.position.y < Ana.kartal_ayak_go.transform.position.y);
+		h.Run("release z");
+		h.Run("hold x");
+		h.Run("frames 1");
+		h.Run("release x");
+		Assert.Same(av, Ana.preyToDie_go);
+		Assert.Null(Ana.prey_go);
+		uint puan = Ana.puan;
+		bool dustu = false;
+		for (int f = 0; f < 200 && av.transform.position.y < 1000f; f++) {
+			h.Run("frames 1");
+			dustu |= Ana.as_dustu.isPlaying && av.GetComponentInChildren<ParticleSystem>().isPlaying;
+		}
+		Assert.True(dustu);
+		Assert.True(av.transform.position.y > 1000f);
+		Assert.Equal(1, Ana.gorev_c);
+		Assert.Equal(puan + 100u, Ana.puan);
+	}
+
+	[Fact]
+	public void Prey_is_not_dropped_below_the_drop_height() {
+		Host h = Oyun.Yeni();
+		GameObject av = Yakala(h);
+		h.Run("release z");
+		Assert.True(Yukseklik() < 4.5f);
+		h.Run("hold x");
+		h.Run("frames 1");
+		Assert.Same(av, Ana.prey_go);
+		Assert.Null(Ana.preyToDie_go);
+	}
+}
