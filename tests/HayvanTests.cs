@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,7 @@ public class HayvanTests {
 		h.Run("frames 1");
 		av = h.ana.avlar[i];
 		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+		h.Run("frames 60");
 		return h;
 	}
 
@@ -54,5 +56,21 @@ public class HayvanTests {
 			h.Run("frames 2");
 			Assert.False(av.collider.isTrigger, av.name + " thaws");
 		}
+	}
+
+	[Theory]
+	[InlineData(5f, 1)]
+	[InlineData(15f, 2)]
+	[InlineData(40f, 0)]
+	[InlineData(80f, 3)]
+	public void Distance_to_the_eagle_picks_the_band(float z, int band) {
+		GameObject av;
+		Yalniz(15, out av);
+		Koy(av, z);
+		av.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+		PlayerLoop.Frame();
+		PlayerLoop.Frame();
+		MonoBehaviour sc = av.GetComponent<spider2_sc>();
+		Assert.Equal(band, sc.GetType().GetField("mode_yilana", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sc));
 	}
 }

@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+// Job 7: the poison button fires at the animals.
+public class ZehirTests {
+	[Fact]
+	public void Poison_shot_flies_and_kills_the_animal_it_meets() {
+		Host h = Oyun.Oyunda();
+		GameObject av = h.ana.avlar[0];
+		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+		Vector3 p = Ana.aaaa.transform.position + Ana.aaaa.transform.TransformDirection(Vector3.forward * 8f);
+		av.transform.position = new Vector3(p.x, Ana.TerH(p.x, p.z), p.z);
+		av.transform.rotation = Ana.aaaa.transform.rotation;
+		h.Run("click tex2");
+		GameObject z = GameObject.Find("czehir1");
+		Assert.Equal(4, Ana.zehir_sayisi);
+		Assert.True(z.collider.enabled);
+		Assert.True(z.rigidbody.velocity.magnitude > 70f);
+		Assert.False(GameObject.Find("czehir2").collider.enabled);
+		string s = h.Run("frames 1");
+		Assert.Contains("zehir_sayisi: 4", s);
+		h.Run("frames 10");
+		Assert.Equal(1, Ana.zehir_isabet_c);
+		Assert.Equal(1, Ana.gorev_c);
+		h.Run("frames 100");
+		Assert.True(av.transform.position.y > 1000f);
+	}
+}
