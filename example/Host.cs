@@ -62,11 +62,7 @@ public class Host {
 			if (s.onDragFinished != null) s.onDragFinished();
 			break;
 		case "pick":
-			UIPopupList p = Widget(w[1]).GetComponent<UIPopupList>();
-			p.value = w[2];
-			UIPopupList.current = p;
-			Wired(w[1]);
-			UIPopupList.current = null;
+			Widget(w[1]).GetComponent<UIPopupList>().value = w[2];
 			break;
 		case "show":
 			return Status() + Animals();

@@ -176,7 +176,8 @@ public static class Scene {
 
 		wired["music_sets"] = GameObject.Find("music_sets").GetComponent<music_sets_sc>().Tiklandi;
 		wired["Slider_music"] = GameObject.Find("music_sets").GetComponent<music_sets_sc>().Degisti;
-		wired["tempo"] = tempo.GetComponent<menu_tempo_sc>().XChange;
+		wired["tempo"] = tempo.GetComponent<menu_tempo_sc>().Tiklandi;
+		tempo.GetComponent<UIPopupList>().onChange = tempo.GetComponent<menu_tempo_sc>().XChange;
 		wired["language"] = GameObject.Find("language").GetComponent<language_buton_sc>().Degis;
 		wired["enbitti_sprite"] = GameObject.Find("enbitti_sprite").GetComponent<enbitti_sprite_sc>().PasifEt;
 

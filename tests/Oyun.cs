@@ -11,6 +11,7 @@ static class Oyun {
 		PlayerPrefs.Reload();
 		Debug.logFile = Path.Combine(Path.GetTempPath(), "game-tests.log");
 		Ana.game_b = false;
+		Ana.lev_i = 1;
 		return new Host();
 	}
 

@@ -21,11 +21,25 @@ public class UISlider : UIWidget
 	public Action onDragFinished;
 }
 
+// A new value runs the methods wired to onChange, with current set to the list.
 public class UIPopupList : UIWidget
 {
 	public static UIPopupList current;
 	public List<string> items = new List<string>();
-	public string value;
+	public Action onChange;
+	string v;
+
+	public string value
+	{
+		get { return v; }
+		set
+		{
+			v = value;
+			current = this;
+			if (onChange != null) onChange();
+			current = null;
+		}
+	}
 }
 
 public static class NGUITools
