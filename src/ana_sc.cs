@@ -102,6 +102,7 @@ public class ana_sc : MonoBehaviour {
 		Ana.dusus_b=false;
 		Ana.saldiran_go=Ana.prey_go=Ana.preyToDie_go=null;
 		Ana.m_aaaa=0;
+		Ana.ozelanim_b=false;
 		Ana.aaaa.transform.position=aaaapos;
 		Ana.aaaa.transform.rotation=aaaarot;
 		Ana.aaaa.SendMessage("Imp");

@@ -90,7 +90,7 @@ public class SonTests {
 		Assert.Equal(7, Ana.m);
 		Assert.False(Ana.game_b);
 		Assert.Contains("enbitti_label: ENERGY FINISHED", s);
-		Assert.Equal(80f, Ana.play_cam.transform.eulerAngles.x, 1);
+		Assert.Equal(80f, Ana.play_cam.transform.rotation.eulerAngles.x, 1);
 		Assert.Equal(60f, Ana.play_cam.transform.position.y, 1);
 		Assert.Equal(Ana.aaaaBas.transform.position.x, Ana.play_cam.transform.position.x, 1);
 		h.Run("click enbitti_sprite");

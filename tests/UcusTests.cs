@@ -28,23 +28,23 @@ public class UcusTests {
 		Assert.True(Ana.sprite_nisan.activeSelf);
 		h.Run("release z");
 
-		float yon = e.eulerAngles.y;
+		float yon = e.rotation.eulerAngles.y;
 		h.Run("press tex3");
 		h.Run("frames 10");
 		h.Run("unpress tex3");
-		Assert.InRange(Ana.Aci180(e.eulerAngles.y - yon), 10f, 90f);
+		Assert.InRange(Ana.Aci180(e.rotation.eulerAngles.y - yon), 10f, 90f);
 
-		yon = e.eulerAngles.y;
+		yon = e.rotation.eulerAngles.y;
 		h.Run("hold left");
 		h.Run("frames 10");
 		h.Run("release left");
-		Assert.InRange(Ana.Aci180(e.eulerAngles.y - yon), -90f, -10f);
+		Assert.InRange(Ana.Aci180(e.rotation.eulerAngles.y - yon), -90f, -10f);
 
-		yon = e.eulerAngles.y;
+		yon = e.rotation.eulerAngles.y;
 		h.Run("tilt 0.5 0 0");
 		h.Run("frames 10");
 		h.Run("tilt 0 0 0");
-		Assert.InRange(Ana.Aci180(e.eulerAngles.y - yon), 5f, 90f);
+		Assert.InRange(Ana.Aci180(e.rotation.eulerAngles.y - yon), 5f, 90f);
 
 		Vector3 p = e.position;
 		h.Run("press tex4");

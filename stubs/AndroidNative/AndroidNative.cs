@@ -38,7 +38,7 @@ public class AndroidAdMobController : SA_Singleton<AndroidAdMobController>
 	public readonly List<string> calls = new List<string>();
 	public readonly List<GoogleMobileAdBanner> banners = new List<GoogleMobileAdBanner>();
 	readonly Dictionary<string, Action> listeners = new Dictionary<string, Action>();
-	public bool interstitialLoaded;
+	bool interstitialLoaded;
 	bool interstitialLoading;
 
 	public void Init(string id) { calls.Add("Init " + id); }

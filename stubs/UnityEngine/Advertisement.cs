@@ -7,8 +7,7 @@ namespace UnityEngine.Advertisements
 		public static bool isSupported { get { return true; } }
 		public static bool allowPrecache;
 		public static string gameId;
-		public static bool testMode;
 
-		public static void Initialize(string id, bool test) { gameId = id; testMode = test; }
+		public static void Initialize(string id, bool test) { gameId = id; }
 	}
 }

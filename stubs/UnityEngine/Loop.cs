@@ -12,7 +12,6 @@ namespace UnityEngine
 	public static class PlayerLoop
 	{
 		public const float Step = 0.02f;
-		public static int frameCount;
 
 		internal static void Call(Component c, string method, params object[] args)
 		{
@@ -55,7 +54,6 @@ namespace UnityEngine
 				}
 			}
 			Camera.current = null;
-			frameCount++;
 		}
 
 		// Clears the scene, so that another can be built in the same process.
@@ -65,7 +63,6 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			Input.keys.Clear();
 			Input.acceleration = Vector3.zero;
-			frameCount = 0;
 			Random.InitState(1);
 		}
 	}

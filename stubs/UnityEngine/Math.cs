@@ -10,7 +10,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-		public override string ToString() { return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ")"; }
 	}
 
 	public struct Vector3
@@ -21,7 +20,6 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
@@ -33,7 +31,6 @@ namespace UnityEngine
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -55,10 +52,7 @@ namespace UnityEngine
 	{
 		internal N.Quaternion q;
 		internal Quaternion(N.Quaternion q) { this.q = N.Quaternion.Normalize(q); }
-		public float x { get { return q.X; } }
-		public float y { get { return q.Y; } }
 		public float z { get { return q.Z; } }
-		public float w { get { return q.W; } }
 
 		public static Quaternion identity { get { return new Quaternion(N.Quaternion.Identity); } }
 
@@ -125,7 +119,6 @@ namespace UnityEngine
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) { return new Quaternion(a.q * b.q); }
 		public static Vector3 operator *(Quaternion a, Vector3 v) { return Vector3.From(N.Vector3.Transform(v.N, a.q)); }
-		public override string ToString() { return eulerAngles.ToString(); }
 	}
 
 	public static class Mathf
@@ -140,7 +133,6 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static float Clamp(float v, float a, float b) { return v < a ? a : (v > b ? b : v); }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0f, 1f); }
 	}
 
 	// Seeded, so a run repeats.

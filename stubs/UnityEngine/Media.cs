@@ -12,7 +12,7 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1f;
 		public float length = 1f;
-		public float time;
+		internal float time;
 		internal bool playing;
 
 		public float normalizedTime { get { return time / length; } set { time = value * length; } }
@@ -66,7 +66,7 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float length = 2f;
 		public bool loop;
-		public float time;
+		float time;
 		public bool isPlaying { get; private set; }
 
 		public void Play() { isPlaying = true; time = 0f; }

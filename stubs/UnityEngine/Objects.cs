@@ -190,8 +190,6 @@ namespace UnityEngine
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
 		// Turns about the object's own axes.
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
 

@@ -131,7 +131,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public Collider collider;
-		public float distance;
 	}
 
 	public static class Physics
@@ -151,7 +150,7 @@ namespace UnityEngine
 			foreach (Collider c in Live())
 			{
 				float d = c.Hit(ray, max);
-				if (d >= 0f && d < best) { best = d; hit = new RaycastHit { point = ray.GetPoint(d), collider = c, distance = d }; }
+				if (d >= 0f && d < best) { best = d; hit = new RaycastHit { point = ray.GetPoint(d), collider = c }; }
 			}
 			return hit.collider != null;
 		}
