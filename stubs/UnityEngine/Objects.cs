@@ -37,7 +37,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
@@ -128,12 +127,9 @@ namespace UnityEngine
 		public Camera camera { get { return gameObject.camera; } }
 		public GUIText guiText { get { return gameObject.GetComponent<GUIText>(); } }
 
-		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
 		public T GetComponentInParent<T>() where T : Component { return gameObject.GetComponentInParent<T>(); }
-		public void SendMessage(string method) { gameObject.SendMessage(method); }
 	}
 
 	public class Behaviour : Component
