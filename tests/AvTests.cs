@@ -4,13 +4,9 @@ using Xunit;
 // Job 6: catching an animal and dropping it from the air.
 public class AvTests {
 	// a level with one calm bear in front of the eagle, caught with z
-	static GameObject Yakala(Host h) {
-		h.Run("frames 1");
-		foreach (Ana.Lev lv in Ana.levs) foreach (Ana.Av a in lv.avlar) a.ekB = 0f;
-		h.Run("click menu_play");
-		h.Run("frames 1");
-		GameObject av = h.ana.avlar[1];
-		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+	static GameObject Yakala(out Host h) {
+		GameObject av;
+		h = Oyun.Tek(1, 0f, out av);
 		Vector3 p = Ana.yilannokta.transform.position;
 		av.transform.position = new Vector3(p.x, Ana.TerH(p.x, p.z), p.z + 1.5f);
 		h.Run("hold z");
@@ -27,8 +23,8 @@ public class AvTests {
 
 	[Fact]
 	public void Caught_prey_is_carried_and_dies_when_dropped() {
-		Host h = Oyun.Yeni();
-		GameObject av = Yakala(h);
+		Host h;
+		GameObject av = Yakala(out h);
 		h.Run("frames 40");
 		Assert.True(Yukseklik() > 6f);
 		Assert.Equal(Ana.kartal_ayak_go.transform.position.x, av.transform.position.x, 2);
@@ -53,8 +49,8 @@ public class AvTests {
 
 	[Fact]
 	public void Prey_is_not_dropped_below_the_drop_height() {
-		Host h = Oyun.Yeni();
-		GameObject av = Yakala(h);
+		Host h;
+		GameObject av = Yakala(out h);
 		h.Run("release z");
 		Assert.True(Yukseklik() < 4.5f);
 		h.Run("hold x");

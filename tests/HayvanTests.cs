@@ -6,13 +6,7 @@ using Xunit;
 // Job 4: every species wanders, calls and charges the eagle near it, freezes out of sight and thaws.
 public class HayvanTests {
 	static Host Yalniz(int i, out GameObject av) {
-		Host h = Oyun.Yeni();
-		h.Run("frames 1");
-		foreach (Ana.Lev lv in Ana.levs) foreach (Ana.Av a in lv.avlar) a.ekB = 1f;
-		h.Run("click menu_play");
-		h.Run("frames 1");
-		av = h.ana.avlar[i];
-		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+		Host h = Oyun.Tek(i, 1f, out av);
 		h.Run("frames 60");
 		return h;
 	}

@@ -3,19 +3,7 @@ using Xunit;
 
 // Job 5: biting an animal near the eagle.
 public class IsirmaTests {
-	// a level with one calm bear (slot 1) held in front of the eagle's beak
-	static Host Ayi(out GameObject av) {
-		Host h = Oyun.Yeni();
-		h.Run("frames 1");
-		foreach (Ana.Lev lv in Ana.levs) foreach (Ana.Av a in lv.avlar) a.ekB = 0f;
-		h.Run("click menu_play");
-		h.Run("frames 1");
-		av = h.ana.avlar[1];
-		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
-		return h;
-	}
-
-	// until the score changes, or the frames run out
+	// holds a calm bear (slot 1) in front of the eagle's beak, until the score changes, or the frames run out
 	static void Tut(Host h, GameObject av, int frames, bool puanda = false) {
 		uint puan = Ana.puan;
 		for (int f = 0; f < frames && av.transform.position.y < 1000f && !(puanda && Ana.puan != puan); f++) {
@@ -28,7 +16,7 @@ public class IsirmaTests {
 	[Fact]
 	public void Biting_wears_the_animal_down_until_it_dies_and_counts() {
 		GameObject av;
-		Host h = Ayi(out av);
+		Host h = Oyun.Tek(1, 0f, out av);
 		h.Run("hold x");
 		Tut(h, av, 50, true);
 		Assert.Equal(10u, Ana.puan);
@@ -42,7 +30,7 @@ public class IsirmaTests {
 	[Fact]
 	public void No_bite_while_the_blood_effect_plays() {
 		GameObject av;
-		Host h = Ayi(out av);
+		Host h = Oyun.Tek(1, 0f, out av);
 		h.Run("hold x");
 		Tut(h, av, 50, true);
 		Assert.True(Ana.bloodEff_ps.isPlaying);

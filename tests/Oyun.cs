@@ -23,5 +23,17 @@ static class Oyun {
 		return h;
 	}
 
+	// a level in which only the animal of slot i is left, every slot's courage set to cesaret
+	public static Host Tek(int i, float cesaret, out GameObject av) {
+		Host h = Yeni();
+		h.Run("frames 1");
+		foreach (Ana.Lev lv in Ana.levs) foreach (Ana.Av a in lv.avlar) a.ekB = cesaret;
+		h.Run("click menu_play");
+		h.Run("frames 1");
+		av = h.ana.avlar[i];
+		foreach (GameObject b in h.ana.avlar) if (b != av) b.SetActive(false);
+		return h;
+	}
+
 	public static GameObject Go(string name) { return GameObject.Find(name); }
 }
