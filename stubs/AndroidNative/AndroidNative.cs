@@ -23,7 +23,6 @@ public enum GADBannerSize { BANNER, SMART_BANNER }
 public class GoogleMobileAdBanner
 {
 	public TextAnchor anchor;
-	public GADBannerSize size;
 	public bool ShowOnLoad = true;
 	public bool IsLoaded { get; private set; }
 	public bool IsOnScreen { get; private set; }
@@ -50,7 +49,7 @@ public class AndroidAdMobController : SA_Singleton<AndroidAdMobController>
 
 	public GoogleMobileAdBanner CreateAdBanner(TextAnchor anchor, GADBannerSize size)
 	{
-		GoogleMobileAdBanner b = new GoogleMobileAdBanner { anchor = anchor, size = size };
+		GoogleMobileAdBanner b = new GoogleMobileAdBanner { anchor = anchor };
 		banners.Add(b);
 		return b;
 	}

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class PlayerLoop
 	{
-		public const float Step = 0.02f;
+		internal const float Step = 0.02f;
 
 		internal static void Call(Component c, string method, params object[] args)
 		{

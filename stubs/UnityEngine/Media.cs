@@ -64,7 +64,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1f;
-		public float length = 2f;
+		const float length = 2f;
 		public bool loop;
 		float time;
 		public bool isPlaying { get; private set; }
@@ -83,7 +83,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public float duration = 1f;
+		const float duration = 1f;
 		float time;
 		public bool isPlaying { get; private set; }
 

@@ -135,7 +135,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+		internal static readonly Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static Collider[] Live()
