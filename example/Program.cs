@@ -15,7 +15,7 @@ public static class Program {
 			try {
 				string o = host.Run(line);
 				if (o.Length > 0) Console.Write("> " + line + "\n" + o);
-			} catch (ArgumentException e) {
+			} catch (Host.Refused e) {
 				Console.WriteLine("> " + line + "\n  " + e.Message);
 			}
 		}

@@ -1,4 +1,4 @@
-// Stand-in for the Android native plug-in (ads through AdMob, analytics): it records every call; a
+// Stand-in for the Android native plug-in (ads through AdMob, analytics): it records every call and event; a
 // banner loads when refreshed, shows and hides; an interstitial loads a frame after its unit id is
 // set and is used up when shown. No network.
 using System;
@@ -62,7 +62,7 @@ public class AndroidAdMobController : SA_Singleton<AndroidAdMobController>
 		Fire("on_interstitial_ad_opened");
 	}
 
-	void Fire(string ev) { Action a; if (listeners.TryGetValue(ev, out a)) a(); }
+	void Fire(string ev) { calls.Add(ev); Action a; if (listeners.TryGetValue(ev, out a)) a(); }
 
 	void Update()
 	{
