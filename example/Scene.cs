@@ -125,6 +125,13 @@ public static class Scene {
 			Go("agac" + i, null, new Vector3(x, Height(x, z) + 2f, z), typeof(Collider), typeof(agac_dene)).transform.localScale = new Vector3(1f, 4f, 1f);
 			Go("kaya" + i, null, new Vector3(x, Height(x, -70f) + 0.5f, -70f), typeof(Collider));
 		}
+		// prey items the eagle eats, a row across its way; the name's fifth character gives the kind
+		for (int i = 0; i < 5; i++) {
+			float x = -6f + 3f * i, z = 4f;
+			GameObject yem = Go("avye" + "02468"[i], null, new Vector3(x, Height(x, z), z), typeof(Collider), typeof(Renderer));
+			yem.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+			yem.collider.isTrigger = true;
+		}
 		Go("TerrainRand", null, Vector3.zero, typeof(TerrainRand));
 		Go("zems", null, Vector3.zero, typeof(zems)).GetComponent<zems>().tx = Tex("zemin", 3);
 		GameObject akarsu = Go("akarsu", null, new Vector3(90f, 1f, 0f), typeof(akarsu_ses_sc));
