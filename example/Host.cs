@@ -29,8 +29,8 @@ public class Host {
 		{ "tilt", "X Y Z" }, { "slide", "NAME V" }, { "pick", "NAME ITEM" } };
 
 	static bool Takes(string[] w, string[] a) {
-		return w.Length > a.Length && a.Select((s, i) => s == "N" ? int.TryParse(w[i + 1], out _) : s.Length > 1
-			|| float.TryParse(w[i + 1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _)).All(b => b);
+		return w.Length > a.Length && a.Select((s, i) => s == "N" ? int.TryParse(w[i + 1], out _) : (s.Length > 1
+			|| float.TryParse(w[i + 1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _))).All(b => b);
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
