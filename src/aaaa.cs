@@ -100,6 +100,7 @@ public class aaaa : MonoBehaviour {
 		rdr=GameObject.Find("aaaardr");
 		
 		skin = GameObject.Find("EAGLEX");
+		rende = gameObject.GetComponentInChildren<Renderer>();
 		
 		deathExp_ps=(ParticleSystem) GameObject.Find("deathExplosion").GetComponent("ParticleSystem") ;
 	}
@@ -198,13 +199,11 @@ public class aaaa : MonoBehaviour {
 		// 12 degrees it turns by -1, toward zero.
 		if(_z < -2f) {
 			skin.transform.Rotate(0f,0f,(_z + 2f) / 10.0f * -1f);
-			// This reads the quaternion z component, not an angle in degrees, so joy_y holds a
-			// small value here.
-			Ana.joy_y = -1 * skin.transform.localRotation.z;
+			Ana.joy_y = -1 * Ana.Aci180(skin.transform.localRotation.eulerAngles.z);
 			Ana.joy_go.transform.rotation = Quaternion.Euler(Ana.joy_go.transform.rotation.eulerAngles.x,Ana.joy_go.transform.rotation.eulerAngles.y,Ana.joy_y);
 		} else if(_z > 2f) {
 			skin.transform.Rotate(0f,0f,(_z - 2f) / 10.0f * -1f);
-			Ana.joy_y = -1 * skin.transform.localRotation.z;
+			Ana.joy_y = -1 * Ana.Aci180(skin.transform.localRotation.eulerAngles.z);
 			Ana.joy_go.transform.rotation = Quaternion.Euler(Ana.joy_go.transform.rotation.eulerAngles.x,Ana.joy_go.transform.rotation.eulerAngles.y,Ana.joy_y);
 		}
 		
@@ -602,8 +601,8 @@ public class aaaa : MonoBehaviour {
 				} else {
 					ilB *= (Ana.set_sensor / 0.5f);
 				}
-				// Flooring gives whole steps, filtering small tilt jitter; step then times 0.4.
-				ilB = Mathf.FloorToInt(ilB);
+				// Cutting toward zero gives whole steps, filtering small tilt jitter; step then times 0.4.
+				ilB = (int)ilB;
 				ilB *= 0.4f;
 				SagaSola(ilB);
 			}

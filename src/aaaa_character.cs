@@ -59,7 +59,7 @@ public class aaaa_character : MonoBehaviour {
 		}
 		else
 		{
-		if(animation.IsPlaying(anim_walk)==false){animation.Play(anim_walk);}	
+		if(animation.IsPlaying(anim_walk)==false){animation[anim_walk].speed=1f;animation.Play(anim_walk);}	
 		}
 	}
 
@@ -69,9 +69,9 @@ public class aaaa_character : MonoBehaviour {
 	c_run+= Time.deltaTime;
 	if(c_run>T_RUN)
 	{
-	Ana.m_aaaa=1;	
+	Ana.m_aaaa=2;	
 	}
-	if(animation.IsPlaying(anim_walk)==false){animation.Play(anim_walk);}
+	if(animation.IsPlaying(anim_walk)==false){animation[anim_walk].speed=1f;animation.Play(anim_walk);}
 	}
 	else{c_run=0;}
 

@@ -13,6 +13,9 @@ public class UcusTests {
 		Assert.Equal(1, Ana.m_aaaa);
 		Assert.True(e.position.z > 0.5f);
 		Assert.True(Oyun.Go("EAGLEX").animation.IsPlaying("walk"));
+		// past two seconds on foot the walk turns into the run
+		h.Run("frames 90");
+		Assert.True(Oyun.Go("EAGLEX").animation.IsPlaying("hop"));
 
 		h.Run("release w");
 		h.Run("hold z");
@@ -45,6 +48,14 @@ public class UcusTests {
 		h.Run("frames 10");
 		h.Run("tilt 0 0 0");
 		Assert.InRange(Ana.Aci180(e.rotation.eulerAngles.y - yon), 5f, 90f);
+		// a slight tilt either way is jitter and does not steer
+		foreach (string t in new[] { "tilt -0.04 0 0", "tilt 0.04 0 0" }) {
+			yon = e.rotation.eulerAngles.y;
+			h.Run(t);
+			h.Run("frames 10");
+			Assert.InRange(Ana.Aci180(e.rotation.eulerAngles.y - yon), -0.5f, 0.5f);
+		}
+		h.Run("tilt 0 0 0");
 
 		Vector3 p = e.position;
 		h.Run("press tex4");

@@ -129,7 +129,6 @@ namespace UnityEngine
 		public static int Abs(int f) { return Math.Abs(f); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static float Clamp(float v, float a, float b) { return v < a ? a : (v > b ? b : v); }
