@@ -1393,13 +1393,14 @@ public class aslan_sc : MonoBehaviour {
 		if(gb1 == "czehi") { // Zehir
 			
 			
-			// Poison always kills and counts for the level, even a body already dead. Points are
-			// given only if it was alive.
-			if(mode != 0)
+			// Poison always kills. Points and the count for the level are given only if it was
+			// alive.
+			if(mode != 0) {
 				Ana.PuanAddZehir(10);
+				Ana.gorev_c++;
+			}
 			
 			mode = 0;
-			Ana.gorev_c++;
 			if(Ana.gorev_c >= Ana.gorev_h) {
 				Ana.LevelOk();
 			}

@@ -1230,14 +1230,13 @@ public class crocodile_sc : MonoBehaviour
         
         if(s=="czehi")
         {
-            // Poison gives points only on the first kill, yet the mission counter goes up on every
-            // hit, even on an already dead crocodile.
+            // Poison gives points and raises the mission counter only on the first kill.
             if(mode!=0)
             {
                 Ana.PuanAddZehir(10);
+                Ana.gorev_c++;
             }
             mode=0;
-            Ana.gorev_c++;
             if(Ana.gorev_c>=Ana.gorev_h)
             {               
                 Ana.LevelOk();

@@ -1228,15 +1228,14 @@ public class dog_sc : MonoBehaviour {
 		
 		if(s=="czehi"){
 			
-			// Poison gives points only the first time. The task counter is still incremented on
-			// every poison trigger entry, even when the animal is already dead.
+			// Poison gives points and counts for the task only the first time.
 			if(mode!=0){
 				Ana.PuanAddZehir(10);	
+				Ana.gorev_c++;
 			}
 			
 			mode = 0;
 			
-			Ana.gorev_c++;
 				if(Ana.gorev_c>=Ana.gorev_h){
 					
 					Ana.LevelOk();

@@ -1040,14 +1040,13 @@ public class elephant_sc : MonoBehaviour
         name = name.Substring(0, 5);
         if (name == "czehi")
         {
-            // Poison points only on the first hit, but gorev_c is raised on every entry, so
-            // repeated hits on a dead elephant keep advancing the level count.
+            // Poison points and gorev_c only on the first hit, so a dead elephant counts once.
             if (mode != 0)
             {
                 Ana.PuanAddZehir(10);
+                Ana.gorev_c++;
             }
             mode = 0;
-            Ana.gorev_c++;
             if (Ana.gorev_c >= Ana.gorev_h)
             {
                 Ana.LevelOk();

@@ -1196,13 +1196,12 @@ public class frog2_sc : MonoBehaviour {
 		na = na.Substring(0, 5);
 		
 		if (na == "czehi") {
-			// Score is given only for the first kill. The kill count, however, is raised on every
-			// such trigger.
+			// Score is given and the kill count raised only for the first kill.
 			if (mode != 0) {
 				Ana.PuanAddZehir(10);
+				Ana.gorev_c++;
 			}
 			mode = 0;
-			Ana.gorev_c++;
 			if (Ana.gorev_c >= Ana.gorev_h) {
 				Ana.LevelOk();
 			}

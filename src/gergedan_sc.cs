@@ -1071,12 +1071,11 @@ public class gergedan_sc : MonoBehaviour
 		
 		s = s.Substring (0, 5);
 
-		// Hitting a trigger named with "czehi" kills the animal. Points are given only if it was
-		// still alive, but the task counter rises on every hit.
+		// Hitting a trigger named with "czehi" kills the animal. Points are given and the task
+		// counter rises only if it was still alive.
 		if (s == "czehi") {
-			if(mode != 0) Ana.PuanAddZehir(10);
+			if(mode != 0) { Ana.PuanAddZehir(10); Ana.gorev_c++; }
 			mode = 0;
-			Ana.gorev_c++;
 			if (Ana.gorev_c >= Ana.gorev_h)
 				Ana.LevelOk();
 		} else if (s == "aaaaB") {

@@ -1224,13 +1224,12 @@ public class lion_sc : MonoBehaviour {
             if (mode != 0)
             {
                 Ana.PuanAddZehir(10);
+                Ana.gorev_c++;
             }
 
-            // Poison kills at once, but the level counter still counts every entry, even for an
-            // already dead animal.
+            // Poison kills at once; an already dead animal is not counted again.
             this.mode = 0;
 
-            Ana.gorev_c++;
             if (Ana.gorev_c >= Ana.gorev_h)
             {
                 Ana.LevelOk();

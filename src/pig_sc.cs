@@ -1103,12 +1103,10 @@ public class pig_sc : MonoBehaviour {
 		name=name.Substring(0,5);
 		if(name=="czehi"){
 			
-			// Poison gives points only on the first kill, but the kill counter is raised on every
-			// entry, even when the prey is already dying.
-			if(mode!=0) Ana.PuanAddZehir(10);
+			// Poison gives points and raises the kill counter only on the first kill.
+			if(mode!=0) { Ana.PuanAddZehir(10); Ana.gorev_c++; }
 			
 			mode=0;
-			Ana.gorev_c++;
 			if(Ana.gorev_c>=Ana.gorev_h){
 				Ana.LevelOk();
 			}

@@ -802,9 +802,8 @@ public class rat2_sc : MonoBehaviour{
 		string s = co + "12345";
 		s = s.Substring(0, 5);
 		if(s == "czehi"){
-			if(mode != 0)Ana.PuanAddZehir(10);
+			if(mode != 0){Ana.PuanAddZehir(10);Ana.gorev_c++;}
 			mode =											0;
-			Ana.gorev_c++;
 			if(Ana.gorev_c >= Ana.gorev_h){
 				Ana.LevelOk();
 			}

@@ -982,12 +982,12 @@ public class spider2_sc : MonoBehaviour {
 		// Converting a Collider to a string adds Unity's type suffix to the name, so only the
 		// first five characters are compared. The padding guards against short strings.
 		string oone=co+"12345";oone=oone.Substring(0,5);
-		// A poison hit kills the spider at once. Points are given only on the first hit, but the
-		// task counter goes up on every entry.
+		// A poison hit kills the spider at once. Points are given and the task counter goes up
+		// only on the first hit.
 		if(oone=="czehi"){
-			if(mode!=0){Ana.PuanAddZehir(10u);}
+			if(mode!=0){Ana.PuanAddZehir(10u);Ana.gorev_c++;}
 			mode=0;
-			Ana.gorev_c++;if(Ana.gorev_c>=Ana.gorev_h){Ana.LevelOk();}
+			if(Ana.gorev_c>=Ana.gorev_h){Ana.LevelOk();}
 		}else{//isir
 			
 			if(oone=="aaaaB"){

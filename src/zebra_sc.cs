@@ -1057,10 +1057,9 @@ public class zebra_sc : MonoBehaviour {
 		ar = co + "12345";
 		ar = ar.Substring(0, 5);
 		if (ar == "czehi") {
-			// Poison awards points only on the first kill. It also counts toward the level goal.
-			if (mode != 0) { Ana.PuanAddZehir(10); }
+			// Poison awards points and counts toward the level goal only on the first kill.
+			if (mode != 0) { Ana.PuanAddZehir(10); Ana.gorev_c += 1; }
 			mode = 0; 
-			Ana.gorev_c += 1;
 			if (Ana.gorev_c >= Ana.gorev_h) { Ana.LevelOk(); }
 		} else if (ar == "aaaaB") {
 			// The bite strength depends on Ana.m_aaaa: 100 removes 0.1 energy and 2 removes 0.2.

@@ -25,4 +25,23 @@ public class ZehirTests {
 		h.Run("frames 100");
 		Assert.True(av.transform.position.y > 1000f);
 	}
+
+	[Fact]
+	public void Poison_on_a_body_bitten_to_death_counts_no_second_kill() {
+		foreach (int i in new[] { 0, 6, 7, 9, 10, 12, 14, 15 }) {
+			GameObject av;
+			Host h = Oyun.Tek(i, 0f, out av);
+			h.Run("hold x");
+			for (int f = 0; f < 3000 && Ana.gorev_c == 0; f++) {
+				Vector3 p = Ana.yilannokta.transform.position;
+				av.transform.position = new Vector3(p.x, Ana.TerH(p.x, p.z), p.z + 1.5f);
+				h.Run("frames 1");
+			}
+			h.Run("release x");
+			Assert.True(Ana.gorev_c == 1, av.name + " bitten to death");
+			h.Run("click tex2");
+			h.Run("frames 5");
+			Assert.True(Ana.gorev_c == 1 && Ana.game_b, av.name + " counted once");
+		}
+	}
 }
