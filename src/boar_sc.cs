@@ -666,6 +666,7 @@ public class boar_sc : MonoBehaviour {
 			// After a rock or tree collision, the boar moves at hiz_sinirli for half a second.
 			if (yavaslatma_c>0.5f){
 				yavaslatma_b=false;
+				yavaslatma_c=0f;
 			}
 		}
 

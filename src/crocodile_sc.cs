@@ -753,11 +753,11 @@ public class crocodile_sc : MonoBehaviour
         {
             mov_mode=1;
             yavaslatma_c+=Time.deltaTime;
-            // The slowdown after a collision lasts 0.5 s. yavaslatma_c is never reset here, so
-            // later slowdowns end on their first frame.
+            // The slowdown after a collision lasts 0.5 s.
             if(yavaslatma_c>0.5f)
             {
                 yavaslatma_b=false;
+                yavaslatma_c=0;
             }
         }
     }

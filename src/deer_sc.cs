@@ -586,7 +586,7 @@ public class deer_sc : MonoBehaviour {
 		if (yavaslatma_b){
 			mov_mode = 1;
 			yavaslatma_c += Time.deltaTime;
-			if (yavaslatma_c > 0.5f) yavaslatma_b = false;
+			if (yavaslatma_c > 0.5f){ yavaslatma_b = false; yavaslatma_c = 0; }
 		}
 	}
 	void Mov(){

@@ -648,6 +648,7 @@ public class elephant_sc : MonoBehaviour
             if (yavaslatma_c > 0.5f)
             {
                 yavaslatma_b = false;
+                yavaslatma_c = 0;
             }
         }
     }

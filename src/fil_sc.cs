@@ -773,6 +773,7 @@ public class fil_sc : MonoBehaviour {
 			
 			if (yavaslatma_c > 0.5f) {
 				yavaslatma_b = false;
+				yavaslatma_c = 0;
 			}
 		}
 	}

@@ -764,8 +764,7 @@ public class lion_sc : MonoBehaviour {
 			}
 		}
 		
-		// After a collision, it walks at hiz_sinirli for 0.5 s. yavaslatma_c is never reset here,
-		// so it only counts up.
+		// After a collision, it walks at hiz_sinirli for 0.5 s.
 		if (yavaslatma_b)
 		{
 			mov_mode=1;
@@ -773,6 +772,7 @@ public class lion_sc : MonoBehaviour {
 			if (yavaslatma_c>0.5f)
 			{
 				yavaslatma_b=false;
+				yavaslatma_c=0;
 			}
 		}
 		}

@@ -635,7 +635,7 @@ public class spider2_sc : MonoBehaviour {
 		if(yavaslatma_b){
 			mov_mode=1;
 			yavaslatma_c+=Time.deltaTime;
-			if(yavaslatma_c>0.5f){yavaslatma_b=false;
+			if(yavaslatma_c>0.5f){yavaslatma_b=false;yavaslatma_c=0;
 			}
 		}
 	}

@@ -908,6 +908,7 @@ public class tigerav_sc : MonoBehaviour {
 			if(yavaslatma_c>0.5f)
 			{
 				yavaslatma_b=false;
+				yavaslatma_c=0;
 			}
 		}
 	}

@@ -714,8 +714,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 					return;
 				}
 			}
-			// yavaslatma_c is never reset in this method, so after the first 0.5 s any later hit
-			// clears on the next frame.
+			// After a hit the wolf is slowed for 0.5 s.
 			if (this.yavaslatma_b)
 			{
 				this.mov_mode = 1;
@@ -723,6 +722,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 				if (this.yavaslatma_c > 0.5f)
 				{
 					this.yavaslatma_b = false;
+					this.yavaslatma_c = 0f;
 				}
 			}
 		}

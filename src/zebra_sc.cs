@@ -669,6 +669,7 @@ public class zebra_sc : MonoBehaviour {
 			yavaslatma_c += Time.deltaTime;
 			if (yavaslatma_c > .5f) {
 				yavaslatma_b = false;
+				yavaslatma_c = 0;
 			}
 		}
 

@@ -52,6 +52,28 @@ public class HayvanTests {
 		}
 	}
 
+	static object Alan(GameObject av, string ad) {
+		MonoBehaviour sc = av.GetComponent<MonoBehaviour>();
+		return sc.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sc);
+	}
+
+	[Fact]
+	public void A_second_bump_slows_the_animal_for_as_long_as_the_first() {
+		GameObject av;
+		Host h = Yalniz(18, out av);
+		Transform kaya = Oyun.Go("kaya0").transform;
+		for (int n = 0; n < 2; n++) {
+			Koy(av, 40f);
+			for (int f = 0; f < 2000 && (int)Alan(av, "mode") != 2; f++) h.Run("frames 1");
+			kaya.position = av.transform.position;
+			h.Run("frames 1");
+			kaya.position = new Vector3(0f, -100f, 0f);
+			h.Run("frames 10");
+			Assert.True((bool)Alan(av, "yavaslatma_b"), "slowed after bump " + n);
+			h.Run("frames 20");
+		}
+	}
+
 	[Theory]
 	[InlineData(5f, 1)]
 	[InlineData(15f, 2)]
@@ -64,7 +86,6 @@ public class HayvanTests {
 		av.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
 		PlayerLoop.Frame();
 		PlayerLoop.Frame();
-		MonoBehaviour sc = av.GetComponent<spider2_sc>();
-		Assert.Equal(band, sc.GetType().GetField("mode_yilana", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sc));
+		Assert.Equal(band, Alan(av, "mode_yilana"));
 	}
 }
