@@ -907,9 +907,9 @@ public class aslan_sc : MonoBehaviour {
 		}
 		
 		
-		// Both sides test the same value; in effect this is a check for near only. It stops the
-		// body when a step would bring it closer to the player.
-		if( mode_yilana == 1 || mode_yilana == 1) {
+		// In the near and middle bands it stops the body when a step would bring it closer to the
+		// player.
+		if( mode_yilana == 1 || mode_yilana == 2) {
 		
 			float mesa = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			

@@ -771,7 +771,7 @@ public class bear_sc : MonoBehaviour
 			return;
 		}
 	
-		if ( mode_yilana == 1 || mode_yilana == 1 )
+		if ( mode_yilana == 1 || mode_yilana == 2 )
 		{
 			float dis1 = Vector3.Distance( Ana.aaaaBas.transform.position , pos );
 			Vector3 vt = pos + this.transform.TransformDirection( Vector3.forward * 0.10f );

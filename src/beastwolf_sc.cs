@@ -757,7 +757,7 @@ public class beastwolf_sc : MonoBehaviour {
       
       if(Ana.saldiri_var_b) return;
       
-      if( mode_yilana == 1 || mode_yilana == 1)
+      if( mode_yilana == 1 || mode_yilana == 2)
       {
          float mes1 = Vector3.Distance(Ana.aaaaBas.transform.position, pos); // Su anki mesafe
          

@@ -648,7 +648,7 @@ public class boar_sc : MonoBehaviour {
 			return;
 		}
 
-		if (mode_yilana==1 || mode_yilana==1){
+		if (mode_yilana==1 || mode_yilana==2){
 			float m1=Vector3.Distance(Ana.aaaaBas.transform.position,pos);
 			vt=pos;
 			vt=vt+transform.TransformDirection(Vector3.forward*0.1f);

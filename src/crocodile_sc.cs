@@ -736,8 +736,8 @@ public class crocodile_sc : MonoBehaviour
 
         pos1=rb.transform.position;
 
-        // It halts in the close band if a step forward would bring it nearer the snake.
-        if(mode_yilana==1 || mode_yilana==1)
+        // It halts in the close bands if a step forward would bring it nearer the snake.
+        if(mode_yilana==1 || mode_yilana==2)
         {
             float f1,f2;
             f1=Vector3.Distance(Ana.aaaaBas.transform.position,pos1);

@@ -573,7 +573,7 @@ public class deer_sc : MonoBehaviour {
 			return;
 		}
 		if (Ana.saldiri_var_b) return;
-		if (mode_yilana == 1 || mode_yilana == 1){
+		if (mode_yilana == 1 || mode_yilana == 2){
 			float a, b;
 			a = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			p = pos + transform.TransformDirection(Vector3.forward * 0.1f);

@@ -785,7 +785,7 @@ public class dog_sc : MonoBehaviour {
 					// timer is not advanced.
 					if(Ana.saldiri_var_b){ //Eger hareket edenler sonucu saldiri varsa
 						return;
-					}else if(mode_yilana == 1||mode_yilana == 1){ 
+					}else if(mode_yilana == 1||mode_yilana == 2){ 
 						
 						
 						//zebra sýnýrlý hareket ediyorsa biraz durmalý???? zebra engelleme!!!! - ZEBRA engelleme

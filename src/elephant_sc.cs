@@ -628,7 +628,7 @@ public class elephant_sc : MonoBehaviour
         {
             return;
         }
-        if (mode_yilana == 1 || mode_yilana == 1)
+        if (mode_yilana == 1 || mode_yilana == 2)
         {
             f = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
             // If a small step forward brings us nearer the snake head, stop instead of walking

@@ -756,7 +756,7 @@ public class fil_sc : MonoBehaviour {
 		}
 		
 		// eger bu hareket yinede karakteri daha cok yaklastiracaksa, yavas gitsin
-		if (mode_yilana == 1 || mode_yilana == 1) {
+		if (mode_yilana == 1 || mode_yilana == 2) {
 			float lng = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			Vector3 thisAvPos2 = pos + transform.TransformDirection(Vector3.forward * 0.1f);
 			float lng2 = Vector3.Distance(Ana.aaaaBas.transform.position, thisAvPos2);

@@ -729,7 +729,7 @@ public class frog2_sc : MonoBehaviour {
 		
 		
 		
-		if (mode_yilana == 1 || mode_yilana == 1) {
+		if (mode_yilana == 1 || mode_yilana == 2) {
 		
 			float mesafe1 = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			

@@ -682,7 +682,7 @@ public class gergedan_sc : MonoBehaviour
 			return;
 		}
 		// Stops instead of stepping closer to the player.
-		if (mode_yilana == 1 || mode_yilana == 1) {
+		if (mode_yilana == 1 || mode_yilana == 2) {
 
 			float su_uzak = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			p = pos + transform.TransformDirection(Vector3.forward * 0.1f);

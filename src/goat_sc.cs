@@ -828,7 +828,7 @@ public class goat_sc : MonoBehaviour
 		if (Ana.saldiri_var_b) {return;}
 		
 		// kartala yaklaşmaya çalışıyor mu?
-		if (mode_yilana == 1 || mode_yilana == 1)
+		if (mode_yilana == 1 || mode_yilana == 2)
 		{
 			float aa = Vector3.Distance(Ana.aaaaBas.transform.position,pos);
 			v = pos + transform.TransformDirection(Vector3.forward*0.1f);

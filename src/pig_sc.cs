@@ -706,8 +706,8 @@ public class pig_sc : MonoBehaviour {
 			return;
 		}
 		
-		// Both tests check for 1, so medium distance never reaches this block.
-		if(mode_yilana==1 || mode_yilana==1){
+		// Near and medium distance stop the prey from stepping closer.
+		if(mode_yilana==1 || mode_yilana==2){
 			
 			float mesa=Vector3.Distance(Ana.aaaaBas.transform.position,pos);
 			

@@ -513,7 +513,7 @@ public class rat2_sc : MonoBehaviour{
 			 // on.
 			 if(mode_yilana == 1 && saldiri_b)								{						mov_mode = 				3;				return;}
        else if(Ana.saldiri_var_b)											{															return;}
-     		 if(mode_yilana == 1 || mode_yilana == 1){
+     		 if(mode_yilana == 1 || mode_yilana == 2){
 			ter =																				Vector3.Distance(Ana.aaaaBas .transform.position,
 																																			 pos				);
 			Vector3 pos2 =																		pos + this   .transform.TransformDirection(Vector3.forward * 0.1f);

@@ -621,7 +621,7 @@ public class spider2_sc : MonoBehaviour {
 		if(Ana.saldiri_var_b){return;}
 		
 		//DIREKT YILANA SALDIRMA LOGIGI ICIN VS..
-		if(mode_yilana==1 || mode_yilana==1){
+		if(mode_yilana==1 || mode_yilana==2){
 			Vector3 vvv1,vvv2;
 			float vv1,vv2;
 			vvv1=Ana.aaaaBas.transform.position;

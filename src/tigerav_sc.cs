@@ -883,7 +883,7 @@ public class tigerav_sc : MonoBehaviour {
 		
 		// Keeps the animal from walking toward the player while a fleeing path would bring it
 		// closer.
-		if(mode_yilana==1 || mode_yilana==1)
+		if(mode_yilana==1 || mode_yilana==2)
 		{
 			float ff1=Vector3.Distance(Ana.aaaaBas.transform.position,pos);
 				

@@ -701,9 +701,9 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 		}
 		else if (!Ana.saldiri_var_b)
 		{
-			// In the near band, with no attack under way, the wolf halts rather than step closer
+			// In the near bands, with no attack under way, the wolf halts rather than step closer
 			// to the head.
-			if (this.mode_yilana == 1 || this.mode_yilana == 1)
+			if (this.mode_yilana == 1 || this.mode_yilana == 2)
 			{
 				float distNow = UnityEngine.Vector3.Distance(Ana.aaaaBas.transform.position, this.pos);
 				ahead = this.pos + base.transform.TransformDirection(UnityEngine.Vector3.forward * 0.1f);

@@ -649,7 +649,7 @@ public class zebra_sc : MonoBehaviour {
 			return;
 		}	
 
-		if (mode_yilana == 1 || mode_yilana == 1) {
+		if (mode_yilana == 1 || mode_yilana == 2) {
 
 			float uzak = Vector3.Distance( Ana.aaaaBas.transform.position, pos );
 
