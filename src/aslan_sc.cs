@@ -1412,7 +1412,7 @@ public class aslan_sc : MonoBehaviour {
 			// nothing.
 			if(Ana.m_aaaa == 100) {
 				
-				Ana.PuanAdd(10);
+				if(mode != 0) Ana.PuanAdd(10);
 				
 				SnakeBite(0.1f);
 				Debug.Log("carptinvurus!!!!!!!!!!");
@@ -1421,7 +1421,7 @@ public class aslan_sc : MonoBehaviour {
 			else if(Ana.m_aaaa == 2) {
 				
 				
-				Ana.PuanAdd(20);
+				if(mode != 0) Ana.PuanAdd(20);
 				SnakeBite(0.2f);
 				
 				Debug.Log("carptinilk!!!!!!!!!!");

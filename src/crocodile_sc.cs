@@ -1246,7 +1246,7 @@ public class crocodile_sc : MonoBehaviour
         {
             if(Ana.m_aaaa==100)//ekmekse
             {
-                Ana.PuanAdd(10);
+                if(mode!=0) Ana.PuanAdd(10);
                 SnakeBite(0.1f);
                 Debug.Log("carptinvurus!!!!!!!!!!");
                 if(Ana.bloodEff_ps.isPlaying==false)
@@ -1256,7 +1256,7 @@ public class crocodile_sc : MonoBehaviour
             }
             else if(Ana.m_aaaa==2)//SÜTSE
             {
-                Ana.PuanAdd(20);
+                if(mode!=0) Ana.PuanAdd(20);
                 SnakeBite(0.2f);
                 Debug.Log("carptinilk!!!!!!!!!!");
                 if(Ana.bloodEff_ps.isPlaying==false)

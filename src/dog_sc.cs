@@ -1245,7 +1245,7 @@ public class dog_sc : MonoBehaviour {
 		else if (s=="aaaaB"){
 			
 			if(Ana.m_aaaa == 100){
-				Ana.PuanAdd(10);
+				if(mode!=0) Ana.PuanAdd(10);
 				SnakeBite(0.1f);
 				print("carptinvurus!!!!!!!!!!");
 				if(!Ana.bloodEff_ps.isPlaying){
@@ -1253,7 +1253,7 @@ public class dog_sc : MonoBehaviour {
 				}
 				
 			}else if(Ana.m_aaaa == 2){
-				Ana.PuanAdd(20);
+				if(mode!=0) Ana.PuanAdd(20);
 				SnakeBite(0.2f);
 				print("carptinilk!!!!!!!!!!");
 				if(!Ana.bloodEff_ps.isPlaying){

@@ -1210,14 +1210,14 @@ public class frog2_sc : MonoBehaviour {
 			// Ana.m_aaaa selects the bite strength: 100 takes 0.1 health and 2 takes 0.2, so ten
 			// or five bites kill.
 			if (Ana.m_aaaa == 100) {
-				Ana.PuanAdd(10);
+				if (mode != 0) Ana.PuanAdd(10);
 				SnakeBite(0.1f);
 				Debug.Log("carptinvurus!!!!!!!!!!");
 				if (!Ana.bloodEff_ps.isPlaying) {
 					Ana.bloodEff_ps.Play();
 				}
 			} else if (Ana.m_aaaa == 2) {
-				Ana.PuanAdd(20);
+				if (mode != 0) Ana.PuanAdd(20);
 				SnakeBite(0.2f);
 				Debug.Log("carptinilk!!!!!!!!!!");
 				if (!Ana.bloodEff_ps.isPlaying) {

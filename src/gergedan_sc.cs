@@ -1082,12 +1082,12 @@ public class gergedan_sc : MonoBehaviour
 						// The bite strength depends on Ana.m_aaaa: 100 takes 0.1 energy and 2
 						// takes 0.2.
 						if (Ana.m_aaaa == 100) {
-								Ana.PuanAdd (10);
+								if (mode != 0) Ana.PuanAdd (10);
 								SnakeBite (0.1f);
 								Debug.Log ("carptinvurus!!!!!!!!!!");
 								if(!Ana.bloodEff_ps.isPlaying)Ana.bloodEff_ps.Play();
 						} else if (Ana.m_aaaa == 2) {
-								Ana.PuanAdd (20);
+								if (mode != 0) Ana.PuanAdd (20);
 								
 								
 								SnakeBite (0.2f);

@@ -1245,7 +1245,7 @@ public class lion_sc : MonoBehaviour {
                 // inside SnakeBite.
                 if (Ana.m_aaaa == 100)
                 {
-                    Ana.PuanAdd(10);
+                    if (mode != 0) Ana.PuanAdd(10);
                     SnakeBite(0.1f);
                     Debug.Log("carptinvurus!!!!!!!!!!");
                     if (!Ana.bloodEff_ps.isPlaying)
@@ -1256,7 +1256,7 @@ public class lion_sc : MonoBehaviour {
                 }
                 else if (Ana.m_aaaa == 2)
                 {
-                    Ana.PuanAdd(20);
+                    if (mode != 0) Ana.PuanAdd(20);
                     SnakeBite(0.2f);
                     Debug.Log("carptinilk!!!!!!!!!!");
                     if (!Ana.bloodEff_ps.isPlaying)

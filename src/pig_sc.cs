@@ -1116,7 +1116,7 @@ public class pig_sc : MonoBehaviour {
 			// The bite strength depends on the value of Ana.m_aaaa: 100 takes 0.1 health and 2
 			// takes 0.2. SnakeBite then adds another 10 points.
 			if(Ana.m_aaaa==100){
-				Ana.PuanAdd(10);
+				if(mode!=0) Ana.PuanAdd(10);
 				SnakeBite(0.1f);
 				
 				Debug.Log("carptinvurus!!!!!!!!!!");
@@ -1124,7 +1124,7 @@ public class pig_sc : MonoBehaviour {
 			}
 			
 			else if(Ana.m_aaaa==2){
-				Ana.PuanAdd(20);
+				if(mode!=0) Ana.PuanAdd(20);
 				SnakeBite(0.2f);
 				
 				Debug.Log("carptinilk!!!!!!!!!!");

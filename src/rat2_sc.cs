@@ -809,13 +809,13 @@ public class rat2_sc : MonoBehaviour{
 			}
 		}else if(s == "aaaaB"){
 			if(Ana.m_aaaa == 100){
-				Ana.PuanAdd(10);
+				if(mode != 0) Ana.PuanAdd(10);
 				SnakeBite(0.1f);
 				Debug.Log("carptinvurus!!!!!!!!!!");
 				if(!Ana.bloodEff_ps.isPlaying){
 					Ana.bloodEff_ps.Play();																							}
 			}else if(Ana.m_aaaa == 2){
-				Ana.PuanAdd(20);
+				if(mode != 0) Ana.PuanAdd(20);
 				SnakeBite(0.2f);
 				Debug.Log("carptinilk!!!!!!!!!!");
 				if(!Ana.bloodEff_ps.isPlaying){

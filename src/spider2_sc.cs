@@ -995,7 +995,7 @@ public class spider2_sc : MonoBehaviour {
 				// gives twice the points.
 				if(Ana.m_aaaa==100u){
 					
-					Ana.PuanAdd(10u);
+					if(mode!=0){Ana.PuanAdd(10u);}
 					SnakeBite(0.1f);
 					
 					Debug.Log("carptinvurus!!!!!!!!!!");
@@ -1003,7 +1003,7 @@ public class spider2_sc : MonoBehaviour {
 					
 				}else if(Ana.m_aaaa==2u){
 					
-					Ana.PuanAdd(20u);
+					if(mode!=0){Ana.PuanAdd(20u);}
 					SnakeBite(0.2f);
 				
 					Debug.Log("carptinilk!!!!!!!!!!");

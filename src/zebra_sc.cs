@@ -1065,14 +1065,14 @@ public class zebra_sc : MonoBehaviour {
 		} else if (ar == "aaaaB") {
 			// The bite strength depends on Ana.m_aaaa: 100 removes 0.1 energy and 2 removes 0.2.
 			if (Ana.m_aaaa == 100) {
-				Ana.PuanAdd(10);
+				if (mode != 0) { Ana.PuanAdd(10); }
 				SnakeBite(.1f);		
 				Debug.Log ("carptinvurus!!!!!!!!!!");
 				if (!Ana.bloodEff_ps.isPlaying) {
 					Ana.bloodEff_ps.Play ();
 				}
 			} else if (Ana.m_aaaa == 2) {
-				Ana.PuanAdd(20);
+				if (mode != 0) { Ana.PuanAdd(20); }
 				SnakeBite(.2f);
 				Debug.Log ("carptinilk!!!!!!!!!!");
 				if (!Ana.bloodEff_ps.isPlaying) {
