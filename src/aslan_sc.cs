@@ -628,7 +628,7 @@ public class aslan_sc : MonoBehaviour {
 			else {
 				// Water ahead: rotate randomly, then step 30 degrees at a time, up to 11 more,
 				// until a point LIM_SU ahead is above water plus 0.1. The transform itself is
-				// rotated here, not a copy.
+				// rotated for the search and turned back before the order.
 				rot_t *= 5f;
 				// SUYAZIP YONLENIYOR
 				int sayac = 0;
@@ -636,6 +636,7 @@ public class aslan_sc : MonoBehaviour {
 				
 				dif = Random.Range(10, 320);
 				Transform tr = transform;
+				Quaternion ilk_rot = tr.rotation;
 				tr.Rotate(0, dif, 0);
 				
 				
@@ -651,7 +652,9 @@ public class aslan_sc : MonoBehaviour {
 				}
 				
 				
-				RotEmirVerEuler(tr.rotation.eulerAngles.y, 0.3f);
+				float yeni_y = tr.rotation.eulerAngles.y;
+				tr.rotation = ilk_rot;
+				RotEmirVerEuler(yeni_y, 0.3f);
 				bk = true;
 				bk_c = 0f;
 				bk_t = 2f;
@@ -673,6 +676,7 @@ public class aslan_sc : MonoBehaviour {
 			
 			float dif = Random.Range(10, 320);
 			Transform tr = transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0, dif, 0);
 			
 			
@@ -686,7 +690,9 @@ public class aslan_sc : MonoBehaviour {
 				hvv = pos + tr.TransformDirection(Vector3.forward * LIM_SINIR);
 			}
 
-			RotEmirVerEuler(tr.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0f;
 			bk_t = 2f;

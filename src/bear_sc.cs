@@ -387,10 +387,10 @@ public class bear_sc : MonoBehaviour
 			int ch = 0;
 			// The turn start is random, then the bear steps 30° at a time, up to 11 times, until a
 			// point 9 units ahead is inside Ana.TH. After 11 tries it keeps its last heading. The
-			// Rotate calls turn the live transform right away; RotEmirVerEuler then gets a zero
-			// offset.
+			// Rotate calls turn the live transform, so it is turned back before RotEmirVerEuler.
 			float ra = Random.Range( 10 , 320 );
 			Transform ted = this.transform;
+			Quaternion ilk_rot = ted.rotation;
 			
 			ted.Rotate( 0f , ra , 0f );
 	
@@ -410,7 +410,9 @@ public class bear_sc : MonoBehaviour
 				break;
 			}
 			
-			RotEmirVerEuler( ted.rotation.eulerAngles.y , 0.3f );
+			float yeni_y = ted.rotation.eulerAngles.y;
+			ted.rotation = ilk_rot;
+			RotEmirVerEuler( yeni_y , 0.3f );
 			bk = true; bk_c = 0; bk_t = 2;
 			return;
 		}
@@ -448,6 +450,7 @@ public class bear_sc : MonoBehaviour
 			int ch = 0;
 			float ra = Random.Range( 10 , 320 );
 			Transform ted = this.transform;
+			Quaternion ilk_rot = ted.rotation;
 			
 			ted.Rotate( 0f , ra , 0f );
 	
@@ -465,7 +468,9 @@ public class bear_sc : MonoBehaviour
 				break;
 			}
 			
-			RotEmirVerEuler( ted.rotation.eulerAngles.y , 0.3f );
+			float yeni_y = ted.rotation.eulerAngles.y;
+			ted.rotation = ilk_rot;
+			RotEmirVerEuler( yeni_y , 0.3f );
 			bk = true; bk_c = 0; bk_t = 2;
 			return;
 		}

@@ -382,8 +382,9 @@ public class beastwolf_sc : MonoBehaviour {
       
       int deneme = 0;
       // Transform is a reference type, so sinir_tr is the wolf's own transform. Every trial Rotate
-      // turns the wolf immediately, and the final euler yaw is its own heading.
+      // turns the wolf, so the final yaw is read and the wolf turned back before the order.
       Transform sinir_tr = transform;
+      Quaternion sinir_rot = sinir_tr.rotation;
       // The first trial uses a random angle between 10 and 320 degrees. Up to 11 further steps of
       // 30 degrees follow, probing a point LIM_SINIR (9) units ahead until it falls inside ±Ana.TH
       // on both axes.
@@ -399,7 +400,9 @@ public class beastwolf_sc : MonoBehaviour {
       }
       
       // If no probe lands inside the limits after 11 tries, the last tried heading is kept anyway.
-      RotEmirVerEuler((sinir_tr.rotation.eulerAngles.y), 0.3f); bk = true; bk_c = 0.0f; bk_t = 2.0f; return;
+      float sinir_y = sinir_tr.rotation.eulerAngles.y;
+      sinir_tr.rotation = sinir_rot;
+      RotEmirVerEuler(sinir_y, 0.3f); bk = true; bk_c = 0.0f; bk_t = 2.0f; return;
    }
       
 //---
@@ -576,6 +579,7 @@ public class beastwolf_sc : MonoBehaviour {
       int sayi = 0;
       float dönüs_ac = Random.Range(10, 320);
       Transform ting = transform;
+      Quaternion ilk_rot = ting.rotation;
       ting.Rotate(0.0f, dönüs_ac, 0.0f);
       
       vd = pos + ting.TransformDirection(Vector3.forward * LIM_SU);
@@ -594,7 +598,9 @@ public class beastwolf_sc : MonoBehaviour {
       }
 
       
-      RotEmirVerEuler((ting.rotation.eulerAngles.y), 0.3f);
+      float yeni_y = ting.rotation.eulerAngles.y;
+      ting.rotation = ilk_rot;
+      RotEmirVerEuler(yeni_y, 0.3f);
       bk = true; bk_c = 0.0f; bk_t = 2.0f;
       return;
    }

@@ -326,9 +326,10 @@ public class boar_sc : MonoBehaviour {
 			rot_t=3f;
 			int i=0;
 			float yon=Random.Range(10,320);
-			// tra is the live transform, so these trial rotations really turn the boar. The order
-			// given afterwards is relative to the heading it ends with.
+			// tra is the live transform, so these trial rotations really turn the boar; it is
+			// turned back before the order is given.
 			Transform tra=transform;
+			Quaternion ilk_rot = tra.rotation;
 			tra.Rotate(0f,yon,0f);
 			Vector3 v=pos+tra.TransformDirection(Vector3.forward*9f);
 			// At most 11 steps of 30 degrees are tried. If no heading clears the edge, the last
@@ -338,7 +339,9 @@ public class boar_sc : MonoBehaviour {
 				i++;
 				v=pos+tra.TransformDirection(Vector3.forward*9f);
 			}
-			RotEmirVerEuler(tra.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tra.rotation.eulerAngles.y;
+			tra.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			bk=true;
 			bk_c=0f;
 			bk_t=2f;
@@ -359,6 +362,7 @@ public class boar_sc : MonoBehaviour {
 			int i=0;
 			float yon=Random.Range(10,320);
 			Transform tra=transform;
+			Quaternion ilk_rot = tra.rotation;
 			tra.Rotate(0f,yon,0f);
 			Vector3 v=pos+tra.TransformDirection(Vector3.forward*7f);
 			float u_3=Ana.TerHLimitsiz(v.x,v.z);
@@ -368,7 +372,9 @@ public class boar_sc : MonoBehaviour {
 				v=pos+tra.TransformDirection(Vector3.forward*7f);
 				u_3=Ana.TerHLimitsiz(v.x,v.z);
 			}
-			RotEmirVerEuler(tra.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tra.rotation.eulerAngles.y;
+			tra.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			bk=true;
 			bk_c=0f;
 			bk_t=2f;

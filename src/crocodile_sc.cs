@@ -338,8 +338,9 @@ public class crocodile_sc : MonoBehaviour
             ang=Random.Range(10,320);
 
             tr=transform;
-            // tr is this transform, so these trial rotations turn the body at once.
-            // RotEmirVerEuler then sees a zero difference and only starts an empty turn order.
+            Quaternion ilk_rot = tr.rotation;
+            // tr is this transform, so these trial rotations turn the body; it is turned back
+            // before RotEmirVerEuler.
             tr.Rotate(0,ang,0);
             pos1=pos+tr.TransformDirection(Vector3.forward*9);
             // Tries up to 11 more 30 degree steps to find a heading whose point 9 units ahead is
@@ -351,7 +352,9 @@ public class crocodile_sc : MonoBehaviour
                 pos1=pos+tr.TransformDirection(Vector3.forward*9);
             }
 
-            RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+            float yeni_y = tr.rotation.eulerAngles.y;
+            tr.rotation = ilk_rot;
+            RotEmirVerEuler(yeni_y,0.3f);
             bk=true;bk_c=0;bk_t=2.0f;return;
         }
 
@@ -386,6 +389,7 @@ public class crocodile_sc : MonoBehaviour
             ang=Random.Range(10,320);
 
             tr=transform;
+            Quaternion ilk_rot = tr.rotation;
             tr.Rotate(0,ang,0);
             pos1=pos+tr.TransformDirection(Vector3.forward*LIM_SU);
             su=Ana.TerHLimitsiz(pos1.x,pos1.z);
@@ -396,7 +400,9 @@ public class crocodile_sc : MonoBehaviour
                 pos1=pos+tr.TransformDirection(Vector3.forward*LIM_SU);
                 su=Ana.TerHLimitsiz(pos1.x,pos1.z);
             }
-            RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+            float yeni_y = tr.rotation.eulerAngles.y;
+            tr.rotation = ilk_rot;
+            RotEmirVerEuler(yeni_y,0.3f);
             bk=true;bk_c=0;bk_t=2.0f;return;
         }
         // A plain hit with no snake near turns it around by 150 to 210 degrees.

@@ -275,9 +275,10 @@ public class deer_sc : MonoBehaviour {
 			rot_t = 3;
 			int c = 0;
 			float a = Random.Range(10, 320);
-			// o is the deer's own transform, so each probe rotation turns the deer immediately.
+			// o is the deer's own transform, so it is turned back after the probe rotations.
 			// The loop tries at most 11 extra 30° steps, then keeps the last one.
 			Transform o = transform;
+			Quaternion ilk_rot = o.rotation;
 			o.Rotate(0, a, 0);
 			while (true){
 				Vector3 p = pos + o.TransformDirection(Vector3.forward * 9);
@@ -289,7 +290,9 @@ public class deer_sc : MonoBehaviour {
 					}else break;
 				}else break;
 			}
-			RotEmirVerEuler(o.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = o.rotation.eulerAngles.y;
+			o.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2;
@@ -313,6 +316,7 @@ public class deer_sc : MonoBehaviour {
 			int c = 0;
 			float a = Random.Range(10, 320);
 			Transform o = transform;
+			Quaternion ilk_rot = o.rotation;
 			o.Rotate(0, a, 0);
 			pipi = pos + o.TransformDirection(Vector3.forward * LIM_SU);
 			su_y = Ana.TerHLimitsiz(pipi.x, pipi.z);
@@ -324,7 +328,9 @@ public class deer_sc : MonoBehaviour {
 					su_y = Ana.TerHLimitsiz(pipi.x, pipi.z);
 				}else break;
 			}
-			RotEmirVerEuler(o.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = o.rotation.eulerAngles.y;
+			o.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2;

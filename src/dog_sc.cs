@@ -377,6 +377,7 @@ public class dog_sc : MonoBehaviour {
 			cnt = 0;
 			rrr = UnityEngine.Random.Range(10, 320);
 			tt = transform;
+			Quaternion sinir_rot = tt.rotation;
 			tt.Rotate(0,rrr,0);
 			
 			vec3 = pos + tt.TransformDirection(Vector3.forward * LIM_SINIR);
@@ -386,7 +387,9 @@ public class dog_sc : MonoBehaviour {
 				vec3 = pos + tt.TransformDirection(Vector3.forward * LIM_SINIR);
 			}
 			
-			RotEmirVerEuler(tt.rotation.eulerAngles.y, 0.3f);
+			float sinir_y = tt.rotation.eulerAngles.y;
+			tt.rotation = sinir_rot;
+			RotEmirVerEuler(sinir_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2.0f;
@@ -568,6 +571,7 @@ public class dog_sc : MonoBehaviour {
 		cnt = 0;
 		rrr = UnityEngine.Random.Range(10, 320);
 		tt = transform;
+		Quaternion ilk_rot = tt.rotation;
 		
 		
 		tt.Rotate(0,rrr,0);
@@ -587,7 +591,9 @@ public class dog_sc : MonoBehaviour {
 		}
 		
 		
-		RotEmirVerEuler(tt.rotation.eulerAngles.y, 0.3f);
+		float yeni_y = tt.rotation.eulerAngles.y;
+		tt.rotation = ilk_rot;
+		RotEmirVerEuler(yeni_y, 0.3f);
 		bk = true;
 		bk_c = 0;
 		bk_t = 2.0f;

@@ -295,9 +295,10 @@ public class elephant_sc : MonoBehaviour
             rot_t = 3f;
             int gk = 0;
             float rrr = UnityEngine.Random.Range(10, 320);
-            // t is the transform itself, so these trial rotations are applied at once;
-            // RotEmirVerEuler then measures the rest from the already-turned heading.
+            // t is the transform itself, so it is turned back after these trial rotations, before
+            // RotEmirVerEuler measures the turn.
             Transform t = transform;
+            Quaternion ilk_rot = t.rotation;
             t.Rotate(0, rrr, 0);
             Vector3 d = pos + t.TransformDirection(Vector3.forward * 9);
             while ((Mathf.Abs(d.z) > Ana.TH || Mathf.Abs(d.x) > Ana.TH) && gk < 11)
@@ -306,7 +307,9 @@ public class elephant_sc : MonoBehaviour
                 gk++;
                 d = pos + t.TransformDirection(Vector3.forward * 9);
             }
-            RotEmirVerEuler(t.rotation.eulerAngles.y, 0.3f);
+            float yeni_y = t.rotation.eulerAngles.y;
+            t.rotation = ilk_rot;
+            RotEmirVerEuler(yeni_y, 0.3f);
             bk = true;
             bk_c = 0f;
             bk_t = 2f;
@@ -340,6 +343,7 @@ public class elephant_sc : MonoBehaviour
             int gk = 0;
             float f2 = UnityEngine.Random.Range(10, 320);
             Transform t = transform;
+            Quaternion ilk_rot = t.rotation;
             t.Rotate(0, f2, 0);
             Vector3 d2 = pos + t.TransformDirection(Vector3.forward * LIM_SU);
             float f3 = Ana.TerHLimitsiz(d2.x, d2.z);
@@ -350,7 +354,9 @@ public class elephant_sc : MonoBehaviour
                 d2 = pos + t.TransformDirection(Vector3.forward * LIM_SU);
                 f3 = Ana.TerHLimitsiz(d2.x, d2.z);
             }
-            RotEmirVerEuler(t.rotation.eulerAngles.y, 0.3f);
+            float yeni_y = t.rotation.eulerAngles.y;
+            t.rotation = ilk_rot;
+            RotEmirVerEuler(yeni_y, 0.3f);
             bk = true;
             bk_c = 0f;
             bk_t = 2f;

@@ -348,10 +348,10 @@ public class fil_sc : MonoBehaviour {
 			
 			int c = 0;
 			float r = UnityEngine.Random.Range(10, 320);
-			// t is the same transform, not a copy, so these probe rotations really turn the
-			// animal. The turn order below is then measured from that new heading. The same holds
-			// for the water branch.
+			// t is the same transform, not a copy, so it is turned back after these probe
+			// rotations, before the turn order. The same holds for the water branch.
 			Transform t = transform;
+			Quaternion ilk_rot = t.rotation;
 			t.Rotate( 0, r, 0 );
 			// Turns 30 degrees at a time until a point 9 units ahead is inside the map. It gives
 			// up after about 11 tries and keeps the last heading.
@@ -367,7 +367,9 @@ public class fil_sc : MonoBehaviour {
 				break;
 			}
 
-			RotEmirVerEuler( t.rotation.eulerAngles.y, 0.3f );
+			float yeni_y = t.rotation.eulerAngles.y;
+			t.rotation = ilk_rot;
+			RotEmirVerEuler( yeni_y, 0.3f );
 			
 			bk = true;
 			bk_c = 0f;
@@ -402,6 +404,7 @@ public class fil_sc : MonoBehaviour {
 			int c = 0;
 			float r = UnityEngine.Random.Range(10, 320);
 			Transform t = transform;
+			Quaternion ilk_rot = t.rotation;
 			t.Rotate( 0, r, 0 );
 			while (true) {
 				Vector3 dbs = pos + t.TransformDirection(Vector3.forward * LIM_SU);
@@ -415,7 +418,9 @@ public class fil_sc : MonoBehaviour {
 				break;
 			}
 			
-			RotEmirVerEuler( t.rotation.eulerAngles.y, 0.3f );
+			float yeni_y = t.rotation.eulerAngles.y;
+			t.rotation = ilk_rot;
+			RotEmirVerEuler( yeni_y, 0.3f );
 			
 			bk = true;
 			bk_c = 0f;

@@ -273,6 +273,7 @@ public class frog2_sc : MonoBehaviour {
 		float aci = (float)UnityEngine.Random.Range(10, 320);
 		
 		Transform fr_1 = transform;
+		Quaternion ilk_rot = fr_1.rotation;
 		fr_1.Rotate(0f, aci, 0f);
 	
 		while (true) {
@@ -290,7 +291,9 @@ public class frog2_sc : MonoBehaviour {
 			}
 		}
 		
-		RotEmirVerEuler(fr_1.rotation.eulerAngles.y, 0.3f);
+		float yeni_y = fr_1.rotation.eulerAngles.y;
+		fr_1.rotation = ilk_rot;
+		RotEmirVerEuler(yeni_y, 0.3f);
 	
 		bk = true;
 		bk_c = 0f;
@@ -329,6 +332,7 @@ public class frog2_sc : MonoBehaviour {
 		float aci = (float)UnityEngine.Random.Range(10, 320);
 		
 		Transform fr_1 = transform;
+		Quaternion ilk_rot = fr_1.rotation;
 		fr_1.Rotate(0f, aci, 0f);
 	
 		while (true) {
@@ -349,7 +353,9 @@ public class frog2_sc : MonoBehaviour {
 			}
 		}
 		
-		RotEmirVerEuler(fr_1.rotation.eulerAngles.y, 0.3f);
+		float yeni_y = fr_1.rotation.eulerAngles.y;
+		fr_1.rotation = ilk_rot;
+		RotEmirVerEuler(yeni_y, 0.3f);
 	
 		bk = true;
 		bk_c = 0f;

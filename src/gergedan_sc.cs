@@ -321,9 +321,10 @@ public class gergedan_sc : MonoBehaviour
 			rot_t = 3;
 			int c = 0;
 			float aci = Random.Range (10, 320);
-			// t1 is the transform itself, not a copy, so these test rotations turn the animal
-			// directly. The later Euler order is then measured relative to that new heading.
+			// t1 is the transform itself, not a copy, so it is turned back after these test
+			// rotations, before the Euler order.
 			Transform t1 = transform;
+			Quaternion ilk_rot = t1.rotation;
 			t1.Rotate(0,aci,0);
 			Vector3 p1 = pos + t1.TransformDirection (Vector3.forward * 9f);
 			// Tries up to 11 more steps of 30 degrees until a point 9 units ahead is inside
@@ -333,7 +334,9 @@ public class gergedan_sc : MonoBehaviour
 				c++;
 				p1 = pos + t1.TransformDirection (Vector3.forward * 9f);
 			}
-			RotEmirVerEuler (t1.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = t1.rotation.eulerAngles.y;
+			t1.rotation = ilk_rot;
+			RotEmirVerEuler (yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2;
@@ -354,6 +357,7 @@ public class gergedan_sc : MonoBehaviour
 			int c = 0;
 			y = Random.Range(10, 320);
 			Transform t0 = transform;
+			Quaternion ilk_rot = t0.rotation;
 			t0.Rotate(0,y,0);
 			p = pos + t0.TransformDirection (Vector3.forward * LIM_SU);
 			y = Ana.TerHLimitsiz(p.x, p.z);
@@ -365,7 +369,9 @@ public class gergedan_sc : MonoBehaviour
 				p = pos + t0.TransformDirection (Vector3.forward * LIM_SU);
 				y = Ana.TerHLimitsiz(p.x, p.z);
 			}
-			RotEmirVerEuler (t0.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = t0.rotation.eulerAngles.y;
+			t0.rotation = ilk_rot;
+			RotEmirVerEuler (yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2;

@@ -418,9 +418,10 @@ public class goat_sc : MonoBehaviour
 			// Picks a random heading, then steps 30 degrees at a time, up to 11 times, until a
 			// point 9 ahead is inside Ana.TH. If none is found the last heading is kept.
 			float a = Random.Range(10,320);
-			// tr is the goat's own transform, so these trial rotations turn the goat immediately.
-			// RotEmirVerEuler then sees a zero difference unless the search ran out.
+			// tr is the goat's own transform, so it is turned back after these trial rotations,
+			// before RotEmirVerEuler.
 			Transform tr = transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0f,a,0f);
 			do {
 				v = pos + tr.TransformDirection(Vector3.forward*9f);
@@ -436,7 +437,9 @@ public class goat_sc : MonoBehaviour
 				}
 			} while(true);
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2f;
@@ -473,6 +476,7 @@ public class goat_sc : MonoBehaviour
 			int u = 0;
 			float a = Random.Range(10,320);
 			Transform tr = transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0f,a,0f);
 			do {
 				v = pos + tr.TransformDirection(Vector3.forward*LIM_SU);
@@ -489,7 +493,9 @@ public class goat_sc : MonoBehaviour
 				}
 			} while(true);
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2f;

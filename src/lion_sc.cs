@@ -388,6 +388,7 @@ public class lion_sc : MonoBehaviour {
 
                 int sy = 0;
                 float ar = Random.Range(10, 320); Transform tr = this.transform;
+                Quaternion ilk_rot = tr.rotation;
                 tr.Rotate(0, ar, 0);
 
                 Vector3 ee = pos + tr.TransformDirection(Vector3.forward * 9);
@@ -398,7 +399,9 @@ public class lion_sc : MonoBehaviour {
                     ee = pos + tr.TransformDirection(Vector3.forward * 9);
                 }
 
-                RotEmirVerEuler(tr.rotation.eulerAngles.y, 0.3f);
+                float yeni_y = tr.rotation.eulerAngles.y;
+                tr.rotation = ilk_rot;
+                RotEmirVerEuler(yeni_y, 0.3f);
                 bk = true;
                 bk_c = 0f;
                 bk_t = 2f;
@@ -438,6 +441,7 @@ public class lion_sc : MonoBehaviour {
 				
 				int sy=0;
 				f=Random.Range(10, 320); Transform tr = this.transform;
+				Quaternion ilk_rot = tr.rotation;
 				tr.Rotate(0f, f, 0f);
 				
                 ccx = pos + tr.TransformDirection(Vector3.forward * 7);
@@ -449,7 +453,9 @@ public class lion_sc : MonoBehaviour {
                     f = Ana.TerHLimitsiz(ccx.x, ccx.z);
 				}
 				
-				RotEmirVerEuler(tr.rotation.eulerAngles.y, 0.3f);
+				float yeni_y = tr.rotation.eulerAngles.y;
+				tr.rotation = ilk_rot;
+				RotEmirVerEuler(yeni_y, 0.3f);
 
                 bk = true;
 				bk_c=0f;

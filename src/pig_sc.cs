@@ -315,14 +315,15 @@ public class pig_sc : MonoBehaviour {
 		}
 		
 		if(don){
-			// Rotate turns the real transform, so the body snaps to the trial heading. The loop
+			// Rotate turns the real transform, which is turned back after the search. The loop
 			// tries at most 11 further 30 degree steps to find a point 9 units ahead inside
-			// Ana.TH, then an eased turn is issued relative to the heading already reached.
+			// Ana.TH, then an eased turn to that heading is issued.
 			rot_t=3;
 			float d;
 			int rn=0;
 			d=UnityEngine.Random.Range(10,320);
 			Transform tr=this.transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0,d,0);
 			Vector3 pos2=pos + tr.TransformDirection(Vector3.forward * 9);
 			while((Mathf.Abs(pos2.z)>Ana.TH || Mathf.Abs(pos2.x)>Ana.TH) && rn<11){
@@ -331,7 +332,9 @@ public class pig_sc : MonoBehaviour {
 				pos2=pos + tr.TransformDirection(Vector3.forward * 9);
 			}
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			bk=true;
 			bk_c=0;
 			bk_t=2;
@@ -371,6 +374,7 @@ public class pig_sc : MonoBehaviour {
 			int rn=0;
 			d=UnityEngine.Random.Range(10,320);
 			Transform tr=this.transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0,d,0);
 			Vector3 pos3=pos + tr.TransformDirection(Vector3.forward *LIM_SU);
 			dy=Ana.TerHLimitsiz(pos3.x,pos3.z);
@@ -381,7 +385,9 @@ public class pig_sc : MonoBehaviour {
 				dy=Ana.TerHLimitsiz(pos3.x,pos3.z);
 			}
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			bk=true;
 			bk_c=0;
 			bk_t=2;

@@ -355,12 +355,13 @@ public class rat2_sc : MonoBehaviour{
 				RotSerbest();
 				return;
 			}//SU var
-			// h is the prey's own transform, so the search below turns the prey directly; the
-			// order issued afterwards then has little or no turn left to do.
+			// h is the prey's own transform, so the prey is turned back after the search below,
+			// before the order.
 			rot_t *= 5;
 			i =																					0;
 			aci =																				UnityEngine.Random.Range(10, 320);
 			h =																					this.transform;
+			Quaternion su_rot = h.rotation;
 			h.Rotate(																0, aci, 				0);
 			// Steps 30 degrees at a time, at most 11 steps, until a point 20 units ahead is above
 			// water level plus 0.1.
@@ -373,7 +374,9 @@ public class rat2_sc : MonoBehaviour{
 					i++;
 				}else{																break;	}
 			}				
-			RotEmirVerEuler(																	h.rotation.eulerAngles.y,
+			float su_aci = h.rotation.eulerAngles.y;
+			h.rotation = su_rot;
+			RotEmirVerEuler(																	su_aci,
 																																0.3f);
 			bk =																				true;
 			bk_c =																				0;
@@ -384,6 +387,7 @@ public class rat2_sc : MonoBehaviour{
 		i =																						0;
 		aci =																					UnityEngine.Random.Range(10, 320);
 		h = 																					this.transform;
+		Quaternion ilk_rot = h.rotation;
 		h.Rotate(																0, aci, 				0);
 		// Same search against the map edge, checking a point 9 units ahead against TH.
 		while(true){
@@ -393,7 +397,9 @@ public class rat2_sc : MonoBehaviour{
 				i++;
 			}else{																	break;	}
 		}			
-		RotEmirVerEuler(																		h.rotation.eulerAngles.y,
+		float yeni_y = h.rotation.eulerAngles.y;
+		h.rotation = ilk_rot;
+		RotEmirVerEuler(																		yeni_y,
 																																0.3f);
 		bk =																					true;
 		bk_c =																					0;

@@ -302,9 +302,10 @@ public class spider2_sc : MonoBehaviour {
 					int deneme=0;
 					float unva=(float)Random.Range((int)10,(int)320);
 					
-					// dfac is the live transform, not a copy. These trial rotations really turn
-					// the spider, and the ordered turn is then measured from this new heading.
+					// dfac is the live transform, not a copy, so the spider is turned back after
+					// these trial rotations, before the ordered turn.
 					Transform dfac=this.transform;
+					Quaternion ilk_rot = dfac.rotation;
 					dfac.Rotate(0f,unva,0f);
 					
 					vvv=pos+dfac.TransformDirection (Vector3.forward*LIM_SU);
@@ -319,7 +320,9 @@ public class spider2_sc : MonoBehaviour {
 						hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
 					}
 					
-					RotEmirVerEuler(dfac.rotation.eulerAngles.y,0.3f);
+					float yeni_y = dfac.rotation.eulerAngles.y;
+					dfac.rotation = ilk_rot;
+					RotEmirVerEuler(yeni_y,0.3f);
 					bk=true;bk_c=0f;bk_t=2f;
 					
 				}else{
@@ -465,6 +468,7 @@ public class spider2_sc : MonoBehaviour {
 				float unva=(float)Random.Range((int)10,(int)320);
 				
 				Transform dfac=this.transform;
+				Quaternion ilk_rot = dfac.rotation;
 				dfac.Rotate(0f,unva,0f);
 				
 				Vector3 vvv=pos+dfac.TransformDirection (Vector3.forward*9.0f);
@@ -476,7 +480,9 @@ public class spider2_sc : MonoBehaviour {
 					vvv=pos+dfac.TransformDirection (Vector3.forward*9.0f);
 				}
 				
-				RotEmirVerEuler(dfac.rotation.eulerAngles.y,0.3f);
+				float yeni_y = dfac.rotation.eulerAngles.y;
+				dfac.rotation = ilk_rot;
+				RotEmirVerEuler(yeni_y,0.3f);
 				bk=true;bk_c=0f;bk_t=2f;
 			}
 		}

@@ -417,8 +417,9 @@ public class tigerav_sc : MonoBehaviour {
 			float x=Random.Range(10,320);
 			
 			Transform tr=transform;
-			// tr is the live transform, not a copy, so these probe rotations really turn the
-			// animal. The final heading command is then measured from the already rotated angle.
+			Quaternion ilk_rot = tr.rotation;
+			// tr is the live transform, not a copy, so the animal is turned back after these
+			// probe rotations, before the final heading command.
 			tr.Rotate(0f,x,0f);
 		
 			Vector3 to=pos+tr.TransformDirection(Vector3.forward*9.0f);
@@ -434,7 +435,9 @@ public class tigerav_sc : MonoBehaviour {
 				to=pos+tr.TransformDirection(Vector3.forward*9.0f);
 			}
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			
 			bk=true;
 		
@@ -468,6 +471,7 @@ public class tigerav_sc : MonoBehaviour {
 			float x=Random.Range(10,320);
 			
 			Transform tr=transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0f,x,0f);
 		
 			Vector3 to=pos+tr.TransformDirection(Vector3.forward*7.0f);
@@ -485,7 +489,9 @@ public class tigerav_sc : MonoBehaviour {
 				y=Ana.TerHLimitsiz(to.x,to.z);
 			}
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y,0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y,0.3f);
 			
 			bk=true;
 		

@@ -322,6 +322,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 			// outside.
 			float turn = (float)UnityEngine.Random.Range(10, 320);
 			UnityEngine.Transform body = base.transform;
+			UnityEngine.Quaternion firstRotation = body.rotation;
 			body.Rotate(0f, turn, 0f);
 			for (;;)
 			{
@@ -333,9 +334,11 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 				body.Rotate(0f, 30f, 0f);
 				tries++;
 			}
-			// The loop rotated the transform directly to probe headings. RotEmirVerEuler measures
-			// from this probed yaw to the chosen one, so the delta may be near zero.
-			this.RotEmirVerEuler(body.rotation.eulerAngles.y, 0.3f);
+			// The loop rotated the transform to probe headings; it is turned back before
+			// RotEmirVerEuler measures from its yaw to the chosen one.
+			float heading = body.rotation.eulerAngles.y;
+			body.rotation = firstRotation;
+			this.RotEmirVerEuler(heading, 0.3f);
 			this.bk = true;
 			this.bk_c = 0f;
 			this.bk_t = 2f;
@@ -365,6 +368,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 				int tries = 0;
 				float turn = (float)UnityEngine.Random.Range(10, 320);
 				UnityEngine.Transform body = base.transform;
+				UnityEngine.Quaternion firstRotation = body.rotation;
 				body.Rotate(0f, turn, 0f);
 				for (;;)
 				{
@@ -379,7 +383,9 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 					body.Rotate(0f, 30f, 0f);
 					tries++;
 				}
-				this.RotEmirVerEuler(body.rotation.eulerAngles.y, 0.3f);
+				float heading = body.rotation.eulerAngles.y;
+				body.rotation = firstRotation;
+				this.RotEmirVerEuler(heading, 0.3f);
 				this.bk = true;
 				this.bk_c = 0f;
 				this.bk_t = 2f;

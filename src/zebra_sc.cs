@@ -284,11 +284,12 @@ public class zebra_sc : MonoBehaviour {
 			
 			// Starts from a random offset and then tries up to 11 more 30 degree steps. A probe 9
 			// units ahead must fall inside Ana.TH. If every step fails, the last heading tried is
-			// still used. Rotating tr rotates this transform itself, and the turn order then
-			// measures from that new heading.
+			// still used. Rotating tr rotates this transform itself, so it is turned back before
+			// the turn order.
 			rr = UnityEngine.Random.Range(10, 320);
 			Transform tr;
 			tr = transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0, rr, 0);
 			
 			ss = pos + tr.TransformDirection(Vector3.forward * 9);
@@ -298,7 +299,9 @@ public class zebra_sc : MonoBehaviour {
 				ss = pos + tr.TransformDirection(Vector3.forward * 9);
 			}
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2.0f; // 2 iyi
@@ -334,6 +337,7 @@ public class zebra_sc : MonoBehaviour {
 			rr = UnityEngine.Random.Range(10, 320);
 			Transform tr;
 			tr = transform;
+			Quaternion ilk_rot = tr.rotation;
 			tr.Rotate(0, rr, 0);
 			
 			ss = this.pos + tr.TransformDirection(Vector3.forward * LIM_SU);
@@ -347,7 +351,9 @@ public class zebra_sc : MonoBehaviour {
 				rr = Ana.TerHLimitsiz(ss.x, ss.z);
 			}
 			
-			RotEmirVerEuler(tr.rotation.eulerAngles.y, 0.3f);
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
+			RotEmirVerEuler(yeni_y, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 2.0f; // 2 iyi

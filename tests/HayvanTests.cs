@@ -74,6 +74,24 @@ public class HayvanTests {
 		}
 	}
 
+	[Fact]
+	public void At_the_map_edge_the_animal_turns_back_smoothly() {
+		GameObject av;
+		Host h = Yalniz(9, out av);
+		do {
+			av.transform.position = new Vector3(0f, Ana.TerH(0f, 205f), 205f);
+			av.transform.rotation = Quaternion.identity;
+			h.Run("frames 1");
+		} while ((int)Alan(av, "mode") != 2);
+		float y = 0f;
+		for (int f = 0; f < 25; f++) {
+			h.Run("frames 1");
+			Assert.InRange(Ana.Aci180(av.transform.rotation.eulerAngles.y - y), -15f, 15f);
+			y = av.transform.rotation.eulerAngles.y;
+		}
+		Assert.True(Mathf.Abs(Ana.Aci180(av.transform.rotation.eulerAngles.y)) > 120f, "turned back");
+	}
+
 	[Theory]
 	[InlineData(5f, 1)]
 	[InlineData(15f, 2)]
