@@ -444,17 +444,19 @@ public class aslan_sc : MonoBehaviour {
 					// least 100 degrees away from our own; if the two ranges do not overlap, only
 					// the second one is used.
 					float angle = Ana.aaaaBas.transform.rotation.eulerAngles.y; // gidilen yon
+					// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+					angle = Ana.Aci180(angle - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 					
 					
 					float an,ay,am,na,nx,nm;
 					
 					
 					an = angle + 75f;
-					ay = Ana.Aci180(an);
+					ay = an;
 					
 					
 					an = angle - 75f;
-					am = Ana.Aci180(an);
+					am = an;
 					
 					
 					if(am < ay) {
@@ -468,11 +470,11 @@ public class aslan_sc : MonoBehaviour {
 					
 					angle = transform.rotation.eulerAngles.y; // aslan yonü
 					an = angle + 260f;
-					ay = Ana.Aci180(an);
+					ay = an;
 					
 					
 					an = angle + 100f;
-					am = Ana.Aci180(an);
+					am = an;
 					
 					
 					if(am < ay) {

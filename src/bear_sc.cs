@@ -489,15 +489,17 @@ public class bear_sc : MonoBehaviour
 			carpma = false;
 			// KARAKOL RADAR ARASINDA GIDIYORSA
 			float roy = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-			float roy_sag = Ana.Aci180 ( roy + 75 );
-			float roy_sol = Ana.Aci180 ( roy - 75 );
+			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+			roy = Ana.Aci180(roy - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+			float roy_sag = roy + 75;
+			float roy_sol = roy - 75;
 			float roy_x1,roy_x2;
 			if ( roy_sol < roy_sag ) { roy_x1 = roy_sol; roy_x2 = roy_sag; }
 			else { roy_x1 = roy_sag; roy_x2 = roy_sol; }
 			
 			roy = this.transform.rotation.eulerAngles.y;
-			roy_sag = Ana.Aci180 ( roy + 180 + 80 );
-			roy_sol = Ana.Aci180 ( roy + 180 - 80 );
+			roy_sag = roy + 180 + 80;
+			roy_sol = roy + 180 - 80;
 			float roy_y1,roy_y2;
 			if ( roy_sol < roy_sag ) { roy_y1 = roy_sol; roy_y2 = roy_sag; }
 			else { roy_y1 = roy_sag; roy_y2 = roy_sol; }

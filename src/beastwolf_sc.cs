@@ -433,6 +433,8 @@ public class beastwolf_sc : MonoBehaviour {
                      carpma = false;
                      
                      float heda = Ana.aaaaBas.transform.rotation.eulerAngles.y; // DOnusum Edilen
+                     // the player's heading within 180 degrees of our back, so neither range wraps at ±180
+                     heda = Ana.Aci180(heda - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
                      float dun = transform.rotation.eulerAngles.y;
                      
                      // Iki secenek yaratiliyor ve optimum olani seciliyor.
@@ -441,8 +443,8 @@ public class beastwolf_sc : MonoBehaviour {
                      float s1;
                      float s2;
                      
-                     b = Ana.Aci180( heda + 75f);
-                     a = Ana.Aci180( heda - 75f);
+                     b = heda + 75f;
+                     a = heda - 75f;
                      if(a < b) // 1.seçenek sinir
                      {
                         s1 = a;
@@ -453,8 +455,8 @@ public class beastwolf_sc : MonoBehaviour {
                         s2 = a;
                      }
                      
-                     d = Ana.Aci180( dun + 260f);
-                     c = Ana.Aci180( dun + 100f);
+                     d = dun + 260f;
+                     c = dun + 100f;
                      if(c < d) // 2.seçenek
                      {
                         a= c;//a kucuk;

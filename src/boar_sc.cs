@@ -398,9 +398,11 @@ public class boar_sc : MonoBehaviour {
 			// player's heading that also lies between 100 and 260 degrees from its own. If the two
 			// ranges don't overlap, it falls back to the back-facing range alone.
 			float z=Ana.aaaaBas.transform.rotation.eulerAngles.y;
+			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+			z = Ana.Aci180(z - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 
-			float a1=Ana.Aci180(z+75f);
-			float b1=Ana.Aci180(z-75f);
+			float a1=z+75f;
+			float b1=z-75f;
 			float a2,b2;
 			if (b1<a1){
 				a2=b1;
@@ -411,8 +413,8 @@ public class boar_sc : MonoBehaviour {
 			}
 			z=transform.rotation.eulerAngles.y;
 
-			a1=Ana.Aci180(z+260f);
-			b1=Ana.Aci180(z+100f);
+			a1=z+260f;
+			b1=z+100f;
 			float a3,b3;
 			if (b1<a1){
 				a3=b1;

@@ -421,8 +421,10 @@ public class crocodile_sc : MonoBehaviour
             carpma=false;
             float su1,su2,su3,su4,su5,su6,su7;
             ang=Ana.aaaaBas.transform.rotation.eulerAngles.y;
-            su1=Ana.Aci180(ang+75);
-            su2=Ana.Aci180(ang-75);
+            // the player's heading within 180 degrees of our back, so neither range wraps at ±180
+            ang = Ana.Aci180(ang - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+            su1=ang+75;
+            su2=ang-75;
             if(su2<su1)
             {
                 su3=su2;
@@ -435,8 +437,8 @@ public class crocodile_sc : MonoBehaviour
             }
 
             ang=this.transform.rotation.eulerAngles.y;
-            su1=Ana.Aci180(ang+260);
-            su2=Ana.Aci180(ang+100);
+            su1=ang+260;
+            su2=ang+100;
             if(su2<su1)
             {
                 su5=su2;

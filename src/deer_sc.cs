@@ -348,8 +348,10 @@ public class deer_sc : MonoBehaviour {
 		if (han_red && carpma){
 			carpma = false;
 			float a = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-			float a1 = Ana.Aci180(a + 75.0f);
-			float a2 = Ana.Aci180(a - 75.0f);
+			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+			a = Ana.Aci180(a - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+			float a1 = a + 75.0f;
+			float a2 = a - 75.0f;
 			float b1, b2, c1, c2, cm, cb;
 			if (a2 < a1){
 				b1 = a2;
@@ -359,8 +361,8 @@ public class deer_sc : MonoBehaviour {
 				b2 = a2;
 			}
 			a = transform.rotation.eulerAngles.y;
-			a1 = Ana.Aci180(a + 260.0f);
-			a2 = Ana.Aci180(a + 100.0f);
+			a1 = a + 260.0f;
+			a2 = a + 100.0f;
 			if (a2 < a1){
 				c1 = a2;
 				c2 = a1;

@@ -433,19 +433,20 @@ public class dog_sc : MonoBehaviour {
 				carpma = false;
 				// This picks a heading that lies within 75 degrees of the snake's heading and also
 				// within the backward arc of 100 to 260 degrees from the animal's own heading.
-				// When the two ranges do not overlap, only the backward arc is used. Near the ±180
-				// seam, these min/max comparisons do not follow the true circular overlap.
+				// When the two ranges do not overlap, only the backward arc is used. The snake's
+				// heading is taken within 180 degrees of the animal's back, so neither range wraps.
 				float rx0 = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+				rx0 = Ana.Aci180(rx0 - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 				float rxa;
 				float rxb;
-				float rx1 = Ana.Aci180(rx0+75);
-				float rx2 = Ana.Aci180(rx0-75);
+				float rx1 = rx0+75;
+				float rx2 = rx0-75;
 				if(rx2<rx1){ rxa=rx2; rxb=rx1;}
 				else{ rxa=rx1; rxb=rx2;}
 				
 				rx0 = transform.rotation.eulerAngles.y;
-				float ry1 = Ana.Aci180(rx0+260);
-				float ry2 = Ana.Aci180(rx0+100);
+				float ry1 = rx0+260;
+				float ry2 = rx0+100;
 				float rya, ryb;
 				if(ry2<ry1){ rya=ry2; ryb=ry1;}
 				else{ rya=ry1; ryb=ry2;}

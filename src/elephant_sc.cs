@@ -379,13 +379,15 @@ public class elephant_sc : MonoBehaviour
             // Pick a heading in the overlap of the snake head's heading ±75 degrees and the back
             // half from 100 to 260 degrees off our own; with no overlap, use the back half.
             float basY = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-            float bas1 = Ana.Aci180(basY + 75f);
-            float bas2 = Ana.Aci180(basY - 75f);
+            // the player's heading within 180 degrees of our back, so neither range wraps at ±180
+            basY = Ana.Aci180(basY - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+            float bas1 = basY + 75f;
+            float bas2 = basY - 75f;
             float basMin = Mathf.Min(bas1, bas2);
             float basMax = Mathf.Max(bas1, bas2);
             float benY = transform.rotation.eulerAngles.y;
-            float ben1 = Ana.Aci180(benY + 260f);
-            float ben2 = Ana.Aci180(benY + 100f);
+            float ben1 = benY + 260f;
+            float ben2 = benY + 100f;
             float benMin = Mathf.Min(ben1, ben2);
             float benMax = Mathf.Max(ben1, ben2);
             float altSinir = Mathf.Max(basMin, benMin);

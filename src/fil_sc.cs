@@ -445,11 +445,12 @@ public class fil_sc : MonoBehaviour {
 			
 			// Picks a heading that lies both within 75 degrees of the hunter's facing and away
 			// from the animal's own facing, by taking the overlap of the two ranges. If they do
-			// not overlap, only the second range is used. The wrap-around of Aci180 is handled
-			// only by swapping the ends.
+			// not overlap, only the second range is used. The hunter's facing is taken within 180
+			// degrees of the animal's back, so neither range wraps.
 			float red = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-			float min1 = Ana.Aci180(red + 75);
-			float max1 = Ana.Aci180(red - 75);
+			red = Ana.Aci180(red - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+			float min1 = red + 75;
+			float max1 = red - 75;
 			float min1_ = min1;
 			float max1_ = max1;
 			if (max1 < min1) {
@@ -457,8 +458,8 @@ public class fil_sc : MonoBehaviour {
 				max1_ = min1;
 			}
 			red = transform.rotation.eulerAngles.y;
-			float min2 = Ana.Aci180(red + 260);
-			float max2 = Ana.Aci180(red + 100);
+			float min2 = red + 260;
+			float max2 = red + 100;
 			float min2_ = min2;
 			float max2_ = max2;
 			if (max2 < min2) {

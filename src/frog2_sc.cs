@@ -384,13 +384,15 @@ public class frog2_sc : MonoBehaviour {
 		carpma = false;
 		
 		float aci1 = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+		// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+		aci1 = Ana.Aci180(aci1 - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 		float aci2 = 0f;
 		
 		float x1, x2, y1, y2;
 		
 		float yyy;
-		aci2 = Ana.Aci180(aci1-75f);
-		yyy = Ana.Aci180(aci1+75f);
+		aci2 = aci1-75f;
+		yyy = aci1+75f;
 		if (aci2 < yyy) {
 			x1 = aci2;
 			x2 = yyy;
@@ -400,8 +402,8 @@ public class frog2_sc : MonoBehaviour {
 		}
 		
 		aci1 = transform.rotation.eulerAngles.y;
-		aci2 = Ana.Aci180(aci1+100f);
-		yyy = Ana.Aci180(aci1+260f);
+		aci2 = aci1+100f;
+		yyy = aci1+260f;
 		if (aci2 < yyy) {
 			y1 = aci2;
 			y2 = yyy;

@@ -394,9 +394,11 @@ public class gergedan_sc : MonoBehaviour
 		if(kaya2 && carpma){//diger caprsa dur
 			carpma = false;
 			y = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+			y = Ana.Aci180(y - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 			float d, e;
-			float an1 = Ana.Aci180 (y + 75);
-			float an2 = Ana.Aci180 (y -75);
+			float an1 = y + 75;
+			float an2 = y -75;
 			if (an2 < an1) {
 				d = an2;
 				e = an1;
@@ -405,8 +407,8 @@ public class gergedan_sc : MonoBehaviour
 				e = an2;
 			}
 			y = transform.rotation.eulerAngles.y;
-			float an3 = Ana.Aci180 (y + 260);
-			float an4 = Ana.Aci180 (y + 100);
+			float an3 = y + 260;
+			float an4 = y + 100;
 			float f,g;
 			if (an4 < an3) {
 				f = an4;

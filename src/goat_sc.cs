@@ -520,16 +520,17 @@ public class goat_sc : MonoBehaviour
 				carpma = false;
 				
 				a = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+				a = Ana.Aci180(a - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 				
 				// sağ
 				float sol1,sol2, sag1,sag2,sol,sag,ailk,asag;
 				
 				// Intersects the range within 75 degrees of the hunter's heading with the goat's
 				// own 100..260 degree reverse range. It picks from the overlap, or from the
-				// reverse range when there is none. Both are compared as -180..180 values, so
-				// ranges that cross ±180 fall back to the reverse range.
-				b = Ana.Aci180(a-75);
-				a = Ana.Aci180(a+75);
+				// reverse range when there is none. The hunter's heading is taken within 180
+				// degrees of the goat's back, so neither range wraps.
+				b = a-75;
+				a = a+75;
 				
 				if (b<a) {
 					sol1 = b;
@@ -540,8 +541,8 @@ public class goat_sc : MonoBehaviour
 				}
 				//sol
 				a = transform.rotation.eulerAngles.y;
-				b = Ana.Aci180(a+100);
-				a = Ana.Aci180(a+260);
+				b = a+100;
+				a = a+260;
 				
 				if (b<a) {
 					sag1 = b;

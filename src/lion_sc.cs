@@ -481,14 +481,16 @@ public class lion_sc : MonoBehaviour {
 					// animal's own back half (100 to 260 degrees from its facing). If the two
 					// ranges do not overlap, only the back half is used.
 					f = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-					float a1 = Ana.Aci180(f + 75f);
-					float a2 = Ana.Aci180(f - 75f);
+					// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+					f = Ana.Aci180(f - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+					float a1 = f + 75f;
+					float a2 = f - 75f;
 					float yilan_min = Mathf.Min(a1, a2);
 					float yilan_max = Mathf.Max(a1, a2);
 
 					f = this.transform.rotation.eulerAngles.y;
-					a1 = Ana.Aci180(f + 260f);
-					a2 = Ana.Aci180(f + 100f);
+					a1 = f + 260f;
+					a2 = f + 100f;
 					float arka_min = Mathf.Min(a1, a2);
 					float arka_max = Mathf.Max(a1, a2);
 

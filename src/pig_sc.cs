@@ -411,18 +411,19 @@ public class pig_sc : MonoBehaviour {
 			
 			// Near the player after a collision, picks a heading inside both the player's heading
 			// ±75 degrees and this body's heading +100..+260 (behind it). With no overlap it uses
-			// only the behind range. Both ranges are folded by Ana.Aci180, so a range that crosses
-			// ±180 can come out reversed.
+			// only the behind range. The player's heading is taken within 180 degrees of this
+			// body's back, so neither range wraps.
 			float yonR=Ana.aaaaBas.transform.rotation.eulerAngles.y;
+			yonR = Ana.Aci180(yonR - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 			float E1,E2,F1,F2,e,f,g,h;
 			
-			e=Ana.Aci180(yonR+75);
-			f=Ana.Aci180(yonR-75);
+			e=yonR+75;
+			f=yonR-75;
 			if(f<e){E1 = f;E2 = e;}else{E1 = e;E2 = f;}
 			
 			yonR=this.transform.rotation.eulerAngles.y;
-			e=Ana.Aci180(yonR+260);
-			f=Ana.Aci180(yonR+100);
+			e=yonR+260;
+			f=yonR+100;
 			if(f<e){F1 = f;F2 = e;}else{F1 = e;F2 = f;}
 			
 			if(E1<F1){g=F1;}else{g=E1;}

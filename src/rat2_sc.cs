@@ -251,9 +251,11 @@ public class rat2_sc : MonoBehaviour{
 				if( yavasVir &&  carpma){
 					carpma =																		false;
 					aci =								Ana.aaaaBas.transform.rotation.eulerAngles.y;
+					// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+					aci = Ana.Aci180(aci - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 					// Escape window one: the snake's heading plus or minus 75 degrees.
-					float ac_1 =									Ana.Aci180(		aci + 75f);
-					float ac_2 =									Ana.Aci180(		aci - 75f);
+					float ac_1 =									aci + 75f;
+					float ac_2 =									aci - 75f;
 					float f1;
 					float f2;
 					if(ac_2 < ac_1){													f1 =				ac_2;		f2 =					ac_1;
@@ -262,8 +264,8 @@ public class rat2_sc : MonoBehaviour{
 					// Escape window two: 100 to 260 degrees from the prey's own heading, i.e. the
 					// rear half; the turn is drawn from the overlap of both, or from window two
 					// alone when they do not overlap.
-					ac_1 =											Ana.Aci180(		aci + 260f);
-					ac_2 =											Ana.Aci180(		aci + 100f);
+					ac_1 =											aci + 260f;
+					ac_2 =											aci + 100f;
 					float f3;
 					float f4;
 					if(ac_2 < ac_1){													f3 =				ac_2;		f4 =					ac_1;

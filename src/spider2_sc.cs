@@ -342,11 +342,13 @@ public class spider2_sc : MonoBehaviour {
 							// facing and between 100 and 260 degrees from the spider's own facing.
 							// If the two ranges do not overlap, only the second one is used.
 							float xvxv=Ana.aaaaBas.transform.rotation.eulerAngles.y;;
+							// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+							xvxv = Ana.Aci180(xvxv - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 							float iepvs,iepv,epbvs,epbv;
 							
 							//birinci aci
-							float uyvs=Ana.Aci180(xvxv+75f);
-							float uyv=Ana.Aci180(xvxv-75f);
+							float uyvs=xvxv+75f;
+							float uyv=xvxv-75f;
 							if(uyv<uyvs){
 								iepvs=uyv;
 								iepv=uyvs;
@@ -357,8 +359,8 @@ public class spider2_sc : MonoBehaviour {
 							
 							//ikinci aci
 							xvxv=this.transform.rotation.eulerAngles.y;
-							uyvs=Ana.Aci180(xvxv+260f);
-							uyv=Ana.Aci180(xvxv+100f);
+							uyvs=xvxv+260f;
+							uyv=xvxv+100f;
 							if(uyv<uyvs){
 								epbvs=uyv;
 								epbv=uyvs;
@@ -381,9 +383,7 @@ public class spider2_sc : MonoBehaviour {
 								hepv=epbv;
 							}
 							
-							// Aci180 keeps the ranges within -180 to 180, but a range that crosses
-							// the wrap point comes out reversed. Random.Range still returns a
-							// value between the two ends.
+							// Random.Range returns a value between the two ends.
 							if(hepvs<hepv){
 								xvxv=Random.Range(hepvs, hepv);
 							}else{

@@ -527,15 +527,17 @@ public class tigerav_sc : MonoBehaviour {
 			carpma=false;
 			
 			float y=Ana.aaaaBas.transform.rotation.eulerAngles.y;
+			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+			y = Ana.Aci180(y - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
 			
 			
 			float y1,y2,y3,y4;
 				
 			float yy;
 		
-			yy=Ana.Aci180(y+75.0f);
+			yy=y+75.0f;
 			
-			float yyy=Ana.Aci180(y-75.0f);
+			float yyy=y-75.0f;
 			
 			if(yyy<yy)
 			{
@@ -550,9 +552,9 @@ public class tigerav_sc : MonoBehaviour {
 			
 			y=transform.rotation.eulerAngles.y;
 			
-			yy=Ana.Aci180(y+260.0f);
+			yy=y+260.0f;
 			
-			yyy=Ana.Aci180(y+100.0f);
+			yyy=y+100.0f;
 			
 			if(yyy<yy)
 			{

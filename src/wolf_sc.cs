@@ -404,10 +404,11 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 				this.carpma = false;
 				// Intersects two arcs: ±75 degrees around the head's yaw, and the yaw range 100 to
 				// 260 degrees offset from the wolf's own heading. If the arcs do not overlap, it
-				// picks inside the wolf's own arc only. Aci180 wrapping can make these arcs
-				// invert.
-				float headA = Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y + 75f);
-				float headB = Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y - 75f);
+				// picks inside the wolf's own arc only. The head's yaw is taken within 180 degrees
+				// of the wolf's back, so neither arc wraps.
+				float head = Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y - base.transform.rotation.eulerAngles.y - 180f) + base.transform.rotation.eulerAngles.y + 180f;
+				float headA = head + 75f;
+				float headB = head - 75f;
 				float headLow;
 				float headHigh;
 				if (headB < headA)
@@ -420,8 +421,8 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 					headLow = headA;
 					headHigh = headB;
 				}
-				float selfA = Ana.Aci180(base.transform.rotation.eulerAngles.y + 260f);
-				float selfB = Ana.Aci180(base.transform.rotation.eulerAngles.y + 100f);
+				float selfA = base.transform.rotation.eulerAngles.y + 260f;
+				float selfB = base.transform.rotation.eulerAngles.y + 100f;
 				float selfLow;
 				float selfHigh;
 				if (selfB < selfA)

@@ -384,15 +384,17 @@ public class zebra_sc : MonoBehaviour {
 			carpma = false;
 
 			yy = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-			gg = Ana.Aci180( yy + 75f );
-			uu = Ana.Aci180( yy - 75f );
+			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
+			yy = Ana.Aci180(yy - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+			gg = yy + 75f;
+			uu = yy - 75f;
 			float gg_a, gg_b, uu_a, uu_b, gu_a, gu_b;
 			
 			if (uu < gg) { gg_a = uu; gg_b = gg; } else { gg_a = gg; gg_b = uu; }		
 			
 			yy = transform.rotation.eulerAngles.y;
-			gg = Ana.Aci180( yy + 260f );
-			uu = Ana.Aci180( yy + 100f );
+			gg = yy + 260f;
+			uu = yy + 100f;
 			
 			if (uu < gg) { uu_a = uu; uu_b = gg; } else { uu_a = gg; uu_b = uu; }
 			if (gg_a < uu_a) { gu_a = uu_a; } else { gu_a = gg_a; }

@@ -92,6 +92,26 @@ public class HayvanTests {
 		Assert.True(Mathf.Abs(Ana.Aci180(av.transform.rotation.eulerAngles.y)) > 120f, "turned back");
 	}
 
+	[Fact]
+	public void Bumping_a_rock_near_the_eagle_turns_the_animal_back() {
+		foreach (int i in new[] { 10, 12, 14 }) {
+			GameObject av;
+			Host h = Oyun.Tek(i, 0f, out av);
+			h.Run("frames 60");
+			Transform kaya = Oyun.Go("kaya0").transform;
+			do {
+				Koy(av, 15f);
+				av.transform.rotation = Quaternion.identity;
+				h.Run("frames 1");
+			} while ((int)Alan(av, "mode") != 2 || (bool)Alan(av, "bk"));
+			kaya.position = av.transform.position;
+			h.Run("frames 1");
+			kaya.position = new Vector3(0f, -100f, 0f);
+			h.Run("frames 20");
+			Assert.True(Mathf.Abs(Ana.Aci180(av.transform.rotation.eulerAngles.y)) > 95f, av.name + " turned back");
+		}
+	}
+
 	[Theory]
 	[InlineData(5f, 1)]
 	[InlineData(15f, 2)]
