@@ -149,9 +149,8 @@ public class elephant_sc : MonoBehaviour
         }
         if (!rende.isVisible)
         {
-            // Close or chasing elephants reset the hidden timer each frame so they are never
-            // frozen; only those at mode 0 or 3 start at 10 s and freeze once Ana.donma_t is
-            // passed.
+            // Elephants at mode 0 or 3 start at 10 s, so they freeze as soon as Ana.donma_t is
+            // under 10; close or chasing ones must stay hidden for Ana.donma_t seconds.
             if (mode_yilana == 0 || mode_yilana == 3)
                 c_don = 10f;
             c_don += Time.deltaTime;
@@ -1140,7 +1139,7 @@ public class elephant_sc : MonoBehaviour
     /// <summary>
     /// Spawns or respawns this elephant from a packed id: thousands select the level in Ana.levs,
     /// the remainder (0..999) selects the entry in that level's avlar list; gg % 100 + 1 picks one
-    /// of 20 bar sets, e.g. 2034 gives level 2, entry 34, bar set 15.
+    /// of 20 bar sets, e.g. 2014 gives level 2, entry 14, bar set 15.
     /// </summary>
     private void Imp(uint renk_zorluk)
     {
