@@ -3,8 +3,8 @@ using Xunit;
 
 // Job 5: biting an animal near the eagle.
 public class IsirmaTests {
-	// holds a calm bear (slot 1) in front of the eagle's beak, until the score changes, or the frames run out
-	static void Tut(Host h, GameObject av, int frames, bool puanda = false) {
+	// holds an animal in front of the eagle's beak, until the score changes, or the frames run out
+	internal static void Tut(Host h, GameObject av, int frames, bool puanda = false) {
 		uint puan = Ana.puan;
 		for (int f = 0; f < frames && av.transform.position.y < 1000f && !(puanda && Ana.puan != puan); f++) {
 			Vector3 p = Ana.yilannokta.transform.position;

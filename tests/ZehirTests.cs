@@ -32,11 +32,7 @@ public class ZehirTests {
 			GameObject av;
 			Host h = Oyun.Tek(i, 0f, out av);
 			h.Run("hold x");
-			for (int f = 0; f < 3000 && Ana.gorev_c == 0; f++) {
-				Vector3 p = Ana.yilannokta.transform.position;
-				av.transform.position = new Vector3(p.x, Ana.TerH(p.x, p.z), p.z + 1.5f);
-				h.Run("frames 1");
-			}
+			for (int f = 0; f < 3000 && Ana.gorev_c == 0; f++) IsirmaTests.Tut(h, av, 1);
 			h.Run("release x");
 			Assert.True(Ana.gorev_c == 1, av.name + " bitten to death");
 			h.Run("click tex2");
