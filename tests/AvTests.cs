@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: catching an animal and dropping it from the air.
+// Catching an animal and dropping it from the air.
 public class AvTests {
 	// a level with one calm bear in front of the eagle, caught with z
 	static GameObject Yakala(out Host h) {

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 10: settings.
+// Settings.
 public class AyarTests {
 	[Fact]
 	public void Settings_change_apply_save_and_load_at_the_next_start() {

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 2: the start at the menu, and a level started with the play button.
+// The start at the menu, and a level started with the play button.
 public class BaslangicTests {
 	[Fact]
 	public void Start_shows_the_menu_with_settings_loaded_and_ads_started() {

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Job 4: every species wanders, calls and charges the eagle near it, freezes out of sight and thaws.
+// Every species wanders, calls and charges the eagle near it, freezes out of sight and thaws.
 public class HayvanTests {
 	static Host Yalniz(int i, out GameObject av) {
 		Host h = Oyun.Tek(i, 1f, out av);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 5: biting an animal near the eagle.
+// Biting an animal near the eagle.
 public class IsirmaTests {
 	// holds an animal in front of the eagle's beak, until the score changes, or the frames run out
 	internal static void Tut(Host h, GameObject av, int frames, bool puanda = false) {

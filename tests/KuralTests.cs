@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules in Ana that the jobs rest on.
+// The rules in Ana that play rests on.
 public class KuralTests {
 	[Theory]
 	[InlineData(45f, 45f)]

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 12: scenery and HUD.
+// Scenery and HUD.
 public class ManzaraTests {
 	[Fact]
 	public void Scenery_moves_with_play_and_the_HUD_shows_the_game() {

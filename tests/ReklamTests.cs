@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 11: ads and analytics.
+// Ads and analytics.
 public class ReklamTests {
 	[Fact]
 	public void Banners_follow_the_states_and_the_store_link_is_reported() {

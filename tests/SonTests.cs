@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 9: the mission met, and the energy run out.
+// The mission met, and the energy run out.
 public class SonTests {
 	[Fact]
 	public void Mission_met_shows_the_level_complete_screen_and_its_buttons_work() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 3: flying the eagle with keys, on-screen buttons and tilt; the camera, clips, sounds and HUD follow.
+// Flying the eagle with keys, on-screen buttons and tilt; the camera, clips, sounds and HUD follow.
 public class UcusTests {
 	[Fact]
 	public void Keys_buttons_and_tilt_fly_the_eagle_and_the_camera_follows() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 7: the poison button fires at the animals.
+// The poison button fires at the animals.
 public class ZehirTests {
 	[Fact]
 	public void Poison_shot_flies_and_kills_the_animal_it_meets() {
