@@ -187,24 +187,24 @@ public class spider2_sc : MonoBehaviour {
 	
 	void Yilana(){
 		
-		Vector3 vvv=this.transform.position;
-		vvv=vvv+this.transform.TransformDirection (Vector3.forward*0.1f);
+		Vector3 nokta=this.transform.position;
+		nokta=nokta+this.transform.TransformDirection (Vector3.forward*0.1f);
 		
 		//YILANA MESAFE
-		float x_y=Vector3.Distance(vvv,Ana.yilannokta.transform.position);
+		float mesa=Vector3.Distance(nokta,Ana.yilannokta.transform.position);
 		
 		// The first spider within 4 units claims the shared attacker slot, but only while no
 		// attack is running.
-		if(x_y<4f && Ana.saldiri_var_b==false && saldiri_b==false){
+		if(mesa<4f && Ana.saldiri_var_b==false && saldiri_b==false){
 			Ana.saldiran_go=this.gameObject;
 			Ana.zebra_var=true;
 		}
 		
 		// Range 1 is nearest, then 2, 0 is the middle band and 3 is far. Being near resets bk_t so
 		// the current bypass can end quickly.
-		if(x_y<Ana.yakin_mesa){mode_yilana=1;bk_t=0f;
-		}else{if(x_y<Ana.kova_mesa){mode_yilana=2;
-			}else{if(x_y>Ana.uzak_mesa){mode_yilana=3;
+		if(mesa<Ana.yakin_mesa){mode_yilana=1;bk_t=0f;
+		}else{if(mesa<Ana.kova_mesa){mode_yilana=2;
+			}else{if(mesa>Ana.uzak_mesa){mode_yilana=3;
 				}else{mode_yilana=0;}}}
 		
 	}
@@ -263,11 +263,10 @@ public class spider2_sc : MonoBehaviour {
 			}
 			
 		}else{
-			bool aaaa=false;
 			
-			bool dikkat=aaaa;
-			bool bak=aaaa;
-			bool bak_sadece_limit=aaaa;
+			bool dikkat=false;
+			bool bak=false;
+			bool bak_sadece_limit=false;
 			
 			//YEREL LIM CODE
 			if(Mathf.Abs(this.transform.position.x)>Ana.TH){
@@ -279,13 +278,13 @@ public class spider2_sc : MonoBehaviour {
 			
 			if(bak_sadece_limit==false){
 				
-				Vector3 vvv;
-				float hudod;
+				Vector3 nokta;
+				float th;
 				
-				vvv=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU);
-				hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+				nokta=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU);
+				th=Ana.TerHLimitsiz(nokta.x,nokta.z);
 					
-				if(hudod<Ana.su_y){dikkat=true;}
+				if(th<Ana.su_y){dikkat=true;}
 				
 				if(mode_yilana==1||mode_yilana==2){bak=true;}
 				
@@ -300,38 +299,38 @@ public class spider2_sc : MonoBehaviour {
 					rot_t*=5.0f;
 					
 					int deneme=0;
-					float unva=(float)Random.Range((int)10,(int)320);
+					float aci=Random.Range(10,320);
 					
-					// dfac is the live transform, not a copy, so the spider is turned back after
+					// tr is the live transform, not a copy, so the spider is turned back after
 					// these trial rotations, before the ordered turn.
-					Transform dfac=this.transform;
-					Quaternion ilk_rot = dfac.rotation;
-					dfac.Rotate(0f,unva,0f);
+					Transform tr=this.transform;
+					Quaternion ilk_rot = tr.rotation;
+					tr.Rotate(0f,aci,0f);
 					
-					vvv=pos+dfac.TransformDirection (Vector3.forward*LIM_SU);
-					hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+					nokta=pos+tr.TransformDirection (Vector3.forward*LIM_SU);
+					th=Ana.TerHLimitsiz(nokta.x,nokta.z);
 					
 					// Tries at most 11 steps of 30 degrees, about one full circle, to find a
 					// heading whose point 20 units ahead is above water. If none is found, the
 					// last heading is used anyway.
-					while(hudod<Ana.su_y+0.1f && deneme<11){
-						dfac.Rotate(0f,30f,0f);deneme++;
-						vvv=pos+dfac.TransformDirection (Vector3.forward*LIM_SU);
-						hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+					while(th<Ana.su_y+0.1f && deneme<11){
+						tr.Rotate(0f,30f,0f);deneme++;
+						nokta=pos+tr.TransformDirection (Vector3.forward*LIM_SU);
+						th=Ana.TerHLimitsiz(nokta.x,nokta.z);
 					}
 					
-					float yeni_y = dfac.rotation.eulerAngles.y;
-					dfac.rotation = ilk_rot;
+					float yeni_y = tr.rotation.eulerAngles.y;
+					tr.rotation = ilk_rot;
 					RotEmirVerEuler(yeni_y,0.3f);
 					bk=true;bk_c=0f;bk_t=2f;
 					
 				}else{
 					
-					bool yrt=true;
+					bool serbest=true;
 					
 					if((bak==false)&&(carpma==true)){carpma=false;
-						float asdf=Random.Range(150f,210f);
-						RotEmirVerSagaSola(asdf,0.3f);
+						float aci=Random.Range(150f,210f);
+						RotEmirVerSagaSola(aci,0.3f);
 						bk=true;bk_c=0f;bk_t=0.4f;
 						
 					}else{//buyuk donus
@@ -341,57 +340,57 @@ public class spider2_sc : MonoBehaviour {
 							// The chosen heading has to lie within 75 degrees of the snake head's
 							// facing and between 100 and 260 degrees from the spider's own facing.
 							// If the two ranges do not overlap, only the second one is used.
-							float xvxv=Ana.aaaaBas.transform.rotation.eulerAngles.y;;
+							float yon=Ana.aaaaBas.transform.rotation.eulerAngles.y;
 							// the player's heading within 180 degrees of our back, so neither range wraps at ±180
-							xvxv = Ana.Aci180(xvxv - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
-							float iepvs,iepv,epbvs,epbv;
+							yon = Ana.Aci180(yon - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+							float yilan_min,yilan_max,arka_min,arka_max;
 							
 							//birinci aci
-							float uyvs=xvxv+75f;
-							float uyv=xvxv-75f;
-							if(uyv<uyvs){
-								iepvs=uyv;
-								iepv=uyvs;
+							float a1=yon+75f;
+							float a2=yon-75f;
+							if(a2<a1){
+								yilan_min=a2;
+								yilan_max=a1;
 							}else{
-								iepvs=uyvs;
-								iepv=uyv;
+								yilan_min=a1;
+								yilan_max=a2;
 							}
 							
 							//ikinci aci
-							xvxv=this.transform.rotation.eulerAngles.y;
-							uyvs=xvxv+260f;
-							uyv=xvxv+100f;
-							if(uyv<uyvs){
-								epbvs=uyv;
-								epbv=uyvs;
+							yon=this.transform.rotation.eulerAngles.y;
+							a1=yon+260f;
+							a2=yon+100f;
+							if(a2<a1){
+								arka_min=a2;
+								arka_max=a1;
 							}else{
-								epbvs=uyvs;
-								epbv=uyv;
+								arka_min=a1;
+								arka_max=a2;
 							}
 							
 							//kesisim kontrol
-							float hepvs,hepv;
-							if(iepvs<epbvs){
-								hepvs=epbvs;
+							float alt,ust;
+							if(yilan_min<arka_min){
+								alt=arka_min;
 							}else{
-								hepvs=iepvs;
+								alt=yilan_min;
 							}
 							
-							if(iepv<epbv){
-								hepv=iepv;
+							if(yilan_max<arka_max){
+								ust=yilan_max;
 							}else{
-								hepv=epbv;
+								ust=arka_max;
 							}
 							
 							// Random.Range returns a value between the two ends.
-							if(hepvs<hepv){
-								xvxv=Random.Range(hepvs, hepv);
+							if(alt<ust){
+								yon=Random.Range(alt, ust);
 							}else{
-								xvxv=Random.Range(epbvs, epbv);
+								yon=Random.Range(arka_min, arka_max);
 							}
 												
 							//buyuk donus
-							RotEmirVerEuler(xvxv,0.3f);
+							RotEmirVerEuler(yon,0.3f);
 							bk=true;bk_c=0f;bk_t=1f;
 						}else{////////////////////////////////////////vurusuyorsa
 							
@@ -421,18 +420,18 @@ public class spider2_sc : MonoBehaviour {
 							}
 							
 							if(bak){
-								vvv=this.transform.position;
-								vvv=vvv+this.transform.TransformDirection (Vector3.forward*0.2f);
+								nokta=this.transform.position;
+								nokta=nokta+this.transform.TransformDirection (Vector3.forward*0.2f);
 								// Checks whether a small step forward would bring the spider
 								// closer to the snake head. Only in that case is it steered along
 								// the snake's heading.
-								if((Vector3.Distance(vvv,Ana.aaaaBas.transform.position)-Vector3.Distance(pos,Ana.aaaaBas.transform.position))<0f){
-									float xvxv=Ana.aaaaBas.transform.rotation.eulerAngles.y;
-									float yvyv=(float)Random.Range(-75,75);
-									xvxv+=yvyv;
-									RotEmirVerEuler(xvxv,0.3f);
+								if((Vector3.Distance(nokta,Ana.aaaaBas.transform.position)-Vector3.Distance(pos,Ana.aaaaBas.transform.position))<0f){
+									float yon=Ana.aaaaBas.transform.rotation.eulerAngles.y;
+									float sapma=Random.Range(-75,75);
+									yon+=sapma;
+									RotEmirVerEuler(yon,0.3f);
 									bk=true;bk_c=0f;bk_t=0.2f;
-									yrt=false;}
+									serbest=false;}
 							}else{
 								//onu engel
 								Vector3 ray_bas=this.transform.position;
@@ -446,16 +445,16 @@ public class spider2_sc : MonoBehaviour {
 									if(engel.Substring(0,4)!="agac"){
 										Debug.Log("dondondon");
 										Debug.Log("donus4");
-										float asdf=Random.Range(10f,30f);
-										RotEmirVerSagaSola(asdf,0.1f);
+										float aci=Random.Range(10f,30f);
+										RotEmirVerSagaSola(aci,0.1f);
 										bk=true;bk_c=0f;bk_t=0.12f;
-										yrt=false;
+										serbest=false;
 									}
 								}
 							}
 							
 							//minik donus
-							if(yrt){RotSerbest();}
+							if(serbest){RotSerbest();}
 						}
 					}
 				}
@@ -465,23 +464,23 @@ public class spider2_sc : MonoBehaviour {
 				rot_t=3f;
 				
 				int deneme=0;
-				float unva=(float)Random.Range((int)10,(int)320);
+				float aci=Random.Range(10,320);
 				
-				Transform dfac=this.transform;
-				Quaternion ilk_rot = dfac.rotation;
-				dfac.Rotate(0f,unva,0f);
+				Transform tr=this.transform;
+				Quaternion ilk_rot = tr.rotation;
+				tr.Rotate(0f,aci,0f);
 				
-				Vector3 vvv=pos+dfac.TransformDirection (Vector3.forward*9.0f);
+				Vector3 nokta=pos+tr.TransformDirection (Vector3.forward*9.0f);
 				
 				// The same search as the water case, but it checks a point 9 units ahead against
 				// the square map bound TH.
-				while((Mathf.Abs(vvv.z)>Ana.TH||Mathf.Abs(vvv.x)>Ana.TH) && deneme<11){
-					dfac.Rotate(0f,30f,0f);deneme++;
-					vvv=pos+dfac.TransformDirection (Vector3.forward*9.0f);
+				while((Mathf.Abs(nokta.z)>Ana.TH||Mathf.Abs(nokta.x)>Ana.TH) && deneme<11){
+					tr.Rotate(0f,30f,0f);deneme++;
+					nokta=pos+tr.TransformDirection (Vector3.forward*9.0f);
 				}
 				
-				float yeni_y = dfac.rotation.eulerAngles.y;
-				dfac.rotation = ilk_rot;
+				float yeni_y = tr.rotation.eulerAngles.y;
+				tr.rotation = ilk_rot;
 				RotEmirVerEuler(yeni_y,0.3f);
 				bk=true;bk_c=0f;bk_t=2f;
 			}
@@ -492,17 +491,15 @@ public class spider2_sc : MonoBehaviour {
 	
 		rot_c+=Time.deltaTime;
 		if(rot_c>rot_t){rot_c=0f;
-			rot_t=(float)Random.Range(rot_min_t,rot_max_t);
-			float f_asd;
+			rot_t=Random.Range(rot_min_t,rot_max_t);
 			
-			float vvv=roty_sertlik*10f;
-			float c_asd;
-			c_asd=(float)Random.Range(roty_genis_min,roty_genis_max);
-			if(Ana.Sans(rot_denge_o)){c_asd*=-1f;}
+			float sure=roty_sertlik*10f;
+			float aci;
+			aci=Random.Range(roty_genis_min,roty_genis_max);
+			if(Ana.Sans(rot_denge_o)){aci*=-1f;}
 			
-			f_asd=c_asd;
 			
-			RotEmirVerSagaSola(f_asd,vvv);
+			RotEmirVerSagaSola(aci,sure);
 		}
 	}
 	
@@ -550,8 +547,8 @@ public class spider2_sc : MonoBehaviour {
 			rot_dy = Time.deltaTime*rot_nihai_y/rot_hedef_t;
 			
 			//nihaidan cikinca dur (toplam uzerinden)
-			float xvas=Mathf.Abs(rot_nihai_y)-Mathf.Abs(rot_top_y);
-			if(xvas<Mathf.Abs(rot_dy)){rot_dy=Mathf.Sign(rot_dy)*xvas;rot_sureci_b=false;}
+			float kalan=Mathf.Abs(rot_nihai_y)-Mathf.Abs(rot_top_y);
+			if(kalan<Mathf.Abs(rot_dy)){rot_dy=Mathf.Sign(rot_dy)*kalan;rot_sureci_b=false;}
 			
 			float y_rs=this.transform.rotation.eulerAngles.y;
 			this.transform.rotation = Quaternion.Euler(0,y_rs+rot_dy,0);
@@ -572,14 +569,14 @@ public class spider2_sc : MonoBehaviour {
 				idle_c+=Time.deltaTime;
 				if(idle_c>idle_t){
 					
-					float okapi;
+					float olasilik;
 					// Far spiders idle far more often: there is a 0.95 chance to keep idling,
 					// instead of idle_o.
-					okapi=idle_o;if(mode_yilana==3){okapi=0.95f;}
+					olasilik=idle_o;if(mode_yilana==3){olasilik=0.95f;}
 					
 					idle_c=0f;
-					idle_t=(float)Random.Range(idle_min_t,idle_max_t);
-					if(!Ana.Sans(okapi)){
+					idle_t=Random.Range(idle_min_t,idle_max_t);
+					if(!Ana.Sans(olasilik)){
 						mode=2;
 					}
 				}else{return;}
@@ -592,7 +589,7 @@ public class spider2_sc : MonoBehaviour {
 		hiz_c+=Time.deltaTime;
 		if(hiz_c>hiz_t){
 			hiz_c=0f;
-			hiz_t=(float)Random.Range(hiz_min_t,hiz_max_t);
+			hiz_t=Random.Range(hiz_min_t,hiz_max_t);
 			
 			float ss=idle_o;if(mode_yilana==3){ss=0.95f;
 			}else{if(mode_yilana==1||mode_yilana==2){return;}}
@@ -601,7 +598,7 @@ public class spider2_sc : MonoBehaviour {
 				
 				mode=1;
 			}else{
-				hiz=(float)Random.Range(hiz_min,hiz_max);	
+				hiz=Random.Range(hiz_min,hiz_max);	
 			}
 		}
 	}
@@ -610,15 +607,15 @@ public class spider2_sc : MonoBehaviour {
 		
 		//SU KONTROL
 		mov_mode=0;
-		Vector3 vvv;
-		vvv=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU_RED);
+		Vector3 nokta;
+		nokta=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU_RED);
 		
 		//LIM KONTROL
-		if(Mathf.Abs(vvv.x)>Ana.THLIM||Mathf.Abs(vvv.z)>Ana.THLIM){mov_mode=2;bk_t=0.1f;return;}
-		vvv=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU_RED);
-		float hudod=Ana.TerHLimitsiz(vvv.x,vvv.z);
+		if(Mathf.Abs(nokta.x)>Ana.THLIM||Mathf.Abs(nokta.z)>Ana.THLIM){mov_mode=2;bk_t=0.1f;return;}
+		nokta=pos+this.transform.TransformDirection (Vector3.forward*LIM_SU_RED);
+		float th=Ana.TerHLimitsiz(nokta.x,nokta.z);
 		
-		if(hudod<Ana.su_y){mov_mode=2;bk_t=0.1f;return;}
+		if(th<Ana.su_y){mov_mode=2;bk_t=0.1f;return;}
 		
 		//SALDIRI LOGIK
 		if(mode_yilana==1&&saldiri_b){mov_mode=3; return;}
@@ -628,13 +625,13 @@ public class spider2_sc : MonoBehaviour {
 		
 		//DIREKT YILANA SALDIRMA LOGIGI ICIN VS..
 		if(mode_yilana==1 || mode_yilana==2){
-			Vector3 vvv1,vvv2;
-			float vv1,vv2;
-			vvv1=Ana.aaaaBas.transform.position;
-			vvv2=pos+this.transform.TransformDirection (Vector3.forward*0.1f);
-			vv1=Vector3.Distance(vvv1,pos);
-			vv2=Vector3.Distance(vvv1,vvv2);
-			if(vv2<vv1){mov_mode=2;return;}
+			Vector3 bas,ileri;
+			float mesa,mesa_ileri;
+			bas=Ana.aaaaBas.transform.position;
+			ileri=pos+this.transform.TransformDirection (Vector3.forward*0.1f);
+			mesa=Vector3.Distance(bas,pos);
+			mesa_ileri=Vector3.Distance(bas,ileri);
+			if(mesa_ileri<mesa){mov_mode=2;return;}
 		}
 		
 		//YAVASLAMA KONTROL
@@ -689,11 +686,11 @@ public class spider2_sc : MonoBehaviour {
 			// the chance of giving up. Both rolls are skipped while another attack is running.
 			if(saldiri_c>saldiri_t){
 				saldiri_c=0f;
-				saldiri_t=(float)Random.Range(2,5);				
+				saldiri_t=Random.Range(2,5);				
 				
 				if(saldiri_b){
-					float adim=(1f-courage);
-					if(Ana.Sans(adim)){
+					float vazgecme=(1f-courage);
+					if(Ana.Sans(vazgecme)){
 						saldiri_b=false;
 					}
 				}else{
@@ -710,10 +707,10 @@ public class spider2_sc : MonoBehaviour {
 	}
 	
 	bool MesafeLim(){
-		float hudod=Vector3.Distance(this.transform.position,Ana.aaaaBas.transform.position);
+		float mesafe=Vector3.Distance(this.transform.position,Ana.aaaaBas.transform.position);
 		// Attacking is allowed only within 5 units less than the far threshold.
-		float adasd=Ana.uzak_mesa-5f;
-		if(hudod<adasd){return true;}
+		float sinir=Ana.uzak_mesa-5f;
+		if(mesafe<sinir){return true;}
 		return false;
 	}
 	float MesafeKac(){
@@ -736,35 +733,35 @@ public class spider2_sc : MonoBehaviour {
 		kiz_sp.GetComponent<UISlider>().value=2.6f-anger+Random.Range(0.0001f,0.001f);
 		
 		
-		Vector3 vvv;
-		vvv=this.transform.position+this.transform.TransformDirection (Vector3.up*2f);
-		vvv=Ana.play_cam.WorldToViewportPoint(vvv);
+		Vector3 yer;
+		yer=this.transform.position+this.transform.TransformDirection (Vector3.up*2f);
+		yer=Ana.play_cam.WorldToViewportPoint(yer);
 		
-		float widht;
+		float width;
 		float height=Screen.height;
-		widht=Screen.width;
+		width=Screen.width;
 		
 		// Fits a 1280x720 reference frame to the screen aspect ratio. A wider screen keeps a
 		// height of 720, a taller one keeps a width of 1280, so the bar stays over the head.
-		float oran=height/widht;
-		float minnet=0.5625f;
-		float oranfixx=minnet/oran;
+		float oran=height/width;
+		float oran_ref=0.5625f;
+		float oran_duzelt=oran_ref/oran;
 		
-		if(oran<=minnet){
-			widht=1280f*oranfixx;
+		if(oran<=oran_ref){
+			width=1280f*oran_duzelt;
 			height=720f;
 		}else{
-			height=720f*(1f/oranfixx);widht=1280f;
+			height=720f*(1f/oran_duzelt);width=1280f;
 		}
 		
 		
-		vvv.x*=widht;
-		vvv.x-=widht/2f;
+		yer.x*=width;
+		yer.x-=width/2f;
 		
-		vvv.y*=height;
-		vvv.y-=height/2f;
+		yer.y*=height;
+		yer.y-=height/2f;
 		
-		eng_sp.transform.localPosition=vvv;
+		eng_sp.transform.localPosition=yer;
 	}
 	
 	void Anim(){
@@ -919,38 +916,35 @@ public class spider2_sc : MonoBehaviour {
 	
 	void Duzeltme(){
 		
-		float cc2,dd2;
-		cc2=3f;
-		dd2=60f;
 		
-		float we1,we2;
+		float aci_x,aci_z;
 		
-		we1=this.transform.rotation.eulerAngles.x;
-		we2=this.transform.rotation.eulerAngles.z;
+		aci_x=this.transform.rotation.eulerAngles.x;
+		aci_z=this.transform.rotation.eulerAngles.z;
 		
-		if(we1>180){we1-=360;}
-		if(we2>180){we2-=360;}
+		if(aci_x>180){aci_x-=360;}
+		if(aci_z>180){aci_z-=360;}
 		
 		
 		//strgirme
 		float cc,dd;
-		cc=cc2;
-		dd=dd2;
+		cc=3f;
+		dd=60f;
 		
 		//sonvar
-		float kasd=0.5f;
+		float egim_adim=0.5f;
 		
 		//LOOP
-		if(we2>cc){this.transform.Rotate(0,0,-cc);}
-		if(we2<-cc){this.transform.Rotate(0,0,-(-cc));}
-		if(we1>cc){this.transform.Rotate(-kasd,0,0);}
-		if(we1<-cc){this.transform.Rotate(-(-kasd),0,0);}
+		if(aci_z>cc){this.transform.Rotate(0,0,-cc);}
+		if(aci_z<-cc){this.transform.Rotate(0,0,-(-cc));}
+		if(aci_x>cc){this.transform.Rotate(-egim_adim,0,0);}
+		if(aci_x<-cc){this.transform.Rotate(-(-egim_adim),0,0);}
 		
 		
-		if(we2>dd){this.transform.Rotate(0,0,-dd);}
-		if(we2<-dd){this.transform.Rotate(0,0,-(-dd));}
-		if(we1>dd){this.transform.Rotate(-dd,0,0);}
-		if(we1<-dd){this.transform.Rotate(-(-dd),0,0);}
+		if(aci_z>dd){this.transform.Rotate(0,0,-dd);}
+		if(aci_z<-dd){this.transform.Rotate(0,0,-(-dd));}
+		if(aci_x>dd){this.transform.Rotate(-dd,0,0);}
+		if(aci_x<-dd){this.transform.Rotate(-(-dd),0,0);}
 		
 		if(mode==0){rigidbody.velocity=new Vector3(0f,rigidbody.velocity.y*0.98f,0f);}
 		
@@ -973,10 +967,10 @@ public class spider2_sc : MonoBehaviour {
 		
 		if(co.collider.name[0]=='T'){return;}
 		
-		string oone=co.collider.name+"12345";oone=oone.Substring(0,4);
-		if(oone=="kaya"){carpma=true;}else{
-			if(oone=="agac"){carpma=true;}else{
-				if(oone=="odun"||oone=="muce"||oone=="mant"){
+		string ad=co.collider.name+"12345";ad=ad.Substring(0,4);
+		if(ad=="kaya"){carpma=true;}else{
+			if(ad=="agac"){carpma=true;}else{
+				if(ad=="odun"||ad=="muce"||ad=="mant"){
 					if(Ana.Sans(0.6f)){carpzip=true;yavaslatma_b=true;}else{carpma=true;}
 				}}}
 				
@@ -987,16 +981,16 @@ public class spider2_sc : MonoBehaviour {
 	void OnTriggerEnter(Collider co){
 		// Converting a Collider to a string adds Unity's type suffix to the name, so only the
 		// first five characters are compared. The padding guards against short strings.
-		string oone=co+"12345";oone=oone.Substring(0,5);
+		string ad=co+"12345";ad=ad.Substring(0,5);
 		// A poison hit kills the spider at once. Points are given and the task counter goes up
 		// only on the first hit.
-		if(oone=="czehi"){
+		if(ad=="czehi"){
 			if(mode!=0){Ana.PuanAddZehir(10u);Ana.gorev_c++;}
 			mode=0;
 			if(Ana.gorev_c>=Ana.gorev_h){Ana.LevelOk();}
 		}else{//isir
 			
-			if(oone=="aaaaB"){
+			if(ad=="aaaaB"){
 				// Only snake states 100 and 2 do damage. The second one deals twice the damage and
 				// gives twice the points.
 				if(Ana.m_aaaa==100u){
@@ -1065,12 +1059,12 @@ public class spider2_sc : MonoBehaviour {
 	}
 	
 	void Imp(uint renk_zorluk){
-		uint av_id=renk_zorluk/1000u;
-		uint renk_zorlukv=renk_zorluk%1000u;
+		uint lev=renk_zorluk/1000u;
+		uint av=renk_zorluk%1000u;
 		
 		// Only remainders 0 to 19 pick a bar set. Any other value leaves eng_sp null, and the
 		// slider write just after this would then fail.
-		switch (renk_zorlukv%100u+1u) {
+		switch (av%100u+1u) {
 			case 1:eng_sp=Ana.sprite_en_01;ces_sp=Ana.cesaret_01;kiz_sp=Ana.kizginlik_01;break;
 			case 2:eng_sp=Ana.sprite_en_02;ces_sp=Ana.cesaret_02;kiz_sp=Ana.kizginlik_02;break;
 			case 3:eng_sp=Ana.sprite_en_03;ces_sp=Ana.cesaret_03;kiz_sp=Ana.kizginlik_03;break;
@@ -1103,7 +1097,7 @@ public class spider2_sc : MonoBehaviour {
 		// Imp packs two indices into one number: the thousands give the level entry, the remainder
 		// gives the creature entry. Example: 3012 gives level 3, entry 12, and the bar set is
 		// picked by 12%100+1 = 13.
-		rende.material.mainTexture=tx[Ana.levs[av_id].avlar[renk_zorlukv].renk];
+		rende.material.mainTexture=tx[Ana.levs[lev].avlar[av].renk];
 		
 		cldr.enabled=true;
 		cldr.isTrigger=false;
@@ -1133,41 +1127,41 @@ public class spider2_sc : MonoBehaviour {
 			// Difficulty scales every tuning value by man_zorluk+0.5, and the product is capped at
 			// 1. Example: hiz_p 0.6 at man_zorluk 1 gives 0.9, so hiz_min_t = 0.5+2*0.1 = 0.7 and
 			// hiz_max_t = 2.8.
-			float zozo=Ana.man_zorluk+0.5f;
+			float zorluk=Ana.man_zorluk+0.5f;
 			
-			deg=Ana.levs[av_id].avlar[renk_zorlukv].hiz_p;
-			deg2=zozo*deg;
+			deg=Ana.levs[lev].avlar[av].hiz_p;
+			deg2=zorluk*deg;
 			if(deg2>1f){deg2=1f;}
 			
 			hiz_min_t=0.5f+2f*(1f-deg2);hiz_max_t=hiz_min_t*4;hiz_t=1f;
 			
-			deg=Ana.levs[av_id].avlar[renk_zorlukv].hiz_v;
-			deg2=zozo*deg;
+			deg=Ana.levs[lev].avlar[av].hiz_v;
+			deg2=zorluk*deg;
 			if(deg2>1f){deg2=1f;}
 			
 			hiz_min=(0.4f+0.7f*deg2)*Ana.speedrun;hiz_max=hiz_min*1.5f;hiz=Ana.speedrun;
 			
-			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_p;
-			deg2=zozo*deg;
+			deg=Ana.levs[lev].avlar[av].rot_p;
+			deg2=zorluk*deg;
 			if(deg2>1f){deg2=1f;}
 			
 			rot_min_t=0.1f+1.6f*(1f-deg2);rot_max_t=rot_min_t*3f;rot_t=1f;
 			
-			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_t;
-			deg2=zozo*deg;
+			deg=Ana.levs[lev].avlar[av].rot_t;
+			deg2=zorluk*deg;
 			if(deg2>1f){deg2=1f;}
 			
 			// Stored at a tenth of its size because RotSerbest multiplies it by 10 again to get
 			// the turn duration. The result is 0.1 to 2 seconds.
 			roty_sertlik=0.1f+1.9f*(1f-deg2);roty_sertlik*=0.1f;
 			
-			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_y;
-			deg2=zozo*deg;
+			deg=Ana.levs[lev].avlar[av].rot_y;
+			deg2=zorluk*deg;
 			if(deg2>1f){deg2=1f;}
 			
 			roty_genis_min=5f+17f*deg2;roty_genis_max=roty_genis_min*4f;
 			
-			deg=Ana.levs[av_id].avlar[renk_zorlukv].rot_o;
+			deg=Ana.levs[lev].avlar[av].rot_o;
 			
 			rot_denge_o=0.1f+0.8f*(1f-deg);
 			
@@ -1180,8 +1174,8 @@ public class spider2_sc : MonoBehaviour {
 		{
 			// The anger range is 0.7 to 2.7 for ekA between 0 and 1. The bar shows 2.6-anger, so
 			// the calmest value fills it almost completely.
-			anger=0.7f+((1f-Ana.levs[av_id].avlar[renk_zorlukv].ekA)*2f);
-			courage=Ana.levs[av_id].avlar[renk_zorlukv].ekB;
+			anger=0.7f+((1f-Ana.levs[lev].avlar[av].ekA)*2f);
+			courage=Ana.levs[lev].avlar[av].ekB;
 			ces_sp.GetComponent<UISlider>().value=courage;
 			kiz_sp.GetComponent<UISlider>().value=2.6f-anger;
 		}
