@@ -270,18 +270,18 @@ public class frog2_sc : MonoBehaviour {
 		int say = 0;
 		// The search starts at a random angle and then tries up to 11 steps of 30°. If every
 		// heading still leaves the map, the last tried heading is used.
-		float aci = (float)UnityEngine.Random.Range(10, 320);
+		float aci = UnityEngine.Random.Range(10, 320);
 		
-		Transform fr_1 = transform;
-		Quaternion ilk_rot = fr_1.rotation;
-		fr_1.Rotate(0f, aci, 0f);
+		Transform tr = transform;
+		Quaternion ilk_rot = tr.rotation;
+		tr.Rotate(0f, aci, 0f);
 	
 		while (true) {
 		
-			Vector3 hedef = pos + (fr_1.TransformDirection(Vector3.forward*9f));
+			Vector3 hedef = pos + (tr.TransformDirection(Vector3.forward*9f));
 			if (Mathf.Abs(hedef.z) > Ana.TH || Mathf.Abs(hedef.x) > Ana.TH) {
 				if (say < 11) {
-					fr_1.Rotate(0f, 30f, 0f);
+					tr.Rotate(0f, 30f, 0f);
 					say++;
 				} else {
 					break;
@@ -291,8 +291,8 @@ public class frog2_sc : MonoBehaviour {
 			}
 		}
 		
-		float yeni_y = fr_1.rotation.eulerAngles.y;
-		fr_1.rotation = ilk_rot;
+		float yeni_y = tr.rotation.eulerAngles.y;
+		tr.rotation = ilk_rot;
 		RotEmirVerEuler(yeni_y, 0.3f);
 	
 		bk = true;
@@ -329,21 +329,21 @@ public class frog2_sc : MonoBehaviour {
 		rot_t *= 5;
 		
 		int say = 0;
-		float aci = (float)UnityEngine.Random.Range(10, 320);
+		float aci = UnityEngine.Random.Range(10, 320);
 		
-		Transform fr_1 = transform;
-		Quaternion ilk_rot = fr_1.rotation;
-		fr_1.Rotate(0f, aci, 0f);
+		Transform tr = transform;
+		Quaternion ilk_rot = tr.rotation;
+		tr.Rotate(0f, aci, 0f);
 	
 		while (true) {
 		
-			Vector3 hedef = pos + (fr_1.TransformDirection(Vector3.forward*LIM_SU));
+			Vector3 hedef = pos + (tr.TransformDirection(Vector3.forward*LIM_SU));
 			
 			h = Ana.TerHLimitsiz(hedef.x, hedef.z);
 	
 			if (h < Ana.su_y+0.1f) {
 				if (say < 11) {
-					fr_1.Rotate(0f, 30f, 0f);
+					tr.Rotate(0f, 30f, 0f);
 					say++;
 				} else {
 					break;
@@ -353,8 +353,8 @@ public class frog2_sc : MonoBehaviour {
 			}
 		}
 		
-		float yeni_y = fr_1.rotation.eulerAngles.y;
-		fr_1.rotation = ilk_rot;
+		float yeni_y = tr.rotation.eulerAngles.y;
+		tr.rotation = ilk_rot;
 		RotEmirVerEuler(yeni_y, 0.3f);
 	
 		bk = true;
@@ -367,9 +367,9 @@ public class frog2_sc : MonoBehaviour {
 	if (!yakin && carpma) {
 		carpma = false;
 		
-		float egim = (float)UnityEngine.Random.Range(150f, 210f);
+		float aci = UnityEngine.Random.Range(150f, 210f);
 		
-		RotEmirVerSagaSola(egim, 0.3f);
+		RotEmirVerSagaSola(aci, 0.3f);
 	
 		bk = true;
 		bk_c = 0f;
@@ -390,51 +390,51 @@ public class frog2_sc : MonoBehaviour {
 		
 		float x1, x2, y1, y2;
 		
-		float yyy;
+		float aci3;
 		aci2 = aci1-75f;
-		yyy = aci1+75f;
-		if (aci2 < yyy) {
+		aci3 = aci1+75f;
+		if (aci2 < aci3) {
 			x1 = aci2;
-			x2 = yyy;
+			x2 = aci3;
 		} else {
-			x1 = yyy;
+			x1 = aci3;
 			x2 = aci2;
 		}
 		
 		aci1 = transform.rotation.eulerAngles.y;
 		aci2 = aci1+100f;
-		yyy = aci1+260f;
-		if (aci2 < yyy) {
+		aci3 = aci1+260f;
+		if (aci2 < aci3) {
 			y1 = aci2;
-			y2 = yyy;
+			y2 = aci3;
 		} else {
-			y1 = yyy;
+			y1 = aci3;
 			y2 = aci2;
 		}
 		
-		float M1, M2;
+		float alt, ust;
 		
 		if (x1 < y1) {
-			M1 = y1;
+			alt = y1;
 		} else {
-			M1 = x1;
+			alt = x1;
 		}
 		
 		if (x2 < y2) {
-			M2 = x2;
+			ust = x2;
 		} else {
-			M2 = y2;
+			ust = y2;
 		}
 		
-		float eeee;
+		float yon;
 		
-		if (M1 < M2) {
-			eeee = UnityEngine.Random.Range(M1, M2);
+		if (alt < ust) {
+			yon = UnityEngine.Random.Range(alt, ust);
 		} else {
-			eeee = UnityEngine.Random.Range(y1, y2);
+			yon = UnityEngine.Random.Range(y1, y2);
 		}
 		
-		RotEmirVerEuler(eeee, 0.3f);
+		RotEmirVerEuler(yon, 0.3f);
 	
 		bk = true;
 		bk_c = 0f;
@@ -455,9 +455,9 @@ public class frog2_sc : MonoBehaviour {
 			// turns sharply away before charging.
 			if (Mathf.Abs(c) < 90f) {
 				
-				float yyy = Mathf.Sign(c)*UnityEngine.Random.Range(120f, 155f);
+				float fark = Mathf.Sign(c)*UnityEngine.Random.Range(120f, 155f);
 				
-				RotEmirVerSagaSola(yyy, 0.4f);
+				RotEmirVerSagaSola(fark, 0.4f);
 	
 				bk = true;
 				bk_c = 0f;
@@ -475,9 +475,9 @@ public class frog2_sc : MonoBehaviour {
 		Vector3 ben = transform.position;
 		ben += transform.TransformDirection(Vector3.forward*0);
 		
-		Quaternion rrr = Quaternion.LookRotation(hedef - ben);
+		Quaternion bakis = Quaternion.LookRotation(hedef - ben);
 		
-		RotEmirVerQuad(rrr, 0.4f);
+		RotEmirVerQuad(bakis, 0.4f);
 	
 		bk = true;
 		bk_c = 0f;
@@ -488,16 +488,16 @@ public class frog2_sc : MonoBehaviour {
 	
 	if (yakin) {
 	
-		Vector3 ppp = pos + (transform.TransformDirection(Vector3.forward*0.2f));
+		Vector3 ileri = pos + (transform.TransformDirection(Vector3.forward*0.2f));
 		
 		// If a step forward brings it closer to the player's creature, it turns to a heading
 		// within ±75° of the creature's own facing.
-		if (Vector3.Distance(ppp, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)) {
+		if (Vector3.Distance(ileri, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)) {
 			
 			float a = Ana.aaaaBas.transform.rotation.eulerAngles.y;
 		
-			float distance = UnityEngine.Random.Range(-75,75);
-			a += distance;
+			float sapma = UnityEngine.Random.Range(-75,75);
+			a += sapma;
 		
 			RotEmirVerEuler(a, 0.3f);
 			bk = true;
@@ -511,18 +511,18 @@ public class frog2_sc : MonoBehaviour {
 		return;
 	}
 		
-	Vector3 ppx = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-	Vector3 dirx   = transform.TransformDirection(Vector3.forward*(1.0f));
+	Vector3 ray_bas = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+	Vector3 ray_yon   = transform.TransformDirection(Vector3.forward*(1.0f));
 	
-	Ray rayx = new Ray(ppx, dirx);
+	Ray ray = new Ray(ray_bas, ray_yon);
 	
-	Debug.DrawRay(ppx, dirx);
+	Debug.DrawRay(ray_bas, ray_yon);
 	
-	RaycastHit rh;
+	RaycastHit hit;
 	
-	if( Physics.Raycast(rayx, out rh, AGAC_MESAFE) ) {
+	if( Physics.Raycast(ray, out hit, AGAC_MESAFE) ) {
 		
-		string na = ((Component)rh.collider).name;
+		string na = hit.collider.name;
 		na += "12345";
 		
 		// The "12345" padding keeps Substring from throwing on names shorter than four characters.
@@ -532,9 +532,9 @@ public class frog2_sc : MonoBehaviour {
 			
 			Debug.Log("donus4");
 		
-			float egm = UnityEngine.Random.Range(10f,30f);
+			float aci = UnityEngine.Random.Range(10f,30f);
 		
-			RotEmirVerSagaSola(egm, 0.1f);
+			RotEmirVerSagaSola(aci, 0.1f);
 	
 			bk = true;
 			bk_c = 0f;
@@ -560,17 +560,13 @@ public class frog2_sc : MonoBehaviour {
 			rot_c = 0;
 			rot_t = UnityEngine.Random.Range(rot_min_t, rot_max_t);
 		
-			float y1;
-		
 			float hh = roty_sertlik*10f;
 			float aci1 = UnityEngine.Random.Range(roty_genis_min, roty_genis_max);
 			if (Ana.Sans(rot_denge_o)) {
 				aci1 *= -1f;	
 			}
 			
-			y1 = aci1;
-			
-			RotEmirVerSagaSola(y1, hh);
+			RotEmirVerSagaSola(aci1, hh);
 		}
 	
 	}
@@ -741,8 +737,8 @@ public class frog2_sc : MonoBehaviour {
 		
 			float mesafe1 = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			
-			Vector3 nnn = pos + transform.TransformDirection(Vector3.forward*0.1f);
-			float mesafe2 = Vector3.Distance(Ana.aaaaBas.transform.position, nnn);
+			Vector3 ileri = pos + transform.TransformDirection(Vector3.forward*0.1f);
+			float mesafe2 = Vector3.Distance(Ana.aaaaBas.transform.position, ileri);
 			
 			if (mesafe2 < mesafe1) {
 				mov_mode = 2;
@@ -767,14 +763,12 @@ public class frog2_sc : MonoBehaviour {
 		switch (mov_mode) {
 			case 0:
 			    //mov_mode 0
-				Vector3 nnn = transform.position + (transform.TransformDirection(Vector3.forward*hiz*Time.deltaTime));
-				transform.position = nnn;
+				transform.position += transform.TransformDirection(Vector3.forward*hiz*Time.deltaTime);
 			    break;
 
 			case 1:
 			    //mov_mode 1
-				Vector3 mmm = transform.position + (transform.TransformDirection(Vector3.forward*hiz_sinirli*Time.deltaTime));
-				transform.position = mmm;
+				transform.position += transform.TransformDirection(Vector3.forward*hiz_sinirli*Time.deltaTime);
 			    break;
 
 			case 2:
@@ -958,9 +952,9 @@ public class frog2_sc : MonoBehaviour {
 	}
 	
 	bool MesafeLim() {
-		float dd1 = Vector3.Distance(transform.position, Ana.aaaaBas.transform.position);
+		float mesafe = Vector3.Distance(transform.position, Ana.aaaaBas.transform.position);
 		float lim = Ana.uzak_mesa-AGAC_MESAFE;
-		if (dd1 < lim) {
+		if (mesafe < lim) {
 			return true;
 		}
 		return false;
@@ -1114,38 +1108,38 @@ public class frog2_sc : MonoBehaviour {
 			gz -= 360f;
 		}
 		
-		float LIM1x;
-		float LIM2x = 70f;
+		float lim1;
+		float lim2;
 		
-		LIM1x = 3f;
-		LIM2x = 60.0f;
+		lim1 = 3f;
+		lim2 = 60.0f;
 		
 		float dd = 0.5f;
 	
-		if (gz > LIM1x) {
-			transform.Rotate(0f, 0f, -LIM1x);
+		if (gz > lim1) {
+			transform.Rotate(0f, 0f, -lim1);
 		}
-		if (gz < -LIM1x) {
-			transform.Rotate(0f, 0f, -(-LIM1x));
+		if (gz < -lim1) {
+			transform.Rotate(0f, 0f, -(-lim1));
 		}
-		if (gx > LIM1x) {
+		if (gx > lim1) {
 			transform.Rotate(-dd, 0f, 0f);
 		}
-		if (gx < -LIM1x) {
+		if (gx < -lim1) {
 			transform.Rotate(-(-dd)/1, 0f, 0f);
 		}
 		
-		if (gz > LIM2x) {
-			transform.Rotate(0f, 0f, -(LIM2x));
+		if (gz > lim2) {
+			transform.Rotate(0f, 0f, -(lim2));
 		}
-		if (gz < -LIM2x) {
-			transform.Rotate(0f, 0f, -(-(LIM2x)));
+		if (gz < -lim2) {
+			transform.Rotate(0f, 0f, -(-(lim2)));
 		}
-		if (gx > LIM2x) {
-			transform.Rotate(-(LIM2x), 0f, 0f);
+		if (gx > lim2) {
+			transform.Rotate(-(lim2), 0f, 0f);
 		}
-		if (gx < -LIM2x) {
-			transform.Rotate(-(-LIM2x)/1, 0f, 0f);
+		if (gx < -lim2) {
+			transform.Rotate(-(-lim2)/1, 0f, 0f);
 		}
 		
 		
@@ -1244,13 +1238,13 @@ public class frog2_sc : MonoBehaviour {
 	/// </summary>
 	void Imp(uint renk_zorluk) {
 		
-		uint mod_avlar = renk_zorluk/1000;
-		uint klm = renk_zorluk%1000;
+		uint lev = renk_zorluk/1000;
+		uint av = renk_zorluk%1000;
 		
 		const uint avlar = 100;
 		
 		// Bar sets are numbered from 1, so the remainder is shifted up by one.
-		switch (klm % avlar + 1) {		
+		switch (av % avlar + 1) {		
 		case 1:
 			eng_sp = Ana.sprite_en_01;
 			ces_sp = Ana.cesaret_01;
@@ -1358,7 +1352,7 @@ public class frog2_sc : MonoBehaviour {
 		eng_sp.GetComponent<UISlider>().value = 0.0f;
 		
 		// The level table picks which texture from tx this animal wears.
-		rende.material.mainTexture = tx[Ana.levs[(int)mod_avlar].avlar[(int)klm].renk];
+		rende.material.mainTexture = tx[Ana.levs[lev].avlar[av].renk];
 		
 		cldr.enabled = true;
 		cldr.isTrigger = false;
@@ -1384,7 +1378,7 @@ public class frog2_sc : MonoBehaviour {
 		// A difficulty of 0 already scales every trait by half. Each product below is capped at 1,
 		// so the derived timings and angles stay within fixed ranges.
 		oran0 = Ana.man_zorluk+0.5f;
-		oran1 = Ana.levs[(int)mod_avlar].avlar[(int)klm].hiz_p;
+		oran1 = Ana.levs[lev].avlar[av].hiz_p;
 		float oran2 = oran0 * oran1;
 		if (oran2 > 1) {
 			oran2 = 1;
@@ -1396,7 +1390,7 @@ public class frog2_sc : MonoBehaviour {
 		hiz_max_t = hiz_min_t*4f;
 		hiz_t = 1f;
 		
-		oran1 = Ana.levs[(int)mod_avlar].avlar[(int)klm].hiz_v;
+		oran1 = Ana.levs[lev].avlar[av].hiz_v;
 		oran2 = oran0 * oran1;
 		if (oran2 > 1) {
 			oran2 = 1;
@@ -1408,7 +1402,7 @@ public class frog2_sc : MonoBehaviour {
 		hiz = Ana.speedrun;
 		
 		
-		oran1 = Ana.levs[(int)mod_avlar].avlar[(int)klm].rot_p;
+		oran1 = Ana.levs[lev].avlar[av].rot_p;
 		oran2 = oran0 * oran1;
 		if (oran2 > 1) {
 			oran2 = 1;
@@ -1418,7 +1412,7 @@ public class frog2_sc : MonoBehaviour {
 		rot_min_t = 0.1f + 1.6f*(1f-oran2);
 		rot_max_t = rot_min_t*3f;
 		rot_t = 1f;
-		oran1 = Ana.levs[(int)mod_avlar].avlar[(int)klm].rot_t;
+		oran1 = Ana.levs[lev].avlar[av].rot_t;
 		oran2 = oran0 * oran1;
 		if (oran2 > 1) {
 			oran2 = 1;
@@ -1427,7 +1421,7 @@ public class frog2_sc : MonoBehaviour {
 		// oran2 = 0 gives 0.2 s and oran2 = 1 gives 0.01 s.
 		roty_sertlik = 0.1f + 1.9f*(1f-oran2);
 		roty_sertlik *= 0.1f;
-		oran1 = Ana.levs[(int)mod_avlar].avlar[(int)klm].rot_y;
+		oran1 = Ana.levs[lev].avlar[av].rot_y;
 		oran2 = oran0 * oran1;
 		if (oran2 > 1) {
 			oran2 = 1;
@@ -1436,7 +1430,7 @@ public class frog2_sc : MonoBehaviour {
 		// end.
 		roty_genis_min = 5f + 17f*(oran2);
 		roty_genis_max = roty_genis_min*4f;
-		oran1 = Ana.levs[(int)mod_avlar].avlar[(int)klm].rot_o;
+		oran1 = Ana.levs[lev].avlar[av].rot_o;
 		// This is the chance that a wander turn goes the other way. A rot_o of 0.5 gives 0.5, and
 		// it spans 0.1 to 0.9 when rot_o lies between 0 and 1.
 		rot_denge_o = 0.1f + 0.8f*(1f-oran1);
@@ -1448,8 +1442,8 @@ public class frog2_sc : MonoBehaviour {
 		
 		// Anger becomes the value of Ana.darbe_t when this animal attacks. Lower ekA gives a
 		// larger value, for example ekA 1 gives 0.7 and ekA 0 gives 2.7.
-		anger = 0.7f+(1-Ana.levs[(int)mod_avlar].avlar[(int)klm].ekA)*2;
-		courage = Ana.levs[(int)mod_avlar].avlar[(int)klm].ekB;
+		anger = 0.7f+(1-Ana.levs[lev].avlar[av].ekA)*2;
+		courage = Ana.levs[lev].avlar[av].ekB;
 		ces_sp.GetComponent<UISlider>().value = courage;
 		// The anger bar is drawn as 2.6 minus anger, so angrier animals show a lower value.
 		kiz_sp.GetComponent<UISlider>().value = 2.6f-anger;
@@ -1511,8 +1505,8 @@ public class frog2_sc : MonoBehaviour {
 			ces_sp.GetComponent<UISlider>().value = courage+UnityEngine.Random.Range(0.0001f, 0.001f);
 			kiz_sp.GetComponent<UISlider>().value = 2.6f-anger+UnityEngine.Random.Range(0.0001f, 0.001f);
 			
-			Vector3 ppp = transform.position + transform.TransformDirection(Vector3.up*2f);
-			Vector3 sss = Ana.play_cam.WorldToViewportPoint(ppp);
+			Vector3 bas_ust = transform.position + transform.TransformDirection(Vector3.up*2f);
+			Vector3 yer = Ana.play_cam.WorldToViewportPoint(bas_ust);
 		
 			float scrW, scrH;
 			float scrW_oran;
@@ -1532,12 +1526,12 @@ public class frog2_sc : MonoBehaviour {
 				scrH = 1280.0f;	
 			}
 		
-			sss.x *= scrW;
-			sss.x -= scrW / 2.0f;
-			sss.y *= scrH;
-			sss.y -= scrH / 2.0f;
+			yer.x *= scrW;
+			yer.x -= scrW / 2.0f;
+			yer.y *= scrH;
+			yer.y -= scrH / 2.0f;
 		
-			eng_sp.transform.localPosition = sss;
+			eng_sp.transform.localPosition = yer;
 		}
 	}
 	
