@@ -173,7 +173,7 @@ public class pig_sc : MonoBehaviour {
 						this.transform.position+=this.transform.TransformDirection(Vector3.back*0.5f);
 						this.transform.position+=this.transform.TransformDirection(Vector3.up*0.5f);
 						carpzip=false;
-						rot_t=rot_c + (float) 0.3;
+						rot_t=rot_c + 0.3f;
 					}
 				}
 			}	
@@ -256,10 +256,10 @@ public class pig_sc : MonoBehaviour {
 				if(as_2.isPlaying){
 					as_2.Stop();
 				}
-				t_au=UnityEngine.Random.Range((float)0.5,(float)1);
+				t_au=UnityEngine.Random.Range(0.5f,1f);
 				break;
 			case 1:
-				t_au=UnityEngine.Random.Range((float)0.5,(float)1.5);
+				t_au=UnityEngine.Random.Range(0.5f,1.5f);
 				if(as_2.isPlaying){
 					as_2.Stop();
 				}
@@ -268,7 +268,7 @@ public class pig_sc : MonoBehaviour {
 				}
 				break;
 			case 2:
-				t_au=UnityEngine.Random.Range((float)0.3,(float)0.9);
+				t_au=UnityEngine.Random.Range(0.3f,0.9f);
 				if(as_1.isPlaying){
 					as_1.Stop();
 				}
@@ -486,10 +486,10 @@ public class pig_sc : MonoBehaviour {
 		}
 		
 		
-		Vector3 cord=new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
-		Vector3 coor=this.transform.TransformDirection(Vector3.forward * 1);				
-		Ray ray = new Ray(cord,coor);
-		Debug.DrawRay(cord, coor);
+		Vector3 ray_bas=new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+		Vector3 ray_yon=this.transform.TransformDirection(Vector3.forward * 1);				
+		Ray ray = new Ray(ray_bas,ray_yon);
+		Debug.DrawRay(ray_bas, ray_yon);
 		RaycastHit ray_hit;
 		if(Physics.Raycast(ray,out ray_hit , 3)){	
 			// The suffix lets Substring(0,4) work on names shorter than four characters. Obstacles
@@ -549,7 +549,7 @@ public class pig_sc : MonoBehaviour {
 	void RotEmirVerSagaSola(float y,float t){
 		rot_sureci_b=false;
 		rot_nihai_y=Ana.Aci180(y);
-		rot_hedef_t=(float)t;
+		rot_hedef_t=t;
 		rot_emir_b=true;
 			
 	}
@@ -557,14 +557,14 @@ public class pig_sc : MonoBehaviour {
 	void RotEmirVerQuad(Quaternion q,float t){
 		rot_sureci_b=false;
 		rot_nihai_y=Ana.Aci180(q.eulerAngles.y - this.transform.rotation.eulerAngles.y);
-		rot_hedef_t=(float)t;
+		rot_hedef_t=t;
 		rot_emir_b=true;
 		
 	}
 	void RotEmirVerEuler(float y,float t){
 		rot_sureci_b=false;
 		rot_nihai_y=Ana.Aci180( y - this.transform.rotation.eulerAngles.y);
-		rot_hedef_t=(float)t;
+		rot_hedef_t=t;
 		rot_emir_b=true;
 		
 	}
@@ -587,18 +587,18 @@ public class pig_sc : MonoBehaviour {
 			rot_dy=Time.deltaTime*rot_nihai_y/rot_hedef_t;
 			
 			
-			float top2;
+			float kalan;
 			
-			top2=Mathf.Abs(rot_nihai_y)-Mathf.Abs(rot_top_y);
-			if(top2<Mathf.Abs(rot_dy)){
-				rot_dy=Mathf.Sign(rot_dy)*top2;
+			kalan=Mathf.Abs(rot_nihai_y)-Mathf.Abs(rot_top_y);
+			if(kalan<Mathf.Abs(rot_dy)){
+				rot_dy=Mathf.Sign(rot_dy)*kalan;
 				rot_sureci_b=false;
 				
 			}
 			
-			float kocelma=this.transform.rotation.eulerAngles.y;
+			float y_rot=this.transform.rotation.eulerAngles.y;
 			// Pitch and roll are reset to zero on every step of a turn.
-			this.transform.rotation=Quaternion.Euler(0,kocelma+rot_dy,0);
+			this.transform.rotation=Quaternion.Euler(0,y_rot+rot_dy,0);
 			rot_top_y+=rot_dy;
 		}
 	}
@@ -823,8 +823,8 @@ public class pig_sc : MonoBehaviour {
 			}
 		
 		// The tiny random offset changes the slider value each frame.
-		ces_sp.GetComponent<UISlider>().value=courage+UnityEngine.Random.Range((float)0.0001,(float)0.001);
-		kiz_sp.GetComponent<UISlider>().value=3-anger-0.4f+UnityEngine.Random.Range((float)0.0001,(float)0.001);
+		ces_sp.GetComponent<UISlider>().value=courage+UnityEngine.Random.Range(0.0001f,0.001f);
+		kiz_sp.GetComponent<UISlider>().value=3-anger-0.4f+UnityEngine.Random.Range(0.0001f,0.001f);
 		
 		
 		Vector3 pos=this.transform.position;
@@ -839,8 +839,8 @@ public class pig_sc : MonoBehaviour {
 		// taller to fit the aspect. Example: 1920x1080 gives k = h = 0.5625, so width 1280 and
 		// height 720, and a viewport of (0.5,0.5) maps to (0,0).
 		float k=(float)height/(float)width;
-		float h=(float)0.5625f;
-		float o=(float)h/k;
+		float h=0.5625f;
+		float o=h/k;
 		
 		if(k<=h){
 			width=1280*o;
@@ -988,7 +988,7 @@ public class pig_sc : MonoBehaviour {
 		else if(mode==1){//AYAKTA DURUYOR
 			// Chosen again on every frame, but a new clip only starts once neither idle clip is
 			// playing.
-			if(Ana.Sans((float)0.3)){
+			if(Ana.Sans(0.3f)){
 				if ( !animation.IsPlaying (an0) && !animation.IsPlaying (an1) ){
 					animation.CrossFade (an1 , 0.3f);
 				}
@@ -1010,40 +1010,40 @@ public class pig_sc : MonoBehaviour {
 		if(x>180)x=x-360;
 		if(z>180)z=z-360;
 		
-		float limz;
-		float limx;
-		float xx_s;
+		float lim1;
+		float lim2;
+		float egim_adim;
 		
-		limz=3;
-		limx=60;
-		xx_s=0.5f;	
+		lim1=3;
+		lim2=60;
+		egim_adim=0.5f;	
 		
 			
 		//1.sınır
-		if(z>limz){
-			this.transform.Rotate(0,0,-limz);
+		if(z>lim1){
+			this.transform.Rotate(0,0,-lim1);
 		}
-		if(z<-limz){
-			this.transform.Rotate(0,0,-(-limz));
+		if(z<-lim1){
+			this.transform.Rotate(0,0,-(-lim1));
 		}
-		if(x>limz){
-			this.transform.Rotate(-xx_s,0,0);
+		if(x>lim1){
+			this.transform.Rotate(-egim_adim,0,0);
 		}
-		if(x<-limz){
-			this.transform.Rotate(-(-xx_s)/1f,0,0);
+		if(x<-lim1){
+			this.transform.Rotate(-(-egim_adim)/1f,0,0);
 		}
 		//2.sınır
-		if(z>limx){
-			this.transform.Rotate(0,0,-limx);
+		if(z>lim2){
+			this.transform.Rotate(0,0,-lim2);
 		}
-		if(z<-limx){
-			this.transform.Rotate(0,0,-(-limx));
+		if(z<-lim2){
+			this.transform.Rotate(0,0,-(-lim2));
 		}
-		if(x>limx){
-			this.transform.Rotate(-limx,0,0);
+		if(x>lim2){
+			this.transform.Rotate(-lim2,0,0);
 		}
-		if(x<-limx){
-			this.transform.Rotate(-(-limx)/1f,0,0);
+		if(x<-lim2){
+			this.transform.Rotate(-(-lim2)/1f,0,0);
 		}
 		
 		
@@ -1310,7 +1310,7 @@ public class pig_sc : MonoBehaviour {
 		eng=1;
 		eng_sp.GetComponent<UISlider>().value=0;
 		
-		rende.material.mainTexture=tx[Ana.levs[(int)lev].avlar[(int)av].renk];
+		rende.material.mainTexture=tx[Ana.levs[lev].avlar[av].renk];
 		cldr.enabled=true;
 		cldr.isTrigger=false;
 		this.gameObject.rigidbody.useGravity=true;
@@ -1330,56 +1330,56 @@ public class pig_sc : MonoBehaviour {
 		idle_o=0.8f;
 		idle_min_t=0.5f; idle_max_t=1;
 		
-		float aaaaa1; float bbbbb1;
+		float p; float q;
 		
 		// man is difficulty plus 0.5, and each product with it is clamped to 1, so tuning values
 		// above 1/man all behave the same.
 		float man=Ana.man_zorluk+0.5f;
 		
-		aaaaa1=Ana.levs[(int)lev].avlar[(int)av].hiz_p;
-		bbbbb1=man*aaaaa1;
-		if(bbbbb1>1)bbbbb1=1;
+		p=Ana.levs[lev].avlar[av].hiz_p;
+		q=man*p;
+		if(q>1)q=1;
 		// Example: hiz_p 0.5 with man 1.5 gives 0.75, so the speed change interval starts at
 		// 0.5+2*0.25 = 1.0s and hiz_max_t is 4.0s.
-		hiz_min_t=0.5f + 2*(1-bbbbb1);
+		hiz_min_t=0.5f + 2*(1-q);
 		hiz_max_t=hiz_min_t*4;
 		hiz_t=1;
 
-		aaaaa1=Ana.levs[(int)lev].avlar[(int)av].hiz_v;
-		bbbbb1=man*aaaaa1;
-		if(bbbbb1>1)bbbbb1=1;
+		p=Ana.levs[lev].avlar[av].hiz_v;
+		q=man*p;
+		if(q>1)q=1;
 		// Example: hiz_v 0.4 with man 1.5 gives 0.6, so hiz_min is 0.82*speedrun and hiz_max is
 		// 1.23*speedrun.
-		hiz_min=(0.4f + 0.7f*bbbbb1)*Ana.speedrun;
+		hiz_min=(0.4f + 0.7f*q)*Ana.speedrun;
 		hiz_max=hiz_min*1.5f;
 		hiz=Ana.speedrun;
 		
-		aaaaa1=Ana.levs[(int)lev].avlar[(int)av].rot_p;
-		bbbbb1=man*aaaaa1;
-		if(bbbbb1>1)bbbbb1=1;
-		rot_min_t=0.1f+1.6f*(1-bbbbb1);
+		p=Ana.levs[lev].avlar[av].rot_p;
+		q=man*p;
+		if(q>1)q=1;
+		rot_min_t=0.1f+1.6f*(1-q);
 		rot_max_t=rot_min_t*3;
 		rot_t=1;
 		
-		aaaaa1=Ana.levs[(int)lev].avlar[(int)av].rot_t;
-		bbbbb1=man*aaaaa1;
-		if(bbbbb1>1)bbbbb1=1;
+		p=Ana.levs[lev].avlar[av].rot_t;
+		q=man*p;
+		if(q>1)q=1;
 		// Scaled down again on the next line, so the value ranges 0.01..0.2; RotSerbest multiplies
 		// it by 10, making the turn last 0.1..2 seconds.
-		roty_sertlik=0.1f + 1.9f*(1-bbbbb1);
+		roty_sertlik=0.1f + 1.9f*(1-q);
 		roty_sertlik*=0.1f;
 		
-		aaaaa1=Ana.levs[(int)lev].avlar[(int)av].rot_y;
-		bbbbb1=man*aaaaa1;
-		if(bbbbb1>1)bbbbb1=1;
+		p=Ana.levs[lev].avlar[av].rot_y;
+		q=man*p;
+		if(q>1)q=1;
 		// Free turn width runs 5..22 degrees at minimum and four times that at maximum.
-		roty_genis_min=5+17*bbbbb1;
+		roty_genis_min=5+17*q;
 		roty_genis_max=roty_genis_min*4;
 		
-		aaaaa1=Ana.levs[(int)lev].avlar[(int)av].rot_o;
+		p=Ana.levs[lev].avlar[av].rot_o;
 		// rot_o of 0 gives 0.9 and rot_o of 1 gives 0.1; RotSerbest uses this as the chance to
 		// turn left instead of right.
-		rot_denge_o=0.1f+0.8f*(1-aaaaa1);
+		rot_denge_o=0.1f+0.8f*(1-p);
 		
 		
 		
@@ -1388,8 +1388,8 @@ public class pig_sc : MonoBehaviour {
 		// A downward start velocity makes the reused body drop onto the terrain at once.
 		this.rigidbody.velocity=new Vector3(this.rigidbody.velocity.x,-20,this.rigidbody.velocity.z);
 		
-		anger=0.7f+(1-Ana.levs[(int)lev].avlar[(int)av].ekA)*2;
-		courage=Ana.levs[(int)lev].avlar[(int)av].ekB;
+		anger=0.7f+(1-Ana.levs[lev].avlar[av].ekA)*2;
+		courage=Ana.levs[lev].avlar[av].ekB;
 		// These zero assignments overwrite the level values above, so the bars and darbe_t always
 		// start from anger 0 and courage 0.
 		anger=0;
