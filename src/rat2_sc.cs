@@ -218,27 +218,26 @@ public class rat2_sc : MonoBehaviour{
 			if(bk_c > bk_t)													{		bk_c =			0;		bk =			false;	}
 			return;
 		}
-		bool id =																					false;
-		bool heluVir =																				id;
-		bool yavasVir =																				id;
-		bool suVar =																				id;
-		if(Mathf.Abs(this.transform.position.x) > Ana.TH)				{	heluVir =					true;	}
-		if(Mathf.Abs(this.transform.position.z) > Ana.TH)				{	heluVir =					true;	}
-		Vector3 aaba;
+		bool sinir_disi =																				false;
+		bool yakin =																				false;
+		bool suVar =																				false;
+		if(Mathf.Abs(this.transform.position.x) > Ana.TH)				{	sinir_disi =					true;	}
+		if(Mathf.Abs(this.transform.position.z) > Ana.TH)				{	sinir_disi =					true;	}
+		Vector3 nokta;
 		float a;
 		float aci;
 		float ter;
 		int i;
 		Transform h;
-		if(!heluVir){
-			aaba =																					pos + this.transform.TransformDirection(Vector3.forward * LIM_SU);
-			ter =																					Ana.TerHLimitsiz(aaba.x, aaba.z);
+		if(!sinir_disi){
+			nokta =																					pos + this.transform.TransformDirection(Vector3.forward * LIM_SU);
+			ter =																					Ana.TerHLimitsiz(nokta.x, nokta.z);
 			if(ter <																				Ana.su_y){	suVar =						true;	}	
-			if(mode_yilana == 1 || mode_yilana == 2)						{		yavasVir =				true;	}
-			if(saldiri_b)													{		yavasVir =				false;
+			if(mode_yilana == 1 || mode_yilana == 2)						{		yakin =				true;	}
+			if(saldiri_b)													{		yakin =				false;
 					carpma =																		false;		}
 			if(!suVar){										//SU yok
-				if(!yavasVir &&  carpma){
+				if(!yakin &&  carpma){
 					carpma =																		false;
 					a =																				UnityEngine.Random.Range(150f, 210f);
 					RotEmirVerSagaSola(																a,
@@ -248,7 +247,7 @@ public class rat2_sc : MonoBehaviour{
 					bk_t =																			0.4f;
 					return;
 				}
-				if( yavasVir &&  carpma){
+				if( yakin &&  carpma){
 					carpma =																		false;
 					aci =								Ana.aaaaBas.transform.rotation.eulerAngles.y;
 					// the player's heading within 180 degrees of our back, so neither range wraps at ±180
@@ -315,11 +314,11 @@ public class rat2_sc : MonoBehaviour{
 					bk_t =																		0.45f;
 					return;
 				}
-				if(yavasVir){
-					aaba =																				pos + this.transform.TransformDirection(Vector3.forward * 0.2f);
+				if(yakin){
+					nokta =																				pos + this.transform.TransformDirection(Vector3.forward * 0.2f);
 					// Only redirects when one small step forward would bring the prey closer to
 					// the snake.
-					if(Vector3.Distance(aaba, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)){
+					if(Vector3.Distance(nokta, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)){
 						aci =													Ana.aaaaBas.transform.rotation.eulerAngles.y;
 						// Integer Range, so the offset is a whole number from -75 to 74.
 						a =																				UnityEngine.Random.Range(-75, 75);
@@ -368,8 +367,8 @@ public class rat2_sc : MonoBehaviour{
 			// Steps 30 degrees at a time, at most 11 steps, until a point 20 units ahead is above
 			// water level plus 0.1.
 			while(true){
-				aaba =																			pos + h.TransformDirection(Vector3.forward * LIM_SU);
-				ter =																			Ana.TerHLimitsiz(aaba.x, aaba.z);
+				nokta =																			pos + h.TransformDirection(Vector3.forward * LIM_SU);
+				ter =																			Ana.TerHLimitsiz(nokta.x, nokta.z);
 				if(ter <																		Ana.su_y + 0.1f && 
 						i < 11){
 					h.Rotate(														0, 30f, 				0);
@@ -393,8 +392,8 @@ public class rat2_sc : MonoBehaviour{
 		h.Rotate(																0, aci, 				0);
 		// Same search against the map edge, checking a point 9 units ahead against TH.
 		while(true){
-			aaba =																				pos + h.TransformDirection(Vector3.forward * LIM_SINIR);
-			if((Mathf.Abs(aaba.z) > Ana.TH || Mathf.Abs(aaba.x) > Ana.TH) && i < 11){
+			nokta =																				pos + h.TransformDirection(Vector3.forward * LIM_SINIR);
+			if((Mathf.Abs(nokta.z) > Ana.TH || Mathf.Abs(nokta.x) > Ana.TH) && i < 11){
 				h.Rotate(																0, 30f, 				0);
 				i++;
 			}else{																	break;	}
@@ -413,13 +412,11 @@ public class rat2_sc : MonoBehaviour{
 			rot_c =																				0;
 			rot_t =																				UnityEngine.Random.Range(rot_min_t, 
 																																			rot_max_t);
-			float dn;
 			float dd =																			roty_sertlik * 10;
 			float genis =																		UnityEngine.Random.Range(roty_genis_min, 
 																																			roty_genis_max);
 			if(Ana.Sans(rot_denge_o)){			genis *=			- 1;						}
-			dn =																				genis;
-			RotEmirVerSagaSola(																	dn, 
+			RotEmirVerSagaSola(																	genis, 
 																																dd);
 		}			
 	}
@@ -618,13 +615,13 @@ public class rat2_sc : MonoBehaviour{
 		// Fits the bar into a 1280 by 720 reference: 1920x1080 stays 1280x720, while 1024x768
 		// gives ratio 0.75 and becomes 1280x960.
 		float r =								w	/					s;
-		float rr =								9f / 16f;
-		float rrr =								rr		/ r;
-		if(r <= rr){
-			s =									1280	* rrr;
+		float oran_ref =								9f / 16f;
+		float oran_duzelt =								oran_ref		/ r;
+		if(r <= oran_ref){
+			s =									1280	* oran_duzelt;
 			w =									720;
 		}else{
-			w =									720		* (1f / rrr);
+			w =									720		* (1f / oran_duzelt);
 			s =									1280;
 		}
 		v2.x *= s;
@@ -871,11 +868,11 @@ public class rat2_sc : MonoBehaviour{
 	/// digits are 00 to 19 pick a set of bars.
 	/// </summary>
 	void Imp(uint renk_zorluk){
-		uint we =							renk_zorluk / 1000;
-		uint aa =							renk_zorluk % 1000;
-		string s =							"" + aa;
-		if(aa < 10)																				s = "0" + s;
-		uint h =							(aa % 100) + 1;
+		uint lev =							renk_zorluk / 1000;
+		uint av =							renk_zorluk % 1000;
+		string s =							"" + av;
+		if(av < 10)																				s = "0" + s;
+		uint h =							(av % 100) + 1;
 		switch(h){
 		case  1: eng_sp =					Ana.sprite_en_01;	ces_sp =			Ana.cesaret_01;		kiz_sp =			Ana.kizginlik_01;		break;
 		case  2: eng_sp =					Ana.sprite_en_02;	ces_sp =			Ana.cesaret_02;		kiz_sp =			Ana.kizginlik_02;		break;
@@ -899,7 +896,7 @@ public class rat2_sc : MonoBehaviour{
 		case 20: eng_sp =					Ana.sprite_en_20;	ces_sp =			Ana.cesaret_20;		kiz_sp =			Ana.kizginlik_20;		break;}
 		eng =								1;
 		eng_sp.GetComponent<UISlider>().value =									0;
-		rende.material.mainTexture =			  tx[      							Ana.levs[we].avlar[aa].renk];
+		rende.material.mainTexture =			  tx[      							Ana.levs[lev].avlar[av].renk];
 		cldr.enabled =																				true;
 		cldr.isTrigger =																			false;
 		gameObject.rigidbody.useGravity =															true;
@@ -917,40 +914,40 @@ public class rat2_sc : MonoBehaviour{
 		// Each tuning value below is scaled by difficulty + 0.5 and capped at 1, so e stays at or
 		// under 1 even when difficulty or the level data is high.
 		float i    =						Ana.man_zorluk + 0.5f;
-		d =									Ana.levs[we].avlar[aa].hiz_p;
+		d =									Ana.levs[lev].avlar[av].hiz_p;
 		e =									i	*				d;
 		if(e > 1)															{		e =				1f;			}
 		// At e = 1 the speed re-roll waits 0.5 to 2 s; at e = 0 it waits 2.5 to 10 s.
 		hiz_min_t =							0.5f +		(2	*	(1	-		e));
 		hiz_max_t =							hiz_min_t	*	2	*	2;
 		hiz_t =								1;
-		d =									Ana.levs[we].avlar[aa].hiz_v;
+		d =									Ana.levs[lev].avlar[av].hiz_v;
 		e =									i	*				d;
 		if(e > 1)															{		e =				1f;			}
 		// At e = 1 cruising speed is 1.1 to 1.65 times speedrun; at e = 0 it is 0.4 to 0.6 times.
 		hiz_min=							(0.4f+(0.7f	*				e)) * Ana.speedrun;
 		hiz_max =							hiz_min			*	1.5f;
 		hiz =								Ana.speedrun;
-		d =									Ana.levs[we].avlar[aa].rot_p;
+		d =									Ana.levs[lev].avlar[av].rot_p;
 		e =									i	*				d;
 		if(e > 1)															{		e =				1f;			}
 		rot_min_t =							0.1f +		(1.6f *	(1	-		e));
 		rot_max_t =							rot_min_t	*	3;
 		rot_t =								1;
-		d =									Ana.levs[we].avlar[aa].rot_t;
+		d =									Ana.levs[lev].avlar[av].rot_t;
 		e =									i	*				d;
 		if(e > 1)															{	e =					1f;	}
 		// After the extra 0.1 factor this spans 0.01 to 0.2; RotSerbest multiplies it by 10,
 		// giving free turns that take 0.1 to 2 s.
 		roty_sertlik =						0.1f +		(1.9f *	(1	-		e));
 		roty_sertlik *= 0.1f;
-		d =									Ana.levs[we].avlar[aa].rot_y;
+		d =									Ana.levs[lev].avlar[av].rot_y;
 		e =									i	*				d;
 		if(e > 1)															{			e =					1f;	}
 		// Free turn size runs from 5 to 20 degrees at e = 0 up to 22 to 88 degrees at e = 1.
 		roty_genis_min =					5f +		17f	*	e;
 		roty_genis_max =					roty_genis_min	*	4;
-		d =									Ana.levs[we].avlar[aa].rot_o;
+		d =									Ana.levs[lev].avlar[av].rot_o;
 		// Chance that a free turn goes to the negative side; rot_o of 0 gives 0.9 and rot_o of 1
 		// gives 0.1.
 		rot_denge_o =						0.1f +		(0.8f *	(1	-		d));
@@ -958,8 +955,8 @@ public class rat2_sc : MonoBehaviour{
 		rigidbody.velocity =				new Vector3(rigidbody.velocity.x, -20f, rigidbody.velocity.z);
 		// ekA of 1 gives 0.7 and ekA of 0 gives 2.7; the anger bar shows 2.6 minus this value, and
 		// the same number becomes the hit duration handed to Ana when attacking.
-		anger =								(0.7f + (1	-		Ana.levs[we].avlar[aa].ekA) * 2);
-		courage =							 		   Ana.levs[we].avlar[aa].ekB;
+		anger =								(0.7f + (1	-		Ana.levs[lev].avlar[av].ekA) * 2);
+		courage =							 		   Ana.levs[lev].avlar[av].ekB;
 		ces_sp.GetComponent<UISlider>().value = courage;
 		kiz_sp.GetComponent<UISlider>().value = 2.6f - anger;
 		// Mass follows the object's x scale, replacing the fixed 100 set in Start.
