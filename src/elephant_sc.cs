@@ -293,12 +293,12 @@ public class elephant_sc : MonoBehaviour
             //----------------------------------terasiz limit
             rot_t = 3f;
             int gk = 0;
-            float rrr = UnityEngine.Random.Range(10, 320);
+            float aci = UnityEngine.Random.Range(10, 320);
             // t is the transform itself, so it is turned back after these trial rotations, before
             // RotEmirVerEuler measures the turn.
             Transform t = transform;
             Quaternion ilk_rot = t.rotation;
-            t.Rotate(0, rrr, 0);
+            t.Rotate(0, aci, 0);
             Vector3 d = pos + t.TransformDirection(Vector3.forward * 9);
             while ((Mathf.Abs(d.z) > Ana.TH || Mathf.Abs(d.x) > Ana.TH) && gk < 11)
             {
@@ -424,11 +424,11 @@ public class elephant_sc : MonoBehaviour
                 }
             }
             // Aim from 2 units ahead of our body to 1 unit ahead of the snake point.
-            Vector3 d1sd = Ana.yilannokta.transform.position;
-            d1sd += Ana.yilannokta.transform.TransformDirection(Vector3.forward);
-            Vector3 d2sd = transform.position;
-            d2sd += transform.TransformDirection(Vector3.forward * 2);
-            Quaternion toRotation = Quaternion.LookRotation(d1sd - d2sd);
+            Vector3 hedef = Ana.yilannokta.transform.position;
+            hedef += Ana.yilannokta.transform.TransformDirection(Vector3.forward);
+            Vector3 burun = transform.position;
+            burun += transform.TransformDirection(Vector3.forward * 2);
+            Quaternion toRotation = Quaternion.LookRotation(hedef - burun);
             RotEmirVerQuad(toRotation, 0.4f);
             bk = true;
             bk_c = 0f;
@@ -457,17 +457,17 @@ public class elephant_sc : MonoBehaviour
             return;
         }
 
-        Vector3 dsad = transform.position;
-        Ray ray = new Ray(dsad, transform.TransformDirection(Vector3.forward * 1));
+        Vector3 ray_bas = transform.position;
+        Ray ray = new Ray(ray_bas, transform.TransformDirection(Vector3.forward * 1));
         RaycastHit hit;
 
-        Debug.DrawRay(dsad, transform.TransformDirection(Vector3.forward * 1));
+        Debug.DrawRay(ray_bas, transform.TransformDirection(Vector3.forward * 1));
         bool engel = false;
         // Obstacles within 5 units, except trees, cause a small turn of 10 to 30 degrees.
         if (Physics.Raycast(ray, out hit, 5))
         {
-            string namehh = hit.collider.name + "12345";
-            if (namehh.Substring(0, 4) != "agac")
+            string ad = hit.collider.name + "12345";
+            if (ad.Substring(0, 4) != "agac")
             {
                 Debug.Log("dondondon");
                 engel = true;
@@ -738,8 +738,8 @@ public class elephant_sc : MonoBehaviour
     {
         float uzklk = Vector3.Distance(transform.position, Ana.aaaaBas.transform.position);
         // Attack range is 5 units inside uzak_mesa, measured from the body centre.
-        float ffff = Ana.uzak_mesa - 5f;
-        if (uzklk < ffff)
+        float sinir = Ana.uzak_mesa - 5f;
+        if (uzklk < sinir)
             return true;
         return false;
     }
@@ -761,18 +761,18 @@ public class elephant_sc : MonoBehaviour
         // A tiny random offset is added to each slider value, so it differs slightly every frame.
         ces_sp.GetComponent<UISlider>().value = courage + UnityEngine.Random.Range(0.0001f, 0.001f);
         kiz_sp.GetComponent<UISlider>().value = 2.6f - anger + UnityEngine.Random.Range(0.0001f, 0.001f);
-        Vector3 kok = transform.position + transform.TransformDirection(Vector3.up * 2f);
-        Vector3 kok1 = Ana.play_cam.WorldToViewportPoint(kok);
-        float gx = Screen.height;
-        float gy = Screen.width;
+        Vector3 yer = transform.position + transform.TransformDirection(Vector3.up * 2f);
+        Vector3 ekran = Ana.play_cam.WorldToViewportPoint(yer);
+        float yukseklik = Screen.height;
+        float genislik = Screen.width;
         // Places the bar over the head on a 1280x720 layout adjusted to screen aspect: 16:9 fits
         // exactly, and narrower screens get a taller layout.
-        float genlikYukseklik = gx / gy;
+        float genlikYukseklik = yukseklik / genislik;
         float hh;
         float ww;
-        float vt = 0.5625f;
-        float scale = vt / genlikYukseklik;
-        if (genlikYukseklik <= vt)
+        float oran_ref = 0.5625f;
+        float scale = oran_ref / genlikYukseklik;
+        if (genlikYukseklik <= oran_ref)
         {
             hh = 720f;
             ww = 1280f * scale;
@@ -782,11 +782,11 @@ public class elephant_sc : MonoBehaviour
             hh = 720f * (1 / scale);
             ww = 1280f;
         }
-        kok1.x *= ww;
-        kok1.x -= ww / 2;
-        kok1.y *= hh;
-        kok1.y -= hh / 2;
-        eng_sp.transform.localPosition = kok1;
+        ekran.x *= ww;
+        ekran.x -= ww / 2;
+        ekran.y *= hh;
+        ekran.y -= hh / 2;
+        eng_sp.transform.localPosition = ekran;
     }
     private void Anim()
     {
@@ -1143,14 +1143,14 @@ public class elephant_sc : MonoBehaviour
     /// </summary>
     private void Imp(uint renk_zorluk)
     {
-        uint ah = renk_zorluk / 1000;
-        uint gg = renk_zorluk % 1000;
-        String os = gg.ToString();
-        if (gg < 10)
+        uint lev = renk_zorluk / 1000;
+        uint av = renk_zorluk % 1000;
+        String os = av.ToString();
+        if (av < 10)
             os = "0" + os;
         // Cases run 1..20 only, so a remainder of 20..99 leaves eng_sp, ces_sp and kiz_sp as they
         // were; on a first spawn they stay null and the slider writes below throw.
-        switch (gg %100u+ 1)
+        switch (av %100u+ 1)
         {
             case 1:
                 eng_sp = Ana.sprite_en_01;
@@ -1257,7 +1257,7 @@ public class elephant_sc : MonoBehaviour
         eng = 1f;
         eng_sp.GetComponent<UISlider>().value = 1 - eng;
         //tx
-        rende.material.mainTexture = tx[Ana.levs[ah].avlar[gg].renk];
+        rende.material.mainTexture = tx[Ana.levs[lev].avlar[av].renk];
         cldr.enabled = true;
         cldr.isTrigger = false;
         gameObject.rigidbody.useGravity = true;
@@ -1275,13 +1275,13 @@ public class elephant_sc : MonoBehaviour
         // man_zorluk 0.5 with hiz_p 0.8 gives b = 0.8, so hiz_min_t = 0.5 + 2 * 0.2 = 0.9 s and
         // hiz_max_t = 3.6 s.
         float tut = Ana.man_zorluk + 0.5f;
-        a = Ana.levs[ah].avlar[gg].hiz_p;
+        a = Ana.levs[lev].avlar[av].hiz_p;
         b = tut * a;
         if (b > 1) b = 1;
         hiz_min_t = 0.5f + 2f * (1f - b);
         hiz_max_t = hiz_min_t * 4;
         hiz_t = 1f;
-        a = Ana.levs[ah].avlar[gg].hiz_v;
+        a = Ana.levs[lev].avlar[av].hiz_v;
         b = tut * a;
         if (b > 1) b = 1;
         // Walking speed grows with b: b = 1 gives 1.1 * speedrun as the minimum and 1.65 *
@@ -1289,25 +1289,25 @@ public class elephant_sc : MonoBehaviour
         hiz_min = (0.4f + 0.7f * b) * Ana.speedrun;
         hiz_max = hiz_min * 1.5f;
         hiz = Ana.speedrun;
-        a = Ana.levs[ah].avlar[gg].rot_p;
+        a = Ana.levs[lev].avlar[av].rot_p;
         b = tut * a;
         if (b > 1) b = 1;
         rot_min_t = 0.1f + 1.6f * (1f - b);
         rot_max_t = rot_min_t * 3;
         rot_t = 1f;
-        a = Ana.levs[ah].avlar[gg].rot_t;
+        a = Ana.levs[lev].avlar[av].rot_t;
         b = tut * a;
         if (b > 1) b = 1;
         // Turn duration shrinks as b grows; RotSerbest multiplies it by 10 again, so b = 1 gives a
         // 0.1 s turn and b = 0 gives 2 s.
         roty_sertlik = 0.1f + 1.9f * (1f - b);
         roty_sertlik *= 0.1f;
-        a = Ana.levs[ah].avlar[gg].rot_y;
+        a = Ana.levs[lev].avlar[av].rot_y;
         b = tut * a;
         if (b > 1) b = 1;
         roty_genis_min = 5f + 17f * b;
         roty_genis_max = roty_genis_min * 4;
-        a = Ana.levs[ah].avlar[gg].rot_o;
+        a = Ana.levs[lev].avlar[av].rot_o;
         // rot_o of 1 gives 0.1, so turns mostly keep their sign; rot_o of 0 gives 0.9, so most are
         // mirrored.
         rot_denge_o = 0.1f + 0.8f * (1f - a);
@@ -1317,8 +1317,8 @@ public class elephant_sc : MonoBehaviour
         rigidbody.velocity = new Vector3(rigidbody.velocity.x, -20f, rigidbody.velocity.z);
         // ekA of 1 gives 0.7 and ekA of 0 gives 2.7; the value is handed to Ana.darbe_t when an
         // attack starts, and the bar shows 2.6 - anger.
-        anger = 0.7f + (1f - Ana.levs[ah].avlar[gg].ekA) * 2f;
-        courage = Ana.levs[ah].avlar[gg].ekB;
+        anger = 0.7f + (1f - Ana.levs[lev].avlar[av].ekA) * 2f;
+        courage = Ana.levs[lev].avlar[av].ekB;
         ces_sp.GetComponent<UISlider>().value = courage;
         kiz_sp.GetComponent<UISlider>().value = 2.6f - anger;
         // Mass follows the world scale; the 100 set in Start only holds until the first Imp call.
