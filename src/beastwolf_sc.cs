@@ -357,8 +357,7 @@ public class beastwolf_sc : MonoBehaviour {
       return;
    }
 
-   bool id = false;
-   bool not_in_limit = id; // Normalde id Dolayisiyla istisnai durumların yagmasinda dahi explicit bunlar false da kalabilir.
+   bool not_in_limit = false;
    
    if(Mathf.Abs(transform.position.x) > Ana.TH)
    {
@@ -371,8 +370,8 @@ public class beastwolf_sc : MonoBehaviour {
    }
    
 //--
-   bool mesafe_kucuk = id;
-   bool agaci_gormuyor = id;
+   bool su_var = false;
+   bool yakin = false;
    
 //--
 
@@ -412,23 +411,23 @@ public class beastwolf_sc : MonoBehaviour {
       t =  Ana.TerHLimitsiz(vd.x , vd.z);
       // Water check: the terrain height LIM_SU units ahead is compared with Ana.su_y. Anything
       // lower counts as water and skips the block below, going to the turn-away search at the end.
-      if(t < Ana.su_y) mesafe_kucuk = true;
+      if(t < Ana.su_y) su_var = true;
 
-      if(mode_yilana == 1 || mode_yilana == 2) agaci_gormuyor = true;
+      if(mode_yilana == 1 || mode_yilana == 2) yakin = true;
       
       // During an attack, collision turns are cancelled so the wolf keeps facing the target.
-      if(saldiri_b){agaci_gormuyor = false; carpma = false;}
-      if(!mesafe_kucuk
+      if(saldiri_b){yakin = false; carpma = false;}
+      if(!su_var
          )
       {
-                  if(!agaci_gormuyor && carpma)
+                  if(!yakin && carpma)
                   {
                      carpma = false;
                      
                                        RotEmirVerSagaSola(Random.Range(150.0f, 210.0f), 0.3f); bk = true; bk_c = 0.0f; bk_t = 0.4f; return;
                   }
                   
-                  if(agaci_gormuyor && carpma)
+                  if(yakin && carpma)
                   {
                      carpma = false;
                      
@@ -511,9 +510,9 @@ public class beastwolf_sc : MonoBehaviour {
                      }
                      }
                      
-                  Vector3 or = Ana.yilannokta.transform.position;
+                  Vector3 yilan_pos = Ana.yilannokta.transform.position;
                   
-                  or += Ana.yilannokta.transform.TransformDirection( Vector3.forward * -0.0f);
+                  yilan_pos += Ana.yilannokta.transform.TransformDirection( Vector3.forward * -0.0f);
                   
                   Vector3 pp = transform.position;
                   
@@ -521,12 +520,12 @@ public class beastwolf_sc : MonoBehaviour {
                   
                   // Otherwise it aims straight at Ana.yilannokta. The zero offsets along forward
                   // leave both points unchanged.
-                  Quaternion r = Quaternion.LookRotation(or - pp);
+                  Quaternion r = Quaternion.LookRotation(yilan_pos - pp);
                   
                   RotEmirVerQuad(r, 0.4f); bk = true; bk_c = 0.0f; bk_t = 0.45f; return;
                   }
                   
-                  if(!agaci_gormuyor) // Kaya Agac Kosesi Yalanca
+                  if(!yakin) // Kaya Agac Kosesi Yalanca
                   {
                   Vector3 ray_pos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
                   Vector3 ray_dir = transform.TransformDirection(Vector3.forward * 1f);
@@ -540,10 +539,10 @@ public class beastwolf_sc : MonoBehaviour {
                   {
                      // The name is padded with "12345" so that Substring(0, 4) cannot throw on
                      // names shorter than four characters.
-                     string qqq = hitInfo.collider.name + "12345";
+                     string ad = hitInfo.collider.name + "12345";
                      // Any hit within AGAC_MESAFE whose name does not start with "agac" gives a
                      // small 10 to 30 degree turn. Trees fall through to a free turn.
-                     if (qqq.Substring(0, 4) != "agac")
+                     if (ad.Substring(0, 4) != "agac")
                      {
                         RotEmirVerSagaSola(Random.Range(10.0f, 30f), 0.1f); bk = true; bk_c = 0.0f; bk_t = 0.12f; return;
                      }
@@ -580,28 +579,28 @@ public class beastwolf_sc : MonoBehaviour {
       
       int sayi = 0;
       float dönüs_ac = Random.Range(10, 320);
-      Transform ting = transform;
-      Quaternion ilk_rot = ting.rotation;
-      ting.Rotate(0.0f, dönüs_ac, 0.0f);
+      Transform tr = transform;
+      Quaternion ilk_rot = tr.rotation;
+      tr.Rotate(0.0f, dönüs_ac, 0.0f);
       
-      vd = pos + ting.TransformDirection(Vector3.forward * LIM_SU);
+      vd = pos + tr.TransformDirection(Vector3.forward * LIM_SU);
       t =  Ana.TerHLimitsiz(vd.x , vd.z);
       
       // Same probe as at the border, but the target is terrain at least 0.1 above Ana.su_y, LIM_SU
       // units ahead.
       while(t < Ana.su_y + 0.1f && sayi < 11)// Sinirdan Her Denemede 30 Derece Artirilacak
       {
-         ting.Rotate(0.0f, 30.0f, 0.0f);
+         tr.Rotate(0.0f, 30.0f, 0.0f);
          
          sayi++;
-         vd = pos + ting.TransformDirection(Vector3.forward * LIM_SU);
+         vd = pos + tr.TransformDirection(Vector3.forward * LIM_SU);
          t =  Ana.TerHLimitsiz(vd.x , vd.z);
    
       }
 
       
-      float yeni_y = ting.rotation.eulerAngles.y;
-      ting.rotation = ilk_rot;
+      float yeni_y = tr.rotation.eulerAngles.y;
+      tr.rotation = ilk_rot;
       RotEmirVerEuler(yeni_y, 0.3f);
       bk = true; bk_c = 0.0f; bk_t = 2.0f;
       return;
@@ -621,11 +620,10 @@ public class beastwolf_sc : MonoBehaviour {
          rot_t = Random.Range(rot_min_t, rot_max_t);
          
          float sertlik = roty_sertlik * 10f;
-         float xy = Random.Range( roty_genis_min, roty_genis_max);
-         if(Ana.Sans(rot_denge_o)) { xy *= -1.0f; }
-         float ry = xy;
+         float aci = Random.Range( roty_genis_min, roty_genis_max);
+         if(Ana.Sans(rot_denge_o)) { aci *= -1.0f; }
          
-         RotEmirVerSagaSola(ry, sertlik);
+         RotEmirVerSagaSola(aci, sertlik);
       }
    }
    
@@ -689,8 +687,8 @@ public class beastwolf_sc : MonoBehaviour {
          rot_sureci_b = false;
       }
       
-      float rotaaa = transform.rotation.eulerAngles.y;
-      transform.rotation = Quaternion.Euler(0.0f, rotaaa + rot_dy, 0.0f);
+      float y_rot = transform.rotation.eulerAngles.y;
+      transform.rotation = Quaternion.Euler(0.0f, y_rot + rot_dy, 0.0f);
       
       rot_top_y += rot_dy;
       }
