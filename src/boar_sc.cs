@@ -316,13 +316,13 @@ public class boar_sc : MonoBehaviour {
 			return;
 		}
 
-		bool olacak=false;
+		bool sinir_disi=false;
 		bool su=false;
-		bool olacak2=false;
-		if (Mathf.Abs(transform.position.x) > Ana.TH){olacak=true;}
-		if (Mathf.Abs(transform.position.z) > Ana.TH){olacak=true;}
+		bool yakin=false;
+		if (Mathf.Abs(transform.position.x) > Ana.TH){sinir_disi=true;}
+		if (Mathf.Abs(transform.position.z) > Ana.TH){sinir_disi=true;}
 
-		if (olacak){
+		if (sinir_disi){
 			rot_t=3f;
 			int i=0;
 			float yon=Random.Range(10,320);
@@ -349,11 +349,11 @@ public class boar_sc : MonoBehaviour {
 		}
 
 		Vector3 vs=pos+transform.TransformDirection(Vector3.forward*7f);
-		float u1=Ana.TerHLimitsiz(vs.x,vs.z);
-		if (u1 < Ana.su_y){su=true;}
+		float th=Ana.TerHLimitsiz(vs.x,vs.z);
+		if (th < Ana.su_y){su=true;}
 
-		if (mode_yilana==1 || mode_yilana==2){olacak2=true;}
-		if (saldiri_b==true){olacak2=false;carpma=false;}
+		if (mode_yilana==1 || mode_yilana==2){yakin=true;}
+		if (saldiri_b==true){yakin=false;carpma=false;}
 
 		if (su){
 			// This multiplies the wander timer rather than setting it, so repeated water checks
@@ -365,12 +365,12 @@ public class boar_sc : MonoBehaviour {
 			Quaternion ilk_rot = tra.rotation;
 			tra.Rotate(0f,yon,0f);
 			Vector3 v=pos+tra.TransformDirection(Vector3.forward*7f);
-			float u_3=Ana.TerHLimitsiz(v.x,v.z);
-			while (u_3 < Ana.su_y+0.1f && i<11){
+			float th_dene=Ana.TerHLimitsiz(v.x,v.z);
+			while (th_dene < Ana.su_y+0.1f && i<11){
 				tra.Rotate(0f,30f,0f);
 				i++;
 				v=pos+tra.TransformDirection(Vector3.forward*7f);
-				u_3=Ana.TerHLimitsiz(v.x,v.z);
+				th_dene=Ana.TerHLimitsiz(v.x,v.z);
 			}
 			float yeni_y = tra.rotation.eulerAngles.y;
 			tra.rotation = ilk_rot;
@@ -381,7 +381,7 @@ public class boar_sc : MonoBehaviour {
 			return;
 		}
 
-		if (olacak2==false && carpma==true){
+		if (yakin==false && carpma==true){
 			carpma=false;
 			float r=Random.Range(150f,210f);
 			RotEmirVerSagaSola(r,0.3f);
@@ -391,7 +391,7 @@ public class boar_sc : MonoBehaviour {
 			return;
 		}
 
-		if (olacak2==true && carpma==true){
+		if (yakin==true && carpma==true){
 			carpma=false;
 
 			// After a collision near the player, the boar picks a heading within 75 degrees of the
@@ -449,9 +449,9 @@ public class boar_sc : MonoBehaviour {
 			if (mode_yilana==1){
 				// If the boar faces within 90 degrees of the player's heading, it turns 120 to 155
 				// degrees toward the same side before charging.
-				float _2=Ana.Aci180(transform.rotation.eulerAngles.y);
-				float _3=Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y);
-				float u=_2-_3;
+				float aci_bu=Ana.Aci180(transform.rotation.eulerAngles.y);
+				float aci_bas=Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y);
+				float u=aci_bu-aci_bas;
 				u=Ana.Aci180(u);
 				if (Mathf.Abs(u)<90){
 					u=Mathf.Sign(u)*Random.Range(120f,155f);
@@ -480,7 +480,7 @@ public class boar_sc : MonoBehaviour {
 			return;
 		}
 
-		if (olacak2){
+		if (yakin){
 			Vector3 vt=pos;
 			vt=vt+transform.TransformDirection(Vector3.forward*0.2f);
 
@@ -502,15 +502,15 @@ public class boar_sc : MonoBehaviour {
 			return;
 		}
 
-		Ray BAS=new Ray(new Vector3(transform.position.x,transform.position.y,transform.position.z),transform.TransformDirection(Vector3.forward*1f));
+		Ray ray=new Ray(new Vector3(transform.position.x,transform.position.y,transform.position.z),transform.TransformDirection(Vector3.forward*1f));
 		Debug.DrawRay(new Vector3(transform.position.x,transform.position.y,transform.position.z),transform.TransformDirection(Vector3.forward*1f));
-		RaycastHit baska;
-		if (Physics.Raycast(BAS,out baska,AGAC_MESAFE)){
-			string aga;
+		RaycastHit hit;
+		if (Physics.Raycast(ray,out hit,AGAC_MESAFE)){
+			string ad;
 			// The suffix keeps short names long enough for Substring(0,4). Any hit within
 			// AGAC_MESAFE that is not a tree nudges the boar 10 to 30 degrees.
-			aga=((Collider)baska.collider).name+"12345";
-			if (aga.Substring(0,4)!="agac"){
+			ad=hit.collider.name+"12345";
+			if (ad.Substring(0,4)!="agac"){
 				float r=Random.Range(10f,30f);
 				RotEmirVerSagaSola(r,0.1f);
 				bk=true;
@@ -530,16 +530,14 @@ public class boar_sc : MonoBehaviour {
 			rot_c=0f;
 			rot_t=UnityEngine.Random.Range(rot_min_t,rot_max_t);
 			
-			float T=roty_sertlik*10f;
+			float sure=roty_sertlik*10f;
 			
-			float Y;
-			float Temp=UnityEngine.Random.Range(roty_genis_min,roty_genis_max);
+			float aci=UnityEngine.Random.Range(roty_genis_min,roty_genis_max);
 			if (Ana.Sans(rot_denge_o)){
-				Temp*=-1f;
+				aci*=-1f;
 			}
-			Y=Temp;
 			
-			RotEmirVerSagaSola(Y,T);
+			RotEmirVerSagaSola(aci,sure);
 		}
 	}
 
@@ -559,8 +557,7 @@ public class boar_sc : MonoBehaviour {
 
 	private void RotEmirVerEuler(float y,float t){
 		rot_sureci_b=false;
-		float temp=Ana.Aci180(y-transform.rotation.eulerAngles.y);
-		rot_nihai_y=temp;
+		rot_nihai_y=Ana.Aci180(y-transform.rotation.eulerAngles.y);
 		rot_hedef_t=t;
 		rot_emir_b=true;
 	}
@@ -590,8 +587,8 @@ public class boar_sc : MonoBehaviour {
 				rot_sureci_b=false;
 			} else {
 			}
-			float _Y=transform.rotation.eulerAngles.y;
-			transform.rotation=Quaternion.Euler(0,_Y+rot_dy,0);
+			float y_rot=transform.rotation.eulerAngles.y;
+			transform.rotation=Quaternion.Euler(0,y_rot+rot_dy,0);
 			rot_top_y+=rot_dy;
 		}
 
@@ -693,11 +690,10 @@ public class boar_sc : MonoBehaviour {
 		case 2: // ATA
 			break;
 		case 3: // TOSS
-			float ber=Vector3.Distance(Ana.aaaaBas.transform.position,transform.position);
+			float mesafe=Vector3.Distance(Ana.aaaaBas.transform.position,transform.position);
 			// The charge stops within 1 unit of the player's head.
-			if (ber>1){
-				Vector3 v3=transform.position+transform.TransformDirection(Vector3.forward*hiz_sinirli*2f*Time.deltaTime);
-				transform.position=v3;
+			if (mesafe>1){
+				transform.position+=transform.TransformDirection(Vector3.forward*hiz_sinirli*2f*Time.deltaTime);
 
 			}
 			break;
@@ -793,11 +789,11 @@ public class boar_sc : MonoBehaviour {
 		float w=Screen.width;
 		// Converts the viewport point to a virtual 1280x720 UI space centred on the origin. The
 		// wider axis is stretched so the bar follows the boar at any aspect ratio.
-		float right=h/w;
-		float wide=9f/16f;
-		float k=wide/right;
+		float oran=h/w;
+		float oran_ref=9f/16f;
+		float k=oran_ref/oran;
 
-		if (right<=wide){
+		if (oran<=oran_ref){
 			w=1280f*k;
 			h=720f;
 		} else {
@@ -1106,12 +1102,12 @@ public class boar_sc : MonoBehaviour {
 		// The code is split into two parts: the thousands give the level index into Ana.levs, and
 		// the remainder gives the entry in avlar. Worked example: 2015 means level 2 and entry 15,
 		// which uses bar set 16.
-		uint val_yildiz=renk_zorluk/1000;
-		uint val_avnumara=renk_zorluk%1000;
+		uint lev=renk_zorluk/1000;
+		uint av=renk_zorluk%1000;
 
 		// Only remainders that map to 1 through 20 assign the bars. Any other value leaves eng_sp
 		// null, and the next line then dereferences it.
-		switch(((val_avnumara%100)+1)){
+		switch(((av%100)+1)){
 		case 1:
 			eng_sp=Ana.sprite_en_01;
 			ces_sp=Ana.cesaret_01;
@@ -1218,7 +1214,7 @@ public class boar_sc : MonoBehaviour {
 		eng_sp.GetComponent<UISlider>().value=0;
 
 		// The texture index comes from the level data. tx must hold at least that many entries.
-		rende.material.mainTexture=tx[Ana.levs[val_yildiz].avlar[val_avnumara].renk];
+		rende.material.mainTexture=tx[Ana.levs[lev].avlar[av].renk];
 
 		cldr.enabled=true;
 		cldr.isTrigger=false;
@@ -1248,14 +1244,14 @@ public class boar_sc : MonoBehaviour {
 		// man_zorluk 0.5 with hiz_p 0.6 gives orex 0.6, so hiz_min_t is 0.5+2*0.4 = 1.3 and
 		// hiz_max_t is 5.2 seconds.
 		float cor=Ana.man_zorluk+0.5f;
-		oran=Ana.levs[val_yildiz].avlar[val_avnumara].hiz_p;
+		oran=Ana.levs[lev].avlar[av].hiz_p;
 		orex=cor*oran;
 		if (orex>1f){orex=1f;}
 		hiz_min_t=0.5f+2f*(1-orex);
 		hiz_max_t=hiz_min_t*4f;
 		hiz_t=1f;
 
-		oran=Ana.levs[val_yildiz].avlar[val_avnumara].hiz_v;
+		oran=Ana.levs[lev].avlar[av].hiz_v;
 		orex=cor*oran;
 		if (orex>1f){orex=1f;}
 		// The walking speed range scales with Ana.speedrun. With orex at 1 the range is 1.1 to
@@ -1265,14 +1261,14 @@ public class boar_sc : MonoBehaviour {
 		hiz=Ana.speedrun;
 
 
-		oran=Ana.levs[val_yildiz].avlar[val_avnumara].rot_p;
+		oran=Ana.levs[lev].avlar[av].rot_p;
 		orex=cor*oran;
 		if (orex>1f){orex=1f;}
 		rot_min_t=0.1f+1.6f*(1-orex);
 		rot_max_t=rot_min_t*3;
 		rot_t=1f;
 
-		oran=Ana.levs[val_yildiz].avlar[val_avnumara].rot_t;
+		oran=Ana.levs[lev].avlar[av].rot_t;
 		orex=cor*oran;
 		if (orex>1f){orex=1f;}
 		// Turn duration shrinks as orex grows. Worked example: orex 1 gives 0.1*0.1 = 0.01, and
@@ -1280,13 +1276,13 @@ public class boar_sc : MonoBehaviour {
 		roty_sertlik=0.1f+1.9f*(1-orex);
 		roty_sertlik*=0.1f;
 
-		oran=Ana.levs[val_yildiz].avlar[val_avnumara].rot_y;
+		oran=Ana.levs[lev].avlar[av].rot_y;
 		orex=cor*oran;
 		if (orex>1f){orex=1f;}
 		roty_genis_min=5f+17f*orex;
 		roty_genis_max=roty_genis_min*4;
 
-		oran=Ana.levs[val_yildiz].avlar[val_avnumara].rot_o;
+		oran=Ana.levs[lev].avlar[av].rot_o;
 		// This is the chance that a free turn goes to the negative side. rot_o of 0.5 gives 0.5,
 		// so both sides are equally likely.
 		rot_denge_o=0.1f+0.8f*(1-oran);
@@ -1301,8 +1297,8 @@ public class boar_sc : MonoBehaviour {
 		// Anger becomes the strike interval Ana.darbe_t, so a larger anger means slower strikes.
 		// Worked example: ekA of 1 gives 0.7 and ekA of 0 gives 2.7; the anger bar then shows 2.6
 		// minus anger.
-		anger=0.7f+(1f-(Ana.levs[val_yildiz].avlar[val_avnumara].ekA))*2;
-		courage=Ana.levs[val_yildiz].avlar[val_avnumara].ekB;
+		anger=0.7f+(1f-(Ana.levs[lev].avlar[av].ekA))*2;
+		courage=Ana.levs[lev].avlar[av].ekB;
 
 		ces_sp.GetComponent<UISlider>().value=courage;
 		kiz_sp.GetComponent<UISlider>().value=2.6f-anger;
