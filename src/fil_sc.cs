@@ -334,7 +334,7 @@ public class fil_sc : MonoBehaviour {
 		
 		// rot emri
 		bool kenar = false;
-		bool dbs_else = false;
+		bool su = false;
 		if (Mathf.Abs(transform.position.x) > Ana.TH) {
 			kenar = true;
 		}
@@ -356,8 +356,8 @@ public class fil_sc : MonoBehaviour {
 			// Turns 30 degrees at a time until a point 9 units ahead is inside the map. It gives
 			// up after about 11 tries and keeps the last heading.
 			while (true) {
-				Vector3 dbs = pos + t.TransformDirection(Vector3.forward * 9f);
-				if (Mathf.Abs(dbs.z) > Ana.TH || Mathf.Abs(dbs.x) > Ana.TH) {
+				Vector3 hedef = pos + t.TransformDirection(Vector3.forward * 9f);
+				if (Mathf.Abs(hedef.z) > Ana.TH || Mathf.Abs(hedef.x) > Ana.TH) {
 					if (c>10) break;
 					t.Rotate( 0, 30, 0 );
 					c++;
@@ -378,24 +378,24 @@ public class fil_sc : MonoBehaviour {
 		}
 	
 		// dibin suyu cok yakinda ise
-		Vector3 dbsn = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
-		float g = Ana.TerHLimitsiz( dbsn.x, dbsn.z );
+		Vector3 nokta = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
+		float g = Ana.TerHLimitsiz( nokta.x, nokta.z );
 		if ( g < Ana.su_y ) {
-			dbs_else = true;
+			su = true;
 		}
 
-		bool kenara_tofla = false;
+		bool yakin = false;
 		
 		if (mode_yilana == 1 || mode_yilana == 2) {
-			kenara_tofla = true;
+			yakin = true;
 		}
 		
 		if (saldiri_b) {
-			kenara_tofla = false;
+			yakin = false;
 			carpma = false;
 		}
 		
-		if (dbs_else)
+		if (su)
 		{
 			// rot_t is multiplied, not set, so repeated water turns can delay the next free wander
 			// a lot.
@@ -407,8 +407,8 @@ public class fil_sc : MonoBehaviour {
 			Quaternion ilk_rot = t.rotation;
 			t.Rotate( 0, r, 0 );
 			while (true) {
-				Vector3 dbs = pos + t.TransformDirection(Vector3.forward * LIM_SU);
-				g = Ana.TerHLimitsiz( dbs.x, dbs.z );
+				Vector3 hedef = pos + t.TransformDirection(Vector3.forward * LIM_SU);
+				g = Ana.TerHLimitsiz( hedef.x, hedef.z );
 				if ( g < Ana.su_y+0.1f && c < 11 ) {
 					t.Rotate( 0, 30, 0 );
 					c++;
@@ -429,7 +429,7 @@ public class fil_sc : MonoBehaviour {
 		}
 		
 		
-		if (!kenara_tofla && carpma) {
+		if (!yakin && carpma) {
 			carpma = false;
 			float r = UnityEngine.Random.Range(150f, 210f);
 			
@@ -440,26 +440,26 @@ public class fil_sc : MonoBehaviour {
 			bk_t = 0.4f;
 			return; // AVONTI DONSUN ARAMA
 		} 
-		else if (kenara_tofla && carpma) {
+		else if (yakin && carpma) {
 			carpma = false;
 			
 			// Picks a heading that lies both within 75 degrees of the hunter's facing and away
 			// from the animal's own facing, by taking the overlap of the two ranges. If they do
 			// not overlap, only the second range is used. The hunter's facing is taken within 180
 			// degrees of the animal's back, so neither range wraps.
-			float red = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-			red = Ana.Aci180(red - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
-			float min1 = red + 75;
-			float max1 = red - 75;
+			float yon = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+			yon = Ana.Aci180(yon - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
+			float min1 = yon + 75;
+			float max1 = yon - 75;
 			float min1_ = min1;
 			float max1_ = max1;
 			if (max1 < min1) {
 				min1_ = max1;
 				max1_ = min1;
 			}
-			red = transform.rotation.eulerAngles.y;
-			float min2 = red + 260;
-			float max2 = red + 100;
+			yon = transform.rotation.eulerAngles.y;
+			float min2 = yon + 260;
+			float max2 = yon + 100;
 			float min2_ = min2;
 			float max2_ = max2;
 			if (max2 < min2) {
@@ -494,15 +494,15 @@ public class fil_sc : MonoBehaviour {
 			if (saldiri_b) { // beni kovalasin yeter
 				
 				if (mode_yilana == 1) {
-					float pylaa = Ana.Aci180( transform.rotation.eulerAngles.y );
-					float pylaa2 = Ana.Aci180( Ana.aaaaBas.transform.rotation.eulerAngles.y );
-					float aciar = pylaa - pylaa2;
-					aciar = Ana.Aci180( aciar );
+					float aci_bu = Ana.Aci180( transform.rotation.eulerAngles.y );
+					float aci_bas = Ana.Aci180( Ana.aaaaBas.transform.rotation.eulerAngles.y );
+					float fark = aci_bu - aci_bas;
+					fark = Ana.Aci180( fark );
 					// If the animal is attacking but faces roughly the hunter's way, it swings
 					// 120-155 degrees to the same side first, and only then runs at the hunter.
-					if (UnityEngine.Mathf.Abs(aciar) < 90) {
-						aciar = UnityEngine.Mathf.Sign( aciar ) * UnityEngine.Random.Range(120f, 155f);
-						RotEmirVerSagaSola(aciar, 0.4f);
+					if (UnityEngine.Mathf.Abs(fark) < 90) {
+						fark = UnityEngine.Mathf.Sign( fark ) * UnityEngine.Random.Range(120f, 155f);
+						RotEmirVerSagaSola(fark, 0.4f);
 			
 						bk = true;
 						bk_c = 0f;
@@ -528,18 +528,18 @@ public class fil_sc : MonoBehaviour {
 				return; // kov ya
 			}
 			
-			if (!kenara_tofla) {
-				Vector3 orgin = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+			if (!yakin) {
+				Vector3 ray_bas = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 				Vector3 direction = transform.TransformDirection(Vector3.forward * 1);
-				Ray ray = new Ray(orgin, direction);
-				Debug.DrawRay(orgin, direction);
+				Ray ray = new Ray(ray_bas, direction);
+				Debug.DrawRay(ray_bas, direction);
 				RaycastHit hit;
 				// Any hit within AGAC_MESAFE that is not named agac makes a small veer. Names are
 				// padded so that Substring never throws on short names.
 				if (Physics.Raycast(ray, out hit, AGAC_MESAFE)) {
-					string aaa = hit.collider.name + "12345";
+					string ad = hit.collider.name + "12345";
 					
-					if (aaa.Substring(0, 4) != "agac") {
+					if (ad.Substring(0, 4) != "agac") {
 						float r = UnityEngine.Random.Range(10f, 30f);
 						
 						RotEmirVerSagaSola(r, 0.1f);
@@ -555,16 +555,16 @@ public class fil_sc : MonoBehaviour {
 				return;
 			}
 			else {
-				Vector3 xDbs = pos + transform.TransformDirection(Vector3.forward * 0.2f);
+				Vector3 ileri = pos + transform.TransformDirection(Vector3.forward * 0.2f);
 				// Only when a step forward brings the animal closer to the hunter does it re-aim
 				// within 75 degrees of the hunter's facing. Otherwise it keeps wandering.
-				if (Vector3.Distance(xDbs, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)) {
+				if (Vector3.Distance(ileri, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)) {
 					// sadece yonunu degistir kacinsin
-					float red = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+					float yon = Ana.aaaaBas.transform.rotation.eulerAngles.y;
 					float r = UnityEngine.Random.Range(-75, 75);
-					red += r;
+					yon += r;
 		
-					RotEmirVerEuler(red, 0.3f);
+					RotEmirVerEuler(yon, 0.3f);
 					
 					bk = true;
 					bk_c = 0f;
@@ -587,15 +587,13 @@ public class fil_sc : MonoBehaviour {
 			
 			rot_t = UnityEngine.Random.Range(rot_min_t, rot_max_t);
 
-			float zx;
-			float yz = roty_sertlik * 10f;
-			float yy = UnityEngine.Random.Range(roty_genis_min, roty_genis_max);
+			float sure = roty_sertlik * 10f;
+			float aci = UnityEngine.Random.Range(roty_genis_min, roty_genis_max);
 			if (Ana.Sans(rot_denge_o)) {
-				yy *= -1f;
+				aci *= -1f;
 			}
 			
-			zx = yy;
-			RotEmirVerSagaSola(zx, yz);
+			RotEmirVerSagaSola(aci, sure);
 		}
 	}
 	
@@ -638,9 +636,9 @@ public class fil_sc : MonoBehaviour {
 			// total equals rot_nihai_y exactly and the turn ends.
 			rot_dy = Time.deltaTime * rot_nihai_y / rot_hedef_t;
 			
-			float kull = Mathf.Abs(rot_nihai_y) - Mathf.Abs(rot_top_y);
-			if (kull < Mathf.Abs(rot_dy)) {
-				rot_dy = Mathf.Sign(rot_dy) * kull;
+			float kalan = Mathf.Abs(rot_nihai_y) - Mathf.Abs(rot_top_y);
+			if (kalan < Mathf.Abs(rot_dy)) {
+				rot_dy = Mathf.Sign(rot_dy) * kalan;
 				rot_sureci_b = false;
 			}
 			
@@ -1252,10 +1250,10 @@ public class fil_sc : MonoBehaviour {
 	void Imp (uint renk_zorluk)
 	{
 		uint lev = renk_zorluk / 1000;
-		uint rnk = renk_zorluk % 1000;
+		uint av = renk_zorluk % 1000;
 		
 		// bu renk sadece goruntu ama zorluk asagida belili ama zevatta renk olarak depolaniyor
-		switch (rnk % 100 + 1)
+		switch (av % 100 + 1)
 		{
 			case 1: eng_sp = Ana.sprite_en_01; ces_sp = Ana.cesaret_01; kiz_sp = Ana.kizginlik_01; break;
 			case 2: eng_sp = Ana.sprite_en_02; ces_sp = Ana.cesaret_02; kiz_sp = Ana.kizginlik_02; break;
@@ -1282,7 +1280,7 @@ public class fil_sc : MonoBehaviour {
 		eng = 1f;
 		eng_sp.GetComponent<UISlider>().value = 0f;
 
-		rende.material.mainTexture = tx[Ana.levs[lev].avlar[rnk].renk];
+		rende.material.mainTexture = tx[Ana.levs[lev].avlar[av].renk];
 		cldr.enabled = true;
 		cldr.isTrigger = false;
 		gameObject.rigidbody.useGravity = true;
@@ -1307,7 +1305,7 @@ public class fil_sc : MonoBehaviour {
 		// s and hiz_max_t = 5.2 s.
 		float zorluk = Ana.man_zorluk + 0.5f;
 
-		ax = Ana.levs[lev].avlar[rnk].hiz_p;
+		ax = Ana.levs[lev].avlar[av].hiz_p;
 		float cikti = zorluk * ax;
 		if (cikti > 1f) cikti = 1f;
 		
@@ -1316,7 +1314,7 @@ public class fil_sc : MonoBehaviour {
 
 		hiz_t = 1f;
 
-		ax = Ana.levs[lev].avlar[rnk].hiz_v;
+		ax = Ana.levs[lev].avlar[av].hiz_v;
 		cikti = zorluk * ax;
 		if (cikti > 1f) cikti = 1f;
 		
@@ -1327,7 +1325,7 @@ public class fil_sc : MonoBehaviour {
 		
 		hiz = Ana.speedrun;
 		
-		ax = Ana.levs[lev].avlar[rnk].rot_p;
+		ax = Ana.levs[lev].avlar[av].rot_p;
 		cikti = zorluk * ax;
 		if (cikti > 1f) cikti = 1f;
 		
@@ -1335,7 +1333,7 @@ public class fil_sc : MonoBehaviour {
 		rot_max_t = rot_min_t * 3f;
 		rot_t = 1f;
 
-		ax = Ana.levs[lev].avlar[rnk].rot_t;
+		ax = Ana.levs[lev].avlar[av].rot_t;
 		cikti = zorluk * ax;
 		if (cikti > 1f) cikti = 1f;
 		// The value is scaled twice, here and in RotSerbest by 10, so the turn duration ends
@@ -1343,14 +1341,14 @@ public class fil_sc : MonoBehaviour {
 		roty_sertlik = 0.1f + 1.9f * (1f - cikti);
 		roty_sertlik *= 0.1f;
 		
-		ax = Ana.levs[lev].avlar[rnk].rot_y;
+		ax = Ana.levs[lev].avlar[av].rot_y;
 		cikti = zorluk * ax;
 		if (cikti > 1f) cikti = 1f;
 		// The turn width runs from 5-20 degrees at cikti 0 up to 22-88 degrees at cikti 1.
 		roty_genis_min = 5 + (17f * cikti);
 		roty_genis_max = roty_genis_min * 4f;
 		
-		ax = Ana.levs[lev].avlar[rnk].rot_o;
+		ax = Ana.levs[lev].avlar[av].rot_o;
 		// rot_o is not scaled by difficulty. rot_o 0 gives a 0.9 chance of turning one way and
 		// rot_o 1 gives 0.1, so the wander drifts to one side.
 		rot_denge_o = 0.1f + 0.8f * (1f - ax);
@@ -1362,8 +1360,8 @@ public class fil_sc : MonoBehaviour {
 		
 		// anger also sets Ana.darbe_t for each bite. ekA 1 gives 0.7 and ekA 0 gives 2.7, so the
 		// bar value 2.6 - anger runs from -0.1 to 1.9.
-		anger = 0.7f + ((1f - Ana.levs[lev].avlar[rnk].ekA) * 2.0f);
-		courage = Ana.levs[lev].avlar[rnk].ekB;
+		anger = 0.7f + ((1f - Ana.levs[lev].avlar[av].ekA) * 2.0f);
+		courage = Ana.levs[lev].avlar[av].ekB;
 		
 		ces_sp.GetComponent<UISlider>().value = courage;
 		kiz_sp.GetComponent<UISlider>().value = 2.6f - anger;
