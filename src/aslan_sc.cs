@@ -281,9 +281,9 @@ public class aslan_sc : MonoBehaviour {
 	private void Yilana() {
 		
 		
-		Vector3 hvv = transform.position;
-		hvv += transform.TransformDirection(Vector3.forward * 0.1f);
-		float mesa = Vector3.Distance(hvv, Ana.yilannokta.transform.position);
+		Vector3 nokta = transform.position;
+		nokta += transform.TransformDirection(Vector3.forward * 0.1f);
+		float mesa = Vector3.Distance(nokta, Ana.yilannokta.transform.position);
 		
 		
 		// Within 4 units, and with no attack running, this body is announced as the attacker.
@@ -374,34 +374,34 @@ public class aslan_sc : MonoBehaviour {
 				bk = false;
 			}
 			
-			return; // ilk donmaya tekrar girmemek için
+			return; // sinir_disi donmaya tekrar girmemek için
 		}
 		
 		
 		// İLK DONME
-		bool ilk = false;
+		bool sinir_disi = false;
 		
 		// Beyond TH on either axis the border branch below takes over from all other steering.
 		if(Mathf.Abs(transform.position.x) > Ana.TH)
-			ilk = true;
+			sinir_disi = true;
 		if(Mathf.Abs(transform.position.z) > Ana.TH)
-			ilk = true;
+			sinir_disi = true;
 		
 		
-		if(ilk == false) {
+		if(sinir_disi == false) {
 			
 			float dif;
-			Vector3 hvv;
+			Vector3 nokta;
 			bool b_su,b_yilantoz;
 			
 			
 			// Water is probed LIM_SU ahead; movement uses the shorter LIM_SU_RED, so steering
 			// reacts before movement stops.
-			hvv = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
+			nokta = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
 			
 			
 			// SU
-			float th = Ana.TerHLimitsiz( hvv.x, hvv.z );
+			float th = Ana.TerHLimitsiz( nokta.x, nokta.z );
 			b_su = false;
 			if(th < Ana.su_y)
 				b_su = true;
@@ -556,11 +556,11 @@ public class aslan_sc : MonoBehaviour {
 					
 					if(b_yilantoz) { // YILANTOZ
 						
-						hvv = pos + transform.TransformDirection(Vector3.forward * 0.2f);
+						nokta = pos + transform.TransformDirection(Vector3.forward * 0.2f);
 						
 						// Stepping forward brings us closer to the player, so turn toward the
 						// player's heading ±75 degrees.
-						if(Vector3.Distance(hvv, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)) {
+						if(Vector3.Distance(nokta, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)) {
 							
 							dif = Random.Range(-75, 75);
 							// RANDOM
@@ -597,10 +597,10 @@ public class aslan_sc : MonoBehaviour {
 							
 							// Padding keeps Substring safe for names shorter than 4 characters.
 							// Trees are skipped here because OnCollisionEnter handles them.
-							string sss = hh.collider.name + "12345";
-							string bbb = sss.Substring(0,4);
+							string ad = hh.collider.name + "12345";
+							string onek = ad.Substring(0,4);
 							
-							if(bbb != "agac") {
+							if(onek != "agac") {
 								Debug.Log("dondondon");
 								donus = true;
 							}
@@ -642,15 +642,15 @@ public class aslan_sc : MonoBehaviour {
 				tr.Rotate(0, dif, 0);
 				
 				
-				hvv = pos + tr.TransformDirection(Vector3.forward * LIM_SU);
-				th = Ana.TerHLimitsiz( hvv.x, hvv.z );
+				nokta = pos + tr.TransformDirection(Vector3.forward * LIM_SU);
+				th = Ana.TerHLimitsiz( nokta.x, nokta.z );
 				
 				while(th < Ana.su_y+0.1f && sayac < 11) {
 					tr.Rotate(0, 30, 0);
 					sayac++;
 					
-					hvv = pos + tr.TransformDirection(Vector3.forward * LIM_SU);
-					th = Ana.TerHLimitsiz( hvv.x, hvv.z );
+					nokta = pos + tr.TransformDirection(Vector3.forward * LIM_SU);
+					th = Ana.TerHLimitsiz( nokta.x, nokta.z );
 				}
 				
 				
@@ -682,14 +682,14 @@ public class aslan_sc : MonoBehaviour {
 			tr.Rotate(0, dif, 0);
 			
 			
-			Vector3 hvv = pos + tr.TransformDirection(Vector3.forward * LIM_SINIR);
+			Vector3 nokta = pos + tr.TransformDirection(Vector3.forward * LIM_SINIR);
 			
 			
-			while((Mathf.Abs(hvv.z) > Ana.TH || Mathf.Abs(hvv.x) > Ana.TH) && sayac < 11) {
+			while((Mathf.Abs(nokta.z) > Ana.TH || Mathf.Abs(nokta.x) > Ana.TH) && sayac < 11) {
 				tr.Rotate(0, 30, 0);
 				sayac++;
 				
-				hvv = pos + tr.TransformDirection(Vector3.forward * LIM_SINIR);
+				nokta = pos + tr.TransformDirection(Vector3.forward * LIM_SINIR);
 			}
 
 			float yeni_y = tr.rotation.eulerAngles.y;
@@ -951,15 +951,13 @@ public class aslan_sc : MonoBehaviour {
 			
 			case 0:
 				
-				Vector3 ff = transform.position + transform.TransformDirection(Vector3.forward * hiz * Time.deltaTime );
-				transform.position = ff;
+				transform.position += transform.TransformDirection(Vector3.forward * hiz * Time.deltaTime );
 				
 				break;
 			
 			case 1:
 				
-				Vector3 ff1 = transform.position + transform.TransformDirection(Vector3.forward * hiz_sinirli * Time.deltaTime );
-				transform.position = ff1;
+				transform.position += transform.TransformDirection(Vector3.forward * hiz_sinirli * Time.deltaTime );
 				
 				break;
 			
@@ -1093,42 +1091,40 @@ public class aslan_sc : MonoBehaviour {
 		kiz_sp.GetComponent<UISlider>().value = 2.6f - anger + Random.Range(0.0001f, 0.001f);
 		
 		
-		Vector3 nnn = transform.position + transform.TransformDirection(Vector3.up * 2f); // BAR YERİ
+		Vector3 yer = transform.position + transform.TransformDirection(Vector3.up * 2f); // BAR YERİ
 		
 		
-		Vector3 pu = Ana.play_cam.WorldToViewportPoint(nnn);
+		Vector3 ekran = Ana.play_cam.WorldToViewportPoint(yer);
 		
-		// w holds the height and h the width; the names are swapped, and the later math relies on
-		// that.
-		float w = Screen.height;
-		float h = Screen.width;
-		float derece = w / h;
+		float yukseklik = Screen.height;
+		float genislik = Screen.width;
+		float oran = yukseklik / genislik;
 		
 		// 0.5625 = 9/16
 		
-		float kk = 0.5625f;
+		float oran_ref = 0.5625f;
 		
-		float fark = kk / derece;
+		float fark = oran_ref / oran;
 		
-		if(derece <= kk) {
-			h = 1280 * fark;
-			w = 720;
+		if(oran <= oran_ref) {
+			genislik = 1280 * fark;
+			yukseklik = 720;
 		}
 		else {
-			w = 720 * (1f/fark);
-			h = 1280;
+			yukseklik = 720 * (1f/fark);
+			genislik = 1280;
 		}
 		
 		
-		pu.x *= h;
-		pu.y *= w;
+		ekran.x *= genislik;
+		ekran.y *= yukseklik;
 		
 		
-		pu.x -= h / 2;
-		pu.y -= w / 2;
+		ekran.x -= genislik / 2;
+		ekran.y -= yukseklik / 2;
 		
 		
-		eng_sp.transform.localPosition = pu;
+		eng_sp.transform.localPosition = ekran;
 		
 		
 	}//func
@@ -1302,11 +1298,11 @@ public class aslan_sc : MonoBehaviour {
 	private void Duzeltme() {
 		
 		
-		float tx = transform.rotation.eulerAngles.x;
-		float tz = transform.rotation.eulerAngles.z;
+		float aci_x = transform.rotation.eulerAngles.x;
+		float aci_z = transform.rotation.eulerAngles.z;
 		
-		if(tx > 180f) {tx -= 360f;}
-		if(tz > 180f) {tz -= 360f;}
+		if(aci_x > 180f) {aci_x -= 360f;}
+		if(aci_z > 180f) {aci_z -= 360f;}
 		
 		// These first values are overwritten below.
 		float nx = 70f;
@@ -1319,16 +1315,16 @@ public class aslan_sc : MonoBehaviour {
 		float rt = 0.5f;
 		
 		
-		if(tz > nz) transform.Rotate(0, 0, -nz);
-		if(tz < -nz) transform.Rotate(0, 0, -(-nz));
-		if(tx > nz) transform.Rotate(-rt, 0, 0);
-		if(tx < -nz) transform.Rotate(-(-rt)/1f, 0, 0);
+		if(aci_z > nz) transform.Rotate(0, 0, -nz);
+		if(aci_z < -nz) transform.Rotate(0, 0, -(-nz));
+		if(aci_x > nz) transform.Rotate(-rt, 0, 0);
+		if(aci_x < -nz) transform.Rotate(-(-rt)/1f, 0, 0);
 		
 		
-		if(tz > nx) transform.Rotate(0, 0, -nx);
-		if(tz < -nx) transform.Rotate(0, 0, -(-nx));
-		if(tx > nx) transform.Rotate(-nx, 0, 0);
-		if(tx < -nx) transform.Rotate(-(-nx)/1f, 0, 0);
+		if(aci_z > nx) transform.Rotate(0, 0, -nx);
+		if(aci_z < -nx) transform.Rotate(0, 0, -(-nx));
+		if(aci_x > nx) transform.Rotate(-nx, 0, 0);
+		if(aci_x < -nx) transform.Rotate(-(-nx)/1f, 0, 0);
 		
 		
 		if(mode == 0)
@@ -1358,16 +1354,16 @@ public class aslan_sc : MonoBehaviour {
 		// Names starting with 'T' are ignored; padding keeps the 4-character slice safe.
 		if(co.collider.name[0] == 'T') return;
 		
-		string gb1 = co.collider.name + "12345";
-		char cc = gb1[4];
-		gb1 = gb1.Substring(0,4);
-		if(gb1 == "kaya") {
+		string ad = co.collider.name + "12345";
+		char cc = ad[4];
+		ad = ad.Substring(0,4);
+		if(ad == "kaya") {
 			carpma = true;
 		}
-		else if(gb1 == "agac") {
+		else if(ad == "agac") {
 			carpma = true;
 		}
-		else if(gb1 == "odun" || gb1 == "muce" || gb1 == "mant") {
+		else if(ad == "odun" || ad == "muce" || ad == "mant") {
 			
 			
 			// Low obstacles: 60% hop over, else treated as a wall.
