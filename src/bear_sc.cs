@@ -377,32 +377,32 @@ public class bear_sc : MonoBehaviour
 		}
 		
 		// KARAKOL BIR DUVARA CARPIYORSA
-		bool karsi    = false;
-		if ( Mathf.Abs( this.transform.position.x ) > Ana.TH ) { karsi = true; }
-		if ( Mathf.Abs( this.transform.position.z ) > Ana.TH ) { karsi = true; }
+		bool sinir_disi    = false;
+		if ( Mathf.Abs( this.transform.position.x ) > Ana.TH ) { sinir_disi = true; }
+		if ( Mathf.Abs( this.transform.position.z ) > Ana.TH ) { sinir_disi = true; }
 		
-		if ( karsi ) 
+		if ( sinir_disi ) 
 		{
 			rot_t = 3f;
 			int ch = 0;
-			// The turn start is random, then the bear steps 30° at a time, up to 11 times, until a
+			// The turn start is random, then the bear steps 30° at a time, aci_bu to 11 times, until a
 			// point 9 units ahead is inside Ana.TH. After 11 tries it keeps its last heading. The
 			// Rotate calls turn the live transform, so it is turned back before RotEmirVerEuler.
-			float ra = Random.Range( 10 , 320 );
-			Transform ted = this.transform;
-			Quaternion ilk_rot = ted.rotation;
+			float aci = Random.Range( 10 , 320 );
+			Transform tr = this.transform;
+			Quaternion ilk_rot = tr.rotation;
 			
-			ted.Rotate( 0f , ra , 0f );
+			tr.Rotate( 0f , aci , 0f );
 	
 			while ( true )
 			{
 				Vector3 vt  = pos;
-				vt += ted.TransformDirection( Vector3.forward * 9f );
+				vt += tr.TransformDirection( Vector3.forward * 9f );
 				if ( Mathf.Abs( vt.z ) > Ana.TH || Mathf.Abs( vt.x ) > Ana.TH )
 				{
 					if ( ch < 11 )
 					{
-						ted.Rotate( 0f , 30f , 0f );
+						tr.Rotate( 0f , 30f , 0f );
 						ch++;
 						continue;
 					}
@@ -410,8 +410,8 @@ public class bear_sc : MonoBehaviour
 				break;
 			}
 			
-			float yeni_y = ted.rotation.eulerAngles.y;
-			ted.rotation = ilk_rot;
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
 			RotEmirVerEuler( yeni_y , 0.3f );
 			bk = true; bk_c = 0; bk_t = 2;
 			return;
@@ -419,7 +419,7 @@ public class bear_sc : MonoBehaviour
 
 		// EMIR ILE KARAKOL RADARI KARSIYA BAKIYORSA
 		bool radar       = false;
-		bool yavaslat    = false;
+		bool su    = false;
 		
 		if ( mode_yilana == 1 || mode_yilana == 2 )
 		{
@@ -440,36 +440,36 @@ public class bear_sc : MonoBehaviour
 		// at the shoreline.
 		if ( Y_su < Ana.su_y )
 		{
-			yavaslat = true;
+			su = true;
 		}
 		
 		// KARAKOL SUYA YAKLASIYORSA
-		if ( yavaslat )
+		if ( su )
 		{
 			rot_t *= 5f;
 			int ch = 0;
-			float ra = Random.Range( 10 , 320 );
-			Transform ted = this.transform;
-			Quaternion ilk_rot = ted.rotation;
+			float aci = Random.Range( 10 , 320 );
+			Transform tr = this.transform;
+			Quaternion ilk_rot = tr.rotation;
 			
-			ted.Rotate( 0f , ra , 0f );
+			tr.Rotate( 0f , aci , 0f );
 	
 			while ( true )
 			{
 				Vector3 vt  = pos;
-				vt += ted.TransformDirection( Vector3.forward * LIM_SU );
+				vt += tr.TransformDirection( Vector3.forward * LIM_SU );
 				float Y_ted = Ana.TerHLimitsiz( vt.x , vt.z );
 				if ( Y_ted < Ana.su_y + 0.1f && ch < 11 )
 				{
-					ted.Rotate( 0f , 30f , 0f );
+					tr.Rotate( 0f , 30f , 0f );
 					ch++;
 					continue;
 				}
 				break;
 			}
 			
-			float yeni_y = ted.rotation.eulerAngles.y;
-			ted.rotation = ilk_rot;
+			float yeni_y = tr.rotation.eulerAngles.y;
+			tr.rotation = ilk_rot;
 			RotEmirVerEuler( yeni_y , 0.3f );
 			bk = true; bk_c = 0; bk_t = 2;
 			return;
@@ -479,8 +479,8 @@ public class bear_sc : MonoBehaviour
 		{
 			carpma = false;
 			// KARAKOL YAVAS HAREKET EDIYORSA "Za"
-			float rua = Random.Range( 150f , 210f );
-			RotEmirVerSagaSola( rua , 0.3f );
+			float aci = Random.Range( 150f , 210f );
+			RotEmirVerSagaSola( aci , 0.3f );
 			bk = true; bk_c = 0; bk_t = 0.4f;
 			return;
 		}
@@ -532,17 +532,17 @@ public class bear_sc : MonoBehaviour
 		{
 			if ( mode_yilana == 1 )
 			{
-				float up = this.transform.rotation.eulerAngles.y;
-				float dp = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+				float aci_bu = this.transform.rotation.eulerAngles.y;
+				float aci_bas = Ana.aaaaBas.transform.rotation.eulerAngles.y;
 				// Signed difference between the bear's heading and the target's, in -180..180. If
 				// the bear faces within 90° of the same way as the target, it swings 120–155°
 				// around before charging.
-				float fa = Ana.Aci180 ( up ) - Ana.Aci180 ( dp );
-				fa = Ana.Aci180 ( fa );
-				if ( Mathf.Abs( fa ) < 90 )
+				float fark = Ana.Aci180 ( aci_bu ) - Ana.Aci180 ( aci_bas );
+				fark = Ana.Aci180 ( fark );
+				if ( Mathf.Abs( fark ) < 90 )
 				{
-					fa = Mathf.Sign ( fa ) * Random.Range( 120f , 155f );
-					RotEmirVerSagaSola( fa , 0.4f );
+					fark = Mathf.Sign ( fark ) * Random.Range( 120f , 155f );
+					RotEmirVerSagaSola( fark , 0.4f );
 					bk = true; bk_c = 0; bk_t = 0.45f;
 					return;
 				}
@@ -561,17 +561,17 @@ public class bear_sc : MonoBehaviour
 		if ( radar )
 		{
 			// KARAKOL EN ULAS
-			Vector3 auad0 = pos + this.transform.TransformDirection( Vector3.forward * 0.2f );
+			Vector3 ileri = pos + this.transform.TransformDirection( Vector3.forward * 0.2f );
 
 			// If stepping forward brings the bear closer to aaaaBas, it re-aims within ±75° of the
 			// target's own heading.
-			if ( Vector3.Distance( auad0 , Ana.aaaaBas.transform.position ) < Vector3.Distance( pos , Ana.aaaaBas.transform.position ) )
+			if ( Vector3.Distance( ileri , Ana.aaaaBas.transform.position ) < Vector3.Distance( pos , Ana.aaaaBas.transform.position ) )
 			{
-				float ysz = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-				float uq = Random.Range( -75 , 75 );
-				ysz += uq;
+				float yon = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+				float sapma = Random.Range( -75 , 75 );
+				yon += sapma;
 			
-				RotEmirVerEuler( ysz , 0.3f );
+				RotEmirVerEuler( yon , 0.3f );
 				bk = true; bk_c = 0; bk_t = 0.2f;
 				return;	
 			}
@@ -592,13 +592,13 @@ public class bear_sc : MonoBehaviour
 		{
 			// Adding padding makes Substring(0,4) safe for names shorter than four characters.
 			// Obstacles whose names do not start with "agac" make the bear veer 10–30°.
-			string id_na  = ((Collider)( hit.collider)).name + "12345";
-			id_na         = id_na.Substring(0, 4);
-			if ( id_na != "agac" )
+			string ad  = hit.collider.name + "12345";
+			ad         = ad.Substring(0, 4);
+			if ( ad != "agac" )
 			{
 				//Derece dondur 
-				float ching = Random.Range( 10f , 30f );
-				RotEmirVerSagaSola( ching , 0.1f );
+				float aci = Random.Range( 10f , 30f );
+				RotEmirVerSagaSola( aci , 0.1f );
 				bk = true; bk_c = 0; bk_t = 0.12f;	
 				return;
 			}
@@ -617,15 +617,14 @@ public class bear_sc : MonoBehaviour
 
 			// RotSerbest runs one wander turn every rot_min_t..rot_max_t seconds, with an angle of
 			// roty_genis_min..×4. rot_denge_o is the chance of flipping the turn to the left.
-			float ry_t  = roty_sertlik * 10f;
+			float sure  = roty_sertlik * 10f;
 
-			float ry_f  = Random.Range( roty_genis_min , roty_genis_max );
+			float aci  = Random.Range( roty_genis_min , roty_genis_max );
 			if ( Ana.Sans( rot_denge_o ) ) 
 			{ 
-				ry_f *= -1f; 
+				aci *= -1f; 
 			}
-			float ry_fk = ry_f;
-			RotEmirVerSagaSola( ry_fk , ry_t );
+			RotEmirVerSagaSola( aci , sure );
 		}
 	}
 	
@@ -813,8 +812,7 @@ public class bear_sc : MonoBehaviour
 			break;
 		
 		case 1:
-			Vector3 vts = this.transform.position + this.transform.TransformDirection( Vector3.forward * hiz_sinirli * Time.deltaTime );
-			this.transform.position = vts;
+			this.transform.position += this.transform.TransformDirection( Vector3.forward * hiz_sinirli * Time.deltaTime );
 			break;
 		
 		case 2:	
@@ -826,8 +824,7 @@ public class bear_sc : MonoBehaviour
 			// the target.
 			if ( s > 1f ) 
 			{
-				Vector3 vt2 = this.transform.position + this.transform.TransformDirection( Vector3.forward * hiz_sinirli * 2 * Time.deltaTime );
-				this.transform.position = vt2;
+				this.transform.position += this.transform.TransformDirection( Vector3.forward * hiz_sinirli * 2 * Time.deltaTime );
 			}
 			break;
 		}
@@ -871,12 +868,12 @@ public class bear_sc : MonoBehaviour
 					// Every 2–5 s while in range, the bear may change its attack state: with
 					// probability courage it starts attacking, and with probability 1 - courage it
 					// stops.
-					float su1 = 1 - courage;
-					if ( Ana.Sans ( su1 ) ) { saldiri_b = false; }
+					float vazgecme = 1 - courage;
+					if ( Ana.Sans ( vazgecme ) ) { saldiri_b = false; }
 				} else
 				{
-					float su0 = courage;
-					if ( Ana.Sans ( su0 ) ) { saldiri_b = true; }
+					float cesaret = courage;
+					if ( Ana.Sans ( cesaret ) ) { saldiri_b = true; }
 				}
 			}
 		} else
@@ -891,8 +888,8 @@ public class bear_sc : MonoBehaviour
 	{
 		float dis = Vector3.Distance( this.transform.position , Ana.aaaaBas.transform.position );
 		// The attack range is 5 units shorter than the far band.
-		float mas = Ana.uzak_mesa - 5f;
-	    if ( dis < mas ) { return true; }
+		float sinir = Ana.uzak_mesa - 5f;
+	    if ( dis < sinir ) { return true; }
 		return false;
 	}
 	
@@ -922,8 +919,8 @@ public class bear_sc : MonoBehaviour
 		ces_sp.GetComponent<UISlider>().value = courage + Random.Range( 0.0001f , 0.001f );;
 		kiz_sp.GetComponent<UISlider>().value = ( 2.6f ) - anger + Random.Range( 0.0001f , 0.001f );;
 		
-		Vector3 onp = this.transform.position + this.transform.TransformDirection( Vector3.up * 2 );
-		Vector3 onsp = Ana.play_cam.WorldToViewportPoint( onp );
+		Vector3 yer = this.transform.position + this.transform.TransformDirection( Vector3.up * 2 );
+		Vector3 ekran = Ana.play_cam.WorldToViewportPoint( yer );
 		
 		float scy,scx;
 		scy = Screen.height;
@@ -931,29 +928,29 @@ public class bear_sc : MonoBehaviour
 		
 		// Converts the viewport position into a 1280x720 UI space that keeps its aspect ratio. The
 		// axis that is wider than 16:9 is stretched; for example, a 4:3 screen gives 1280 by 960.
-		float rey = scy / scx;
+		float oran = scy / scx;
 		
-		float hgr = (9f/16f) / 1f;
-		float dgr = hgr / rey;
+		float oran_ref = (9f/16f) / 1f;
+		float oran_duzelt = oran_ref / oran;
 
-		if (rey <= (9f/16f) )
+		if (oran <= (9f/16f) )
 		{
-			scx = 1280 * dgr;
+			scx = 1280 * oran_duzelt;
 			scy = 720;
 		}
 		else
 		{
-			scy = 720 * ( 1f / dgr );
+			scy = 720 * ( 1f / oran_duzelt );
 			scx = 1280;
 		}
 
-		onsp.x *= scx;
-		onsp.x -= scx / 2f;
+		ekran.x *= scx;
+		ekran.x -= scx / 2f;
 		
-		onsp.y *= scy;
-		onsp.y -= scy / 2f;
+		ekran.y *= scy;
+		ekran.y -= scy / 2f;
 		
-		eng_sp.transform.localPosition = onsp;
+		eng_sp.transform.localPosition = ekran;
 	}
 	
 	// Anim
@@ -1293,17 +1290,17 @@ public class bear_sc : MonoBehaviour
 	/// </summary>
 	void Imp( uint renk_zorluk  )
 	{
-		uint bif = renk_zorluk / 1000;
-		uint sif = renk_zorluk % 1000;
-		string sml = sif.ToString();
-		if ( sif < 10 ) 
+		uint lev = renk_zorluk / 1000;
+		uint av = renk_zorluk % 1000;
+		string sml = av.ToString();
+		if ( av < 10 ) 
 		{
 			sml = "0" + sml;
 		}
 		
 		// Only twenty UI bar sets exist, so the entry index wraps every 100 and any value of 20 or
 		// more leaves the bars unassigned, and the line after the switch then dereferences eng_sp.
-		switch ( sif % 100 + 1 )
+		switch ( av % 100 + 1 )
 		{
 		case 1 : eng_sp = Ana.sprite_en_01; ces_sp = Ana.cesaret_01; kiz_sp = Ana.kizginlik_01; break;
 		case 2 : eng_sp = Ana.sprite_en_02;	ces_sp = Ana.cesaret_02; kiz_sp = Ana.kizginlik_02; break;
@@ -1331,7 +1328,7 @@ public class bear_sc : MonoBehaviour
 		
 		eng = 1f;
 		eng_sp.GetComponent<UISlider>().value = 0;
-		rende.material.mainTexture  = tx[ Ana.levs[ bif ].avlar[ sif ].renk ];
+		rende.material.mainTexture  = tx[ Ana.levs[ lev ].avlar[ av ].renk ];
 		cldr.enabled = true;
 		cldr.isTrigger              = false;
 		this.gameObject.rigidbody.useGravity   = true;
@@ -1355,7 +1352,7 @@ public class bear_sc : MonoBehaviour
 		// Example: man_zorluk 0.5 gives zf 1, and hiz_p 0.6 then gives yt 0.6 and hiz_min_t = 0.5
 		// + 2 * 0.4 = 1.3.
 		float zf = Ana.man_zorluk + 0.5f;
-		a0 = Ana.levs[ bif ].avlar[ sif ].hiz_p;
+		a0 = Ana.levs[ lev ].avlar[ av ].hiz_p;
 		yt = zf * a0;
 		if ( yt > 1f ) { yt = 1f;  }
 
@@ -1365,7 +1362,7 @@ public class bear_sc : MonoBehaviour
 		hiz_max_t     = hiz_min_t * 4.0f;
 		hiz_t         = 1f;
 
-		a0 = Ana.levs[ bif ].avlar[ sif ].hiz_v;
+		a0 = Ana.levs[ lev ].avlar[ av ].hiz_v;
 		yt = zf * a0;
 		if ( yt > 1f ) { yt = 1f;  }
 
@@ -1376,7 +1373,7 @@ public class bear_sc : MonoBehaviour
 		hiz_max       = hiz_min * 1.5f;
 		hiz           = Ana.speedrun;
 
-		a0 = Ana.levs[ bif ].avlar[ sif ].rot_p;
+		a0 = Ana.levs[ lev ].avlar[ av ].rot_p;
 		yt = zf * a0;
 		if ( yt > 1f ) { yt = 1f;  }
 
@@ -1384,7 +1381,7 @@ public class bear_sc : MonoBehaviour
 		rot_max_t     = rot_min_t * 3.0f;
 		rot_t         = 1f;
 
-		a0 = Ana.levs[ bif ].avlar[ sif ].rot_t;
+		a0 = Ana.levs[ lev ].avlar[ av ].rot_t;
 		yt = zf * a0;
 		if ( yt > 1f ) { yt = 1f;  }
 
@@ -1394,14 +1391,14 @@ public class bear_sc : MonoBehaviour
 		roty_sertlik *= 0.1f;
 
 
-		a0 = Ana.levs[ bif ].avlar[ sif ].rot_y;
+		a0 = Ana.levs[ lev ].avlar[ av ].rot_y;
 		yt = zf * a0;
 		if ( yt > 1f ) { yt = 1f;  }
 
 		roty_genis_min = 5f  + ( 17f * ( yt ) ) ;
 		roty_genis_max = roty_genis_min * 4;
 
-		a0 = Ana.levs[ bif ].avlar[ sif ].rot_o;
+		a0 = Ana.levs[ lev ].avlar[ av ].rot_o;
 		// rot_o is not clamped and not scaled by zf. An rot_o of 0 gives a 0.9 chance of turning
 		// left and an rot_o of 1 gives 0.1.
 		rot_denge_o = 0.1f + ( 0.8f * ( 1f - a0 )  );
@@ -1414,8 +1411,8 @@ public class bear_sc : MonoBehaviour
 
 		// The anger bar is drawn as 2.6 - anger. With ekA between 0 and 1, anger falls between 0.7
 		// and 2.7, and anger is also used as darbe_t for each attack.
-		anger = 0.7f + ( ( 1f - Ana.levs[ bif ].avlar[ sif ].ekA ) * 2 );
-		courage = 		( Ana.levs[ bif ].avlar[ sif ].ekB  );
+		anger = 0.7f + ( ( 1f - Ana.levs[ lev ].avlar[ av ].ekA ) * 2 );
+		courage = 		( Ana.levs[ lev ].avlar[ av ].ekB  );
 		ces_sp.GetComponent<UISlider>().value = courage;
 		kiz_sp.GetComponent<UISlider>().value = ( 2.6f ) - anger;
 
