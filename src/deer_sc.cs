@@ -263,15 +263,15 @@ public class deer_sc : MonoBehaviour {
 			}
 			return;
 		}
-		bool hiz_red, han_red;
-		hiz_red = han_red = false;
-		bool cikarma = false;
+		bool su, yakin;
+		su = yakin = false;
+		bool sinir_disi = false;
 		if (Mathf.Abs(transform.position.x) > Ana.TH){
-			cikarma = true;
+			sinir_disi = true;
 		}else if (Mathf.Abs(transform.position.z) > Ana.TH){
-			cikarma = true;
+			sinir_disi = true;
 		}
-		if (cikarma){
+		if (sinir_disi){
 			rot_t = 3;
 			int c = 0;
 			float a = Random.Range(10, 320);
@@ -299,33 +299,33 @@ public class deer_sc : MonoBehaviour {
 			return;
 		}
 		// Samples the terrain LIM_SU units ahead. If it is below water level, the deer turns away.
-		Vector3 pipi = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
-		float su_y = Ana.TerHLimitsiz(pipi.x, pipi.z);
-		if (su_y < Ana.su_y){
-			hiz_red = true;
+		Vector3 nokta = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
+		float th = Ana.TerHLimitsiz(nokta.x, nokta.z);
+		if (th < Ana.su_y){
+			su = true;
 		}
 		if (mode_yilana == 1 || mode_yilana == 2){
-			han_red = true;
+			yakin = true;
 		}
 		if (saldiri_b){
-			han_red = false;
+			yakin = false;
 			carpma = false;
 		}
-		if (hiz_red){
+		if (su){
 			rot_t *= 5;
 			int c = 0;
 			float a = Random.Range(10, 320);
 			Transform o = transform;
 			Quaternion ilk_rot = o.rotation;
 			o.Rotate(0, a, 0);
-			pipi = pos + o.TransformDirection(Vector3.forward * LIM_SU);
-			su_y = Ana.TerHLimitsiz(pipi.x, pipi.z);
-			while (su_y < Ana.su_y + 0.1f){
+			nokta = pos + o.TransformDirection(Vector3.forward * LIM_SU);
+			th = Ana.TerHLimitsiz(nokta.x, nokta.z);
+			while (th < Ana.su_y + 0.1f){
 				if (c < 11){
 					o.Rotate(0, 30, 0);
 					c++;
-					pipi = pos + o.TransformDirection(Vector3.forward * LIM_SU);
-					su_y = Ana.TerHLimitsiz(pipi.x, pipi.z);
+					nokta = pos + o.TransformDirection(Vector3.forward * LIM_SU);
+					th = Ana.TerHLimitsiz(nokta.x, nokta.z);
 				}else break;
 			}
 			float yeni_y = o.rotation.eulerAngles.y;
@@ -336,7 +336,7 @@ public class deer_sc : MonoBehaviour {
 			bk_t = 2;
 			return;
 		}
-		if (!han_red && carpma){
+		if (!yakin && carpma){
 			carpma = false;
 			float aa = Random.Range(150.0f, 210.0f);
 			RotEmirVerSagaSola(aa, 0.3f);
@@ -345,7 +345,7 @@ public class deer_sc : MonoBehaviour {
 			bk_t = 0.4f;
 			return;
 		}else
-		if (han_red && carpma){
+		if (yakin && carpma){
 			carpma = false;
 			float a = Ana.aaaaBas.transform.rotation.eulerAngles.y;
 			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
@@ -380,13 +380,13 @@ public class deer_sc : MonoBehaviour {
 			}else{
 				cb = c2;
 			}
-			float qq;
+			float yon;
 			if (cm < cb){
-				qq = Random.Range(cm, cb);
+				yon = Random.Range(cm, cb);
 			}else{
-				qq = Random.Range(c1, c2);
+				yon = Random.Range(c1, c2);
 			}
-			RotEmirVerEuler(qq, 0.3f);
+			RotEmirVerEuler(yon, 0.3f);
 			bk = true;
 			bk_c = 0;
 			bk_t = 1;
@@ -418,7 +418,7 @@ public class deer_sc : MonoBehaviour {
 			bk_t = 0.45f;
 			return;
 		}
-		if (han_red){
+		if (yakin){
 			Vector3 p = pos + transform.TransformDirection(Vector3.forward * 0.2f);
 			// Steers away only when a small step forward would bring the deer closer to the
 			// predator.
@@ -436,17 +436,17 @@ public class deer_sc : MonoBehaviour {
 				return;
 			}
 		}
-		Vector3 po, poo;
-		po = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-		poo = transform.TransformDirection(Vector3.forward * 1.0f);
-		Ray a2i = new Ray(po, poo);
-		Debug.DrawRay(po, poo);
+		Vector3 ray_bas, ray_yon;
+		ray_bas = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		ray_yon = transform.TransformDirection(Vector3.forward * 1.0f);
+		Ray ray = new Ray(ray_bas, ray_yon);
+		Debug.DrawRay(ray_bas, ray_yon);
 		RaycastHit hit;
-		if (Physics.Raycast(a2i, out hit, AGAC_MESAFE)){
+		if (Physics.Raycast(ray, out hit, AGAC_MESAFE)){
 			// The padding keeps Substring(0,4) from throwing on names shorter than four
 			// characters. Hits on tree colliders do not cause a turn here.
-			string bbr = hit.collider.name + "12345";
-			if (bbr.Substring(0,4) != "agac"){
+			string ad = hit.collider.name + "12345";
+			if (ad.Substring(0,4) != "agac"){
 				float aa = Random.Range(10.0f, 30.0f);
 				RotEmirVerSagaSola(aa, 0.1f);
 				bk = true;
@@ -461,14 +461,13 @@ public class deer_sc : MonoBehaviour {
 		if (rot_c > rot_t){
 			rot_c = 0;
 			rot_t = Random.Range(rot_min_t, rot_max_t);
-			float a, b, c;
-			b = roty_sertlik * 10.0f;
-			c = Random.Range(roty_genis_min, roty_genis_max);
+			float sure, aci;
+			sure = roty_sertlik * 10.0f;
+			aci = Random.Range(roty_genis_min, roty_genis_max);
 			if (Ana.Sans(rot_denge_o)){
-				c *= (-1);
+				aci *= (-1);
 			}
-			a = c;
-			RotEmirVerSagaSola(a, b);
+			RotEmirVerSagaSola(aci, sure);
 		}
 	}
 	/// <summary>
@@ -517,9 +516,9 @@ public class deer_sc : MonoBehaviour {
 				rot_dy = Mathf.Sign(rot_dy) * kalan;
 				rot_sureci_b = false;
 			}
-			float ayery = transform.rotation.eulerAngles.y;
+			float y_rot = transform.rotation.eulerAngles.y;
 			// Pitch and roll are zeroed here. Only yaw survives a turning frame.
-			transform.rotation = Quaternion.Euler(0, ayery + rot_dy, 0);
+			transform.rotation = Quaternion.Euler(0, y_rot + rot_dy, 0);
 			rot_top_y += rot_dy;
 		}
 	}
