@@ -123,7 +123,7 @@ public class dog_sc : MonoBehaviour {
 		
 		pos = transform.position;
 		
-		AudioSource[] auss = (AudioSource[])gameObject.GetComponents<AudioSource>();
+		AudioSource[] auss = gameObject.GetComponents<AudioSource>();
 		as_1 = auss[0];
 		as_2 = auss[1];
 		
@@ -353,10 +353,10 @@ public class dog_sc : MonoBehaviour {
 			return;
 		}
 		
-		float rrr;
+		float aci;
 		int cnt;
 		Transform tt;
-		Vector3 vec3;
+		Vector3 nokta;
 		
 		// ENGEL
 		// Bir tahmin ve sýnýr tamlýk kontrolu
@@ -375,16 +375,16 @@ public class dog_sc : MonoBehaviour {
 		if(sinir_b){
 			rot_t = 3;
 			cnt = 0;
-			rrr = UnityEngine.Random.Range(10, 320);
+			aci = UnityEngine.Random.Range(10, 320);
 			tt = transform;
 			Quaternion sinir_rot = tt.rotation;
-			tt.Rotate(0,rrr,0);
+			tt.Rotate(0,aci,0);
 			
-			vec3 = pos + tt.TransformDirection(Vector3.forward * LIM_SINIR);
-			while((Mathf.Abs(vec3.z)>Ana.TH || Mathf.Abs(vec3.x)>Ana.TH) && cnt<11){
+			nokta = pos + tt.TransformDirection(Vector3.forward * LIM_SINIR);
+			while((Mathf.Abs(nokta.z)>Ana.TH || Mathf.Abs(nokta.x)>Ana.TH) && cnt<11){
 				tt.Rotate(0,30,0);
 				cnt++;
-				vec3 = pos + tt.TransformDirection(Vector3.forward * LIM_SINIR);
+				nokta = pos + tt.TransformDirection(Vector3.forward * LIM_SINIR);
 			}
 			
 			float sinir_y = tt.rotation.eulerAngles.y;
@@ -404,8 +404,8 @@ public class dog_sc : MonoBehaviour {
 		bool saldiri_b = false;
 		
 		// ileri
-		vec3 = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
-		float f = Ana.TerHLimitsiz(vec3.x, vec3.z);
+		nokta = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
+		float f = Ana.TerHLimitsiz(nokta.x, nokta.z);
 		if(f<Ana.su_y){
 			su_b = true;	
 		}
@@ -482,9 +482,9 @@ public class dog_sc : MonoBehaviour {
 					
 					//zebraya gidiyorsa saga sola konuþur
 					if(mode_yilana == 1){
-						float ox = Ana.Aci180(transform.rotation.eulerAngles.y);
-						float oy = Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y);
-						float dy = ox - oy;
+						float aci_bu = Ana.Aci180(transform.rotation.eulerAngles.y);
+						float aci_bas = Ana.Aci180(Ana.aaaaBas.transform.rotation.eulerAngles.y);
+						float dy = aci_bu - aci_bas;
 						dy = Ana.Aci180(dy);
 						// In the near band, if the animal faces within 90 degrees of the snake's
 						// heading, it swerves 120 to 155 degrees toward the same side instead of
@@ -502,12 +502,12 @@ public class dog_sc : MonoBehaviour {
 					
 					
 
-					Vector3 pzp = Ana.yilannokta.transform.position;
-					pzp += Ana.yilannokta.transform.TransformDirection(Vector3.forward * -0f);
-					Vector3 pzp2 = transform.position;
-					pzp2 += transform.TransformDirection(Vector3.forward * -0f);
-					Quaternion qnt = Quaternion.LookRotation(pzp - pzp2);
-					RotEmirVerQuad(qnt, 0.4f);
+					Vector3 hedef = Ana.yilannokta.transform.position;
+					hedef += Ana.yilannokta.transform.TransformDirection(Vector3.forward * -0f);
+					Vector3 kendi = transform.position;
+					kendi += transform.TransformDirection(Vector3.forward * -0f);
+					Quaternion bakis = Quaternion.LookRotation(hedef - kendi);
+					RotEmirVerQuad(bakis, 0.4f);
 					bk = true;
 					bk_c = 0;
 					bk_t = 0.45f;
@@ -518,21 +518,21 @@ public class dog_sc : MonoBehaviour {
 			
 			// engel varmý kontrol
 			if(!saldiri_b){
-				Vector3 vec31d = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-				Vector3 vec31f = transform.TransformDirection(Vector3.forward * 1);
-	    		Ray ray31 = new Ray(vec31d, vec31f);
-	    		RaycastHit hit31;
-   				Debug.DrawRay(vec31d, vec31f);
-   				if(Physics.Raycast(ray31, out hit31, AGAC_MESAFE)){
+				Vector3 ray_bas = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+				Vector3 ray_yon = transform.TransformDirection(Vector3.forward * 1);
+	    		Ray ray = new Ray(ray_bas, ray_yon);
+	    		RaycastHit hit;
+   				Debug.DrawRay(ray_bas, ray_yon);
+   				if(Physics.Raycast(ray, out hit, AGAC_MESAFE)){
 	   				// The name is padded so that Substring(0,4) cannot throw on names shorter than
 	   				// 4 characters. Hits whose names start with "agac" do not cause a dodge.
-	   				string s1 = (hit31.collider).name+"12345";
+	   				string s1 = (hit.collider).name+"12345";
 	   				s1 = s1.Substring(0,4);
 		   			if(s1 != "agac"){ 
 		   				print("dondondon");
 		   				Debug.Log("donus4");
-		   				rrr = UnityEngine.Random.Range(10.0f, 30.0f);
-		   				RotEmirVerSagaSola(rrr, 0.1f);
+		   				aci = UnityEngine.Random.Range(10.0f, 30.0f);
+		   				RotEmirVerSagaSola(aci, 0.1f);
 		   				bk = true;
 		   				bk_c = 0;
 		   				bk_t = 0.12f;
@@ -543,13 +543,13 @@ public class dog_sc : MonoBehaviour {
 	   				RotSerbest();
 	   			}
 			}else{
-				vec3 = pos + transform.TransformDirection(Vector3.forward * 0.2f);
+				nokta = pos + transform.TransformDirection(Vector3.forward * 0.2f);
 				// If a step forward would bring the animal closer to the snake, it turns to within
 				// 75 degrees of the snake's heading.
-				if(Vector3.Distance(vec3, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)){
-					rrr = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-					rrr += UnityEngine.Random.Range(-75, 75);
-					RotEmirVerEuler(rrr, 0.3f);
+				if(Vector3.Distance(nokta, Ana.aaaaBas.transform.position) < Vector3.Distance(pos, Ana.aaaaBas.transform.position)){
+					aci = Ana.aaaaBas.transform.rotation.eulerAngles.y;
+					aci += UnityEngine.Random.Range(-75, 75);
+					RotEmirVerEuler(aci, 0.3f);
 					bk = true;
 					bk_c = 0;
 					bk_t = 0.2f;
@@ -570,25 +570,25 @@ public class dog_sc : MonoBehaviour {
 
 		// BOSLUK ////
 		cnt = 0;
-		rrr = UnityEngine.Random.Range(10, 320);
+		aci = UnityEngine.Random.Range(10, 320);
 		tt = transform;
 		Quaternion ilk_rot = tt.rotation;
 		
 		
-		tt.Rotate(0,rrr,0);
+		tt.Rotate(0,aci,0);
 		//ileri
-		vec3 = pos + tt.TransformDirection(Vector3.forward * LIM_SU);
+		nokta = pos + tt.TransformDirection(Vector3.forward * LIM_SU);
 		
 		// Aþaðý in
 		float fx;
-		fx = Ana.TerHLimitsiz(vec3.x, vec3.z);
+		fx = Ana.TerHLimitsiz(nokta.x, nokta.z);
 		// The search needs ground 0.1 above water level at 20 units ahead. After 11 tries it gives
 		// up and keeps the last heading.
 		while(fx<Ana.su_y+0.1f && cnt<11){
 			tt.Rotate(0,30,0);
 			cnt++;
-			vec3 = pos + tt.TransformDirection(Vector3.forward * LIM_SU);
-			fx = Ana.TerHLimitsiz(vec3.x, vec3.z);
+			nokta = pos + tt.TransformDirection(Vector3.forward * LIM_SU);
+			fx = Ana.TerHLimitsiz(nokta.x, nokta.z);
 		}
 		
 		
@@ -609,16 +609,14 @@ public class dog_sc : MonoBehaviour {
 		
 			rot_t = UnityEngine.Random.Range(rot_min_t,rot_max_t);
 			
-			float dy = roty_sertlik * 10;
-			float dz = UnityEngine.Random.Range(roty_genis_min, roty_genis_max);
+			float sure = roty_sertlik * 10;
+			float aci = UnityEngine.Random.Range(roty_genis_min, roty_genis_max);
 			
 			if(Ana.Sans(rot_denge_o)){
-				dz *= -1;
+				aci *= -1;
 			}
 			
-			float r_dy = dz;	
-			
-			RotEmirVerSagaSola(r_dy, dy);
+			RotEmirVerSagaSola(aci, sure);
 		}
 	}
 	
@@ -1152,28 +1150,28 @@ public class dog_sc : MonoBehaviour {
 		
 		float ee = 0.5f;
 		if(rz>k){
-			transform.Rotate(0,0,(-(float)k));
+			transform.Rotate(0,0,(-k));
 		}
 		if(rz<-k){
-			transform.Rotate(0,0,-(-(float)k));
+			transform.Rotate(0,0,-(-k));
 		}
 		if(rx>k){
-			transform.Rotate(-(float)ee,0,0);
+			transform.Rotate(-ee,0,0);
 		}
 		if(rx<-k){
-			transform.Rotate(-(-(float)ee)/1,0,0);
+			transform.Rotate(-(-ee)/1,0,0);
 		}
 		if(rz>k2){
-			transform.Rotate(0,0,(-(float)k2));
+			transform.Rotate(0,0,(-k2));
 		}
 		if(rz<-k2){
-			transform.Rotate(0,0,-(-(float)k2));
+			transform.Rotate(0,0,-(-k2));
 		}
 		if(rx>k2){
-			transform.Rotate(-(float)k2,0,0);
+			transform.Rotate(-k2,0,0);
 		}
 		if(rx<-k2){
-			transform.Rotate(-(-(float)k2)/1,0,0);
+			transform.Rotate(-(-k2)/1,0,0);
 		}
 		
 		// Havada dikey ayarlama
