@@ -401,14 +401,14 @@ public class tigerav_sc : MonoBehaviour {
 		}
 
 
-		bool lig=false;
+		bool sinir_disi=false;
 	
-		bool yolkontrolet,yolkontrolsineri;yolkontrolet=yolkontrolsineri=false;
+		bool su,yakin;su=yakin=false;
 				
-		if(Mathf.Abs(transform.position.x)>Ana.TH)lig=true;
-		if(Mathf.Abs(transform.position.z)>Ana.TH)lig=true;
+		if(Mathf.Abs(transform.position.x)>Ana.TH)sinir_disi=true;
+		if(Mathf.Abs(transform.position.z)>Ana.TH)sinir_disi=true;
 
-		if(lig)
+		if(sinir_disi)
 		{
 			rot_t=3f;
 			
@@ -449,17 +449,17 @@ public class tigerav_sc : MonoBehaviour {
 		
 		Vector3 ileri=pos+transform.TransformDirection(Vector3.forward*7.0f);
 		
-		if(Ana.TerHLimitsiz(ileri.x,ileri.z)<Ana.su_y)yolkontrolet=true;
+		if(Ana.TerHLimitsiz(ileri.x,ileri.z)<Ana.su_y)su=true;
 		
-		if(mode_yilana==1 || mode_yilana==2)yolkontrolsineri=true;
+		if(mode_yilana==1 || mode_yilana==2)yakin=true;
 		
 		if(saldiri_b)
 		{
-			yolkontrolsineri=false;
+			yakin=false;
 			carpma=false;
 		}
 
-		if(yolkontrolet)
+		if(su)
 		{
 			
 			// Multiplies the wander timer so the next free turn is delayed after steering away
@@ -502,7 +502,7 @@ public class tigerav_sc : MonoBehaviour {
 	
 		}
 		
-		if(!yolkontrolsineri && carpma)
+		if(!yakin && carpma)
 		{
 		
 			carpma=false;
@@ -522,7 +522,7 @@ public class tigerav_sc : MonoBehaviour {
 		// Picks a heading within 75 degrees of the player's heading, intersected with the opposite
 		// half of its own heading, the 100 to 260 degree window. If the two ranges don't overlap,
 		// it picks from its own window only.
-		if(yolkontrolsineri && carpma)
+		if(yakin && carpma)
 		{
 			carpma=false;
 			
@@ -537,34 +537,34 @@ public class tigerav_sc : MonoBehaviour {
 		
 			yy=y+75.0f;
 			
-			float yyy=y-75.0f;
+			float y_diger=y-75.0f;
 			
-			if(yyy<yy)
+			if(y_diger<yy)
 			{
-				y1=yyy;
+				y1=y_diger;
 				y2=yy;
 			}
 			else
 			{
 				y1=yy;
-				y2=yyy;
+				y2=y_diger;
 			}
 			
 			y=transform.rotation.eulerAngles.y;
 			
 			yy=y+260.0f;
 			
-			yyy=y+100.0f;
+			y_diger=y+100.0f;
 			
-			if(yyy<yy)
+			if(y_diger<yy)
 			{
-				y3=yyy;
+				y3=y_diger;
 				y4=yy;
 			}
 			else
 			{
 				y3=yy;
-				y4=yyy;
+				y4=y_diger;
 			}
 
 			
@@ -642,7 +642,7 @@ public class tigerav_sc : MonoBehaviour {
 			return;
 		}
 		
-		if(yolkontrolsineri)
+		if(yakin)
 		{
 			Vector3 to=pos+transform.TransformDirection(Vector3.forward*0.2f);
 			
@@ -722,17 +722,13 @@ public class tigerav_sc : MonoBehaviour {
 			rot_t=Random.Range(rot_min_t,rot_max_t);
 			
 			
-			float h;
-			
 			float tt = roty_sertlik*10f ;
 			
 			float angle=Random.Range(roty_genis_min,roty_genis_max);
 
 			if( Ana.Sans(rot_denge_o) ){ angle*=-1f; }
 			
-			h=angle;
-			
-			RotEmirVerSagaSola(h,tt);
+			RotEmirVerSagaSola(angle,tt);
 		}
 	}
 	
@@ -926,16 +922,14 @@ public class tigerav_sc : MonoBehaviour {
 		switch(mov_mode)
 		{
 			case 0:
-			Vector3 to=transform.position+transform.TransformDirection(
+			transform.position+=transform.TransformDirection(
 												Vector3.forward*hiz*Time.deltaTime);
-			transform.position=to;
 			break;
 			
 			
 			case 1:
-			Vector3 to2=transform.position+transform.TransformDirection(
+			transform.position+=transform.TransformDirection(
 												Vector3.forward*hiz_sinirli*Time.deltaTime);
-			transform.position=to2;
 			break;
 			
 			case 2:
@@ -947,9 +941,7 @@ public class tigerav_sc : MonoBehaviour {
 			
 				if(d>1)
 				{
-					Vector3 to3=transform.position+transform.TransformDirection(Vector3.forward*hiz_sinirli*2*Time.deltaTime);
-					
-					transform.position=to3;	
+					transform.position+=transform.TransformDirection(Vector3.forward*hiz_sinirli*2*Time.deltaTime);
 				}
 			break;
 			
@@ -1523,16 +1515,16 @@ public class tigerav_sc : MonoBehaviour {
 	/// </summary>
 	void Imp(uint renk_zorluk)
 	{
-		uint zorluk = renk_zorluk/1000;
+		uint lev = renk_zorluk/1000;
 		
-		uint renk = renk_zorluk%1000;
+		uint av = renk_zorluk%1000;
 				
-		string ss = renk.ToString();
-		if(renk<10)ss="0"+ss;
+		string ss = av.ToString();
+		if(av<10)ss="0"+ss;
 		
 		// Only remainders 0 to 19 match a case; for any other value the bars keep their previous
 		// sprites, and they stay null on a first spawn, so the slider write below would fail.
-		switch(renk%100+1)
+		switch(av%100+1)
 		{
 			case 1:eng_sp = Ana.sprite_en_01;ces_sp=Ana.cesaret_01;kiz_sp=Ana.kizginlik_01;break;
 			case 2:eng_sp = Ana.sprite_en_02;ces_sp=Ana.cesaret_02;kiz_sp=Ana.kizginlik_02;break;
@@ -1561,7 +1553,7 @@ public class tigerav_sc : MonoBehaviour {
 		
 		eng_sp.GetComponent<UISlider>().value=0f;
 		
-		rende.material.mainTexture = tx[Ana.levs[zorluk].avlar[renk].renk];
+		rende.material.mainTexture = tx[Ana.levs[lev].avlar[av].renk];
 		
 		cldr.enabled=true;
 		cldr.isTrigger=false;
@@ -1596,7 +1588,7 @@ public class tigerav_sc : MonoBehaviour {
 		// at 1. Example: man_zorluk 0.5 and hiz_p 0.6 give u = 0.6.
 		f=Ana.man_zorluk+0.5f;
 		
-		a=Ana.levs[zorluk].avlar[renk].hiz_p;
+		a=Ana.levs[lev].avlar[av].hiz_p;
 		
 		u = f*a;
 		
@@ -1610,7 +1602,7 @@ public class tigerav_sc : MonoBehaviour {
 		
 		hiz_t=1f;
 		
-		a=Ana.levs[zorluk].avlar[renk].hiz_v;
+		a=Ana.levs[lev].avlar[av].hiz_v;
 		
 		u = f*a;
 		
@@ -1626,7 +1618,7 @@ public class tigerav_sc : MonoBehaviour {
 			
 		
 		
-		a=Ana.levs[zorluk].avlar[renk].rot_p;
+		a=Ana.levs[lev].avlar[av].rot_p;
 		
 		u = f*a;
 		
@@ -1638,7 +1630,7 @@ public class tigerav_sc : MonoBehaviour {
 		
 		rot_t=1f;
 		
-		a=Ana.levs[zorluk].avlar[renk].rot_t;
+		a=Ana.levs[lev].avlar[av].rot_t;
 		
 		u = f*a;
 		
@@ -1652,7 +1644,7 @@ public class tigerav_sc : MonoBehaviour {
 		
 		
 		
-		a=Ana.levs[zorluk].avlar[renk].rot_y;
+		a=Ana.levs[lev].avlar[av].rot_y;
 		
 		u = f*a;
 		
@@ -1665,7 +1657,7 @@ public class tigerav_sc : MonoBehaviour {
 		
 		
 		
-		a=Ana.levs[zorluk].avlar[renk].rot_o;
+		a=Ana.levs[lev].avlar[av].rot_o;
 		
 		// Chance of flipping the wander turn's side. ekA runs the other way: ekA 1 gives anger
 		// 0.7, ekA 0 gives anger 2.7.
@@ -1678,9 +1670,9 @@ public class tigerav_sc : MonoBehaviour {
 		rigidbody.velocity=new Vector3(rigidbody.velocity.x,-20f,rigidbody.velocity.z);
 					
 		// Anger is also used as the hit duration (darbe_t), and the anger bar shows 2.6 - anger.
-		anger = 0.7f+(1f-Ana.levs[zorluk].avlar[renk].ekA)*1f*2;
+		anger = 0.7f+(1f-Ana.levs[lev].avlar[av].ekA)*1f*2;
 		
-		courage = Ana.levs[zorluk].avlar[renk].ekB;
+		courage = Ana.levs[lev].avlar[av].ekB;
 		
 		ces_sp.GetComponent<UISlider>().value=courage;
 		
