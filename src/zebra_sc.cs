@@ -310,7 +310,7 @@ public class zebra_sc : MonoBehaviour {
 		}
 		
 		bool bsu = false;
-		bool restart = false;
+		bool yakin = false;
 
 		ss = this.pos + transform.TransformDirection(Vector3.forward * LIM_SU);
 		rr = Ana.TerHLimitsiz(ss.x, ss.z);
@@ -319,11 +319,11 @@ public class zebra_sc : MonoBehaviour {
 		}
 		
 		if (mode_yilana == 1 || mode_yilana == 2) {
-			restart = true;
+			yakin = true;
 		}
 		
 		if (saldiri_b) {
-			restart = false;
+			yakin = false;
 			carpma = false;
 		}
 		
@@ -362,7 +362,7 @@ public class zebra_sc : MonoBehaviour {
 			
 		}
 		
-		if ( (restart == false) && (carpma == true) ) { // cisim yoken tekrar donduyse iptal et
+		if ( (yakin == false) && (carpma == true) ) { // cisim yoken tekrar donduyse iptal et
 		
 			carpma = false;
 
@@ -379,7 +379,7 @@ public class zebra_sc : MonoBehaviour {
 		// Picks a heading inside the hunter's yaw plus or minus 75 degrees that also lies between
 		// 100 and 260 degrees from the current yaw. The two ranges are intersected. If they do not
 		// overlap, only the second range is used.
-		if ( (restart == true) && (carpma == true) ) { // zebradan ziplayip bu uruyorsa iptal et
+		if ( (yakin == true) && (carpma == true) ) { // zebradan ziplayip bu uruyorsa iptal et
 			
 			carpma = false;
 
@@ -435,7 +435,7 @@ public class zebra_sc : MonoBehaviour {
 			
 		}
 		
-		if (restart == true) { // zebradan ziplayip gelme durumu
+		if (yakin == true) { // zebradan ziplayip gelme durumu
 			
 			Vector3 wy;
 			wy = pos + transform.TransformDirection(Vector3.forward * 0.2f);
@@ -464,20 +464,20 @@ public class zebra_sc : MonoBehaviour {
 			
 		}
 				
-		Vector3 ramefirst = new Vector3(transform.position.x, transform.position.y, transform.position.z);       
+		Vector3 ray_bas = new Vector3(transform.position.x, transform.position.y, transform.position.z);       
 		Vector3 direction = transform.TransformDirection(Vector3.forward * 1f); 	  	
-		Ray rayDown = new Ray(ramefirst, direction);
-		Debug.DrawRay(ramefirst, direction);
+		Ray ray = new Ray(ray_bas, direction);
+		Debug.DrawRay(ray_bas, direction);
 		
-		RaycastHit hit34;
+		RaycastHit hit;
 		
-		if (Physics.Raycast(rayDown, out hit34, AGAC_MESAFE)) {
+		if (Physics.Raycast(ray, out hit, AGAC_MESAFE)) {
 			
 			// The "12345" padding keeps Substring(0, 4) in range for short collider names. Hits on
 			// names starting with agac do not cause a turn here.
-			string su = hit34.collider.name + "12345";
+			string ad = hit.collider.name + "12345";
 			
-			if (su.Substring(0, 4) != "agac") {
+			if (ad.Substring(0, 4) != "agac") {
 				Debug.Log("dondondon");
 
 				Debug.Log("donus4");
@@ -505,15 +505,13 @@ public class zebra_sc : MonoBehaviour {
 			rot_c = 0;
 			rot_t = Random.Range(rot_min_t, rot_max_t);
 			
-			float ga, gl, eh;
+			float sure, aci;
 			
-			gl = roty_sertlik * 10f;
-			eh = UnityEngine.Random.Range(roty_genis_min, roty_genis_max); 
-			if ( Ana.Sans(rot_denge_o) ) { eh *= -1f; }
+			sure = roty_sertlik * 10f;
+			aci = UnityEngine.Random.Range(roty_genis_min, roty_genis_max); 
+			if ( Ana.Sans(rot_denge_o) ) { aci *= -1f; }
 			
-			ga = eh;
-						
-			RotEmirVerSagaSola(ga, gl);	
+			RotEmirVerSagaSola(aci, sure);	
 		}
 				
 	}
@@ -567,9 +565,9 @@ public class zebra_sc : MonoBehaviour {
 				rot_dy = Mathf.Sign(rot_dy) * (artik);
 				rot_sureci_b = false;
 			}
-			float uuu = transform.rotation.eulerAngles.y;
+			float y_rot = transform.rotation.eulerAngles.y;
 			// Pitch and roll are reset to zero on every turning frame, and only yaw is kept.
-			transform.rotation = Quaternion.Euler(0, uuu + rot_dy, 0); 
+			transform.rotation = Quaternion.Euler(0, y_rot + rot_dy, 0); 
 			
 			rot_top_y += rot_dy;
 			
