@@ -313,15 +313,15 @@ public class crocodile_sc : MonoBehaviour
             return;
         }
 
-        bool ids;
-        ids=false;
+        bool sinir_disi;
+        sinir_disi=false;
         if(Mathf.Abs(transform.position.x)>Ana.TH)
         {
-            ids=true;
+            sinir_disi=true;
         }
         if(Mathf.Abs(transform.position.z)>Ana.TH)
         {
-            ids=true;
+            sinir_disi=true;
         }
 
         Vector3 pos1;
@@ -329,7 +329,7 @@ public class crocodile_sc : MonoBehaviour
         int ix;
         Transform tr;
 
-        if(ids==true)//limitin dışındaysa
+        if(sinir_disi==true)//limitin dışındaysa
         {
             // rot_t=3 delays the next free turn after turning back from the map limit.
             rot_t=3;
@@ -359,28 +359,28 @@ public class crocodile_sc : MonoBehaviour
         }
 
         pos1=pos+transform.TransformDirection(Vector3.forward*LIM_SU);
-        float su;
-        su=Ana.TerHLimitsiz(pos1.x,pos1.z);
+        float th;
+        th=Ana.TerHLimitsiz(pos1.x,pos1.z);
 
-        bool ids2,ids3;//ids2 su ids3 agac
+        bool su_var,yakin;
 
-        ids2=false;ids3=false;
+        su_var=false;yakin=false;
 
-        if(su<Ana.su_y)
+        if(th<Ana.su_y)
         {
-            ids2=true;
+            su_var=true;
         }
         if(mode_yilana==1 || mode_yilana==2)
         {
-            ids3=true;
+            yakin=true;
         }
         if(saldiri_b==true)
         {
-            ids3=false;
+            yakin=false;
             carpma=false;
         }
 
-        if(ids2==true)//suyun üstüne bakıyorsa
+        if(su_var==true)//suyun üstüne bakıyorsa
         {
             // Makes the next free turn wait five times longer after turning away from water.
             rot_t*=5;
@@ -392,13 +392,13 @@ public class crocodile_sc : MonoBehaviour
             Quaternion ilk_rot = tr.rotation;
             tr.Rotate(0,ang,0);
             pos1=pos+tr.TransformDirection(Vector3.forward*LIM_SU);
-            su=Ana.TerHLimitsiz(pos1.x,pos1.z);
-            while(su<Ana.su_y+0.1f && ix<11)
+            th=Ana.TerHLimitsiz(pos1.x,pos1.z);
+            while(th<Ana.su_y+0.1f && ix<11)
             {
                 tr.Rotate(0,30,0);
                 ix++;
                 pos1=pos+tr.TransformDirection(Vector3.forward*LIM_SU);
-                su=Ana.TerHLimitsiz(pos1.x,pos1.z);
+                th=Ana.TerHLimitsiz(pos1.x,pos1.z);
             }
             float yeni_y = tr.rotation.eulerAngles.y;
             tr.rotation = ilk_rot;
@@ -406,7 +406,7 @@ public class crocodile_sc : MonoBehaviour
             bk=true;bk_c=0;bk_t=2.0f;return;
         }
         // A plain hit with no snake near turns it around by 150 to 210 degrees.
-        if(ids3==false && carpma==true)//agaç değilse
+        if(yakin==false && carpma==true)//agaç değilse
         {
             carpma=false;
             ang=Random.Range(150f,210f);
@@ -416,64 +416,64 @@ public class crocodile_sc : MonoBehaviour
         // Near the snake, it picks a heading inside both the 75 degree cone around the snake's
         // heading and the backward arc of its own heading. If the two ranges do not overlap, the
         // backward arc alone is used.
-        if(ids3==true && carpma==true)//agaçla carpma
+        if(yakin==true && carpma==true)//agaçla carpma
         {
             carpma=false;
-            float su1,su2,su3,su4,su5,su6,su7;
+            float a1,a2,yilan_min,yilan_max,arka_min,arka_max,alt;
             ang=Ana.aaaaBas.transform.rotation.eulerAngles.y;
             // the player's heading within 180 degrees of our back, so neither range wraps at ±180
             ang = Ana.Aci180(ang - transform.rotation.eulerAngles.y - 180f) + transform.rotation.eulerAngles.y + 180f;
-            su1=ang+75;
-            su2=ang-75;
-            if(su2<su1)
+            a1=ang+75;
+            a2=ang-75;
+            if(a2<a1)
             {
-                su3=su2;
-                su4=su1;
+                yilan_min=a2;
+                yilan_max=a1;
             }
             else
             {
-                su3=su1;
-                su4=su2;
+                yilan_min=a1;
+                yilan_max=a2;
             }
 
             ang=this.transform.rotation.eulerAngles.y;
-            su1=ang+260;
-            su2=ang+100;
-            if(su2<su1)
+            a1=ang+260;
+            a2=ang+100;
+            if(a2<a1)
             {
-                su5=su2;
-                su6=su1;
+                arka_min=a2;
+                arka_max=a1;
             }
             else
             {
-                su5=su1;
-                su6=su2;
+                arka_min=a1;
+                arka_max=a2;
             }
 
-            if(su3<su5)
+            if(yilan_min<arka_min)
             {
-                su7=su5;
+                alt=arka_min;
             }
             else
             {
-                su7=su3;
+                alt=yilan_min;
             }
-            if(su4<su6)
+            if(yilan_max<arka_max)
             {
-                su2=su4;
+                a2=yilan_max;
             }
             else
             {
-                su2=su6;
+                a2=arka_max;
             }
 
-            if(su7<su2)
+            if(alt<a2)
             {
-                ang=Random.Range(su7,su2);
+                ang=Random.Range(alt,a2);
             }
             else
             {
-                ang=Random.Range(su5,su6);
+                ang=Random.Range(arka_min,arka_max);
             }
 
             RotEmirVerEuler(ang,0.3f);
@@ -513,7 +513,7 @@ public class crocodile_sc : MonoBehaviour
             RotEmirVerQuad(qu,0.4f);
             bk=true;bk_c=0;bk_t=0.45f;return;
         }
-        if(ids3==true)
+        if(yakin==true)
         {
             pos1=transform.position+transform.TransformDirection(new Vector3(0,0,0.2f));
             
@@ -1339,9 +1339,9 @@ public class crocodile_sc : MonoBehaviour
     /// </summary>
     void Imp(uint renk_zorluk)
     {
-        uint av,ds;
+        uint av,lev;
         // The thousands part is kept before the modulo below overwrites renk_zorluk.
-        ds=renk_zorluk/1000;
+        lev=renk_zorluk/1000;
         renk_zorluk=renk_zorluk%1000;
         av=renk_zorluk;
         // Cases are 1-based, so av 0 maps to bar set 01.
@@ -1490,7 +1490,7 @@ public class crocodile_sc : MonoBehaviour
         }
         eng=1f;
         eng_sp.GetComponent<UISlider>().value=0;
-        rende.material.mainTexture=tx[Ana.levs[ds].avlar[av].renk];
+        rende.material.mainTexture=tx[Ana.levs[lev].avlar[av].renk];
         cldr.enabled=true;
         cldr.isTrigger=false;
         gameObject.rigidbody.useGravity=true;
@@ -1511,7 +1511,7 @@ public class crocodile_sc : MonoBehaviour
         float mt_zorluk=Ana.man_zorluk+0.5f;
 
         #region zorlukhiz
-        zor=Ana.levs[ds].avlar[av].hiz_p;
+        zor=Ana.levs[lev].avlar[av].hiz_p;
         zor_sonuc=mt_zorluk*zor;
         // Each scaled factor is capped at 1 so the derived timings never go below their minimum.
         if(zor_sonuc>1f)zor_sonuc=1f;
@@ -1522,7 +1522,7 @@ public class crocodile_sc : MonoBehaviour
         hiz_t=1.0f;
         #endregion
         #region hiz min-max
-        zor=Ana.levs[ds].avlar[av].hiz_v;
+        zor=Ana.levs[lev].avlar[av].hiz_v;
         zor_sonuc=mt_zorluk*zor;
         if(zor_sonuc>1f)zor_sonuc=1f;
         // zor_sonuc 0 gives 0.4 to 0.6 times speedrun, 1 gives 1.1 to 1.65 times speedrun.
@@ -1531,7 +1531,7 @@ public class crocodile_sc : MonoBehaviour
         hiz=Ana.speedrun;
         #endregion
         #region norotyerotattek
-        zor=Ana.levs[ds].avlar[av].rot_p;
+        zor=Ana.levs[lev].avlar[av].rot_p;
         zor_sonuc=mt_zorluk*zor;
         if(zor_sonuc>1f)zor_sonuc=1f;
         // zor_sonuc 0 gives turn intervals of 1.7 to 5.1 s, 1 gives 0.1 to 0.3 s.
@@ -1539,7 +1539,7 @@ public class crocodile_sc : MonoBehaviour
         rot_max_t=rot_min_t*3f;
         rot_t=1f;
 
-        zor=Ana.levs[ds].avlar[av].rot_t;
+        zor=Ana.levs[lev].avlar[av].rot_t;
         zor_sonuc=mt_zorluk*zor;
         if(zor_sonuc>1f)zor_sonuc=1f;
         // The duration of a free turn is roty_sertlik*10 in RotSerbest, so this range is 0.1 to 2
@@ -1547,14 +1547,14 @@ public class crocodile_sc : MonoBehaviour
         roty_sertlik=(0.1f+(1.9f*(1f-zor_sonuc)));
         roty_sertlik*=0.1f;
 
-        zor=Ana.levs[ds].avlar[av].rot_y;
+        zor=Ana.levs[lev].avlar[av].rot_y;
         zor_sonuc=mt_zorluk*zor;
         if(zor_sonuc>1f)zor_sonuc=1f;
         // Free-turn angle, 5 to 20 degrees at zor_sonuc 0 and 22 to 88 degrees at 1.
         roty_genis_min=5+(17f*zor_sonuc);
         roty_genis_max=roty_genis_min*4f;
 
-        zor=Ana.levs[ds].avlar[av].rot_o;
+        zor=Ana.levs[lev].avlar[av].rot_o;
         // rot_o is not scaled by difficulty; it sets the chance of turning the negative way, 0.9
         // at rot_o 0 and 0.1 at rot_o 1.
         rot_denge_o=0.1f+(0.8f*(1f-zor));
@@ -1566,8 +1566,8 @@ public class crocodile_sc : MonoBehaviour
 
         // ekA 1 gives 0.7 and ekA 0 gives 2.7. The value is also used as the bite hit time in
         // Anim, and the anger bar shows 2.6 minus it.
-        anger= 0.7f+((1f-Ana.levs[ds].avlar[av].ekA)*2);
-        courage=Ana.levs[ds].avlar[av].ekB;
+        anger= 0.7f+((1f-Ana.levs[lev].avlar[av].ekA)*2);
+        courage=Ana.levs[lev].avlar[av].ekB;
 
         ces_sp.GetComponent<UISlider>().value=courage;
         kiz_sp.GetComponent<UISlider>().value=2.6f-anger;
