@@ -625,12 +625,12 @@ public class goat_sc : MonoBehaviour
 			if (!a1)
 			{
 				RaycastHit hit;
-				Vector3 fwd = new Vector3(transform.position.x,transform.position.y,transform.position.z);
-				Vector3 fwad = ((Vector3)transform.TransformDirection(Vector3.forward * 1f));
-				Ray rayy = new Ray(fwd, fwad);
-				Debug.DrawRay(fwd, fwad);
+				Vector3 ray_bas = new Vector3(transform.position.x,transform.position.y,transform.position.z);
+				Vector3 ray_yon = transform.TransformDirection(Vector3.forward * 1f);
+				Ray ray = new Ray(ray_bas, ray_yon);
+				Debug.DrawRay(ray_bas, ray_yon);
 				
-				if (Physics.Raycast(rayy, out hit, AGAC_MESAFE))
+				if (Physics.Raycast(ray, out hit, AGAC_MESAFE))
 				{
 					
 					
@@ -873,8 +873,8 @@ public class goat_sc : MonoBehaviour
 			break;
 		case 3:
 			// Charging goats move at twice hiz_sinirli but stop within 1 unit of the hunter.
-			float sdas = Vector3.Distance(Ana.aaaaBas.transform.position,transform.position);
-			if (sdas > 1f) {
+			float mesafe = Vector3.Distance(Ana.aaaaBas.transform.position,transform.position);
+			if (mesafe > 1f) {
 				transform.position = transform.position + transform.TransformDirection(Vector3.forward*hiz_sinirli*2f*Time.deltaTime);
 			}
 			break;
@@ -976,29 +976,29 @@ public class goat_sc : MonoBehaviour
 		// Moves the bar 2 units above the goat into UI space. It assumes a 1280x720 root that is
 		// stretched on the longer side, with the origin at screen centre. For 1920x1080 this gives
 		// 1280x720, and for 4:3 it gives 1280x960.
-		Vector3 wp = transform.position+(transform.TransformDirection(Vector3.up*2f));
-		Vector3 sp = Ana.play_cam.WorldToViewportPoint(wp);	
+		Vector3 yer = transform.position+(transform.TransformDirection(Vector3.up*2f));
+		Vector3 ekran = Ana.play_cam.WorldToViewportPoint(yer);	
 		float h,w;
 		h = Screen.height;
 		w = Screen.width;
 		float r = h/w;
-		float rb = (9f/16f)/r;
+		float oran_duzelt = (9f/16f)/r;
 		
 		if (r <= 9f/16f) {
-			w = 1280f*rb;
+			w = 1280f*oran_duzelt;
 			h = 720f;
 		} else {
-			h = 720f*(1f/rb);
+			h = 720f*(1f/oran_duzelt);
 			w = 1280f;
 		}
 		
-		sp.x = sp.x * w;
-		sp.x = sp.x - w/2f;
+		ekran.x = ekran.x * w;
+		ekran.x = ekran.x - w/2f;
 		
-		sp.y = sp.y * h;
-		sp.y = sp.y - h/2f;
+		ekran.y = ekran.y * h;
+		ekran.y = ekran.y - h/2f;
 		
-		eng_sp.transform.localPosition = sp; 
+		eng_sp.transform.localPosition = ekran; 
 	}
 	
 
