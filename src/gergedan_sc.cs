@@ -304,19 +304,19 @@ public class gergedan_sc : MonoBehaviour
 		}
 
 	
-        bool dur = false;
+        bool sinir_disi = false;
 
 
 
 		if (Mathf.Abs(transform.position.x) > Ana.TH) {
-			dur = true;		
+			sinir_disi = true;		
 		}
 		
 		if (Mathf.Abs(transform.position.z) > Ana.TH) {
-			dur = true;		
+			sinir_disi = true;		
 		}
 
-        if (dur)
+        if (sinir_disi)
         {//cikis engeli
 			rot_t = 3;
 			int c = 0;
@@ -342,17 +342,17 @@ public class gergedan_sc : MonoBehaviour
 			bk_t = 2;
             return;
         }
-		bool su2 = false;
-		bool kaya2 = false;
+		bool su_var = false;
+		bool yakin = false;
         Vector3 p = pos + transform.TransformDirection(Vector3.forward * LIM_SU);
         float y = Ana.TerHLimitsiz(p.x, p.z);
 
         if (y < Ana.su_y) { // suyun icindeyse
-			su2 = true;
+			su_var = true;
 		}
-		if(mode_yilana == 1 || mode_yilana == 2) kaya2 = true;
-        if (saldiri_b) { kaya2 = false; carpma = false; }
-		if(su2){
+		if(mode_yilana == 1 || mode_yilana == 2) yakin = true;
+        if (saldiri_b) { yakin = false; carpma = false; }
+		if(su_var){
 			rot_t*=5;
 			int c = 0;
 			y = Random.Range(10, 320);
@@ -378,7 +378,7 @@ public class gergedan_sc : MonoBehaviour
 			return;
 		}
 
-		if(!kaya2 && carpma){//diger caprsa dur
+		if(!yakin && carpma){//diger caprsa sinir_disi
 			carpma = false;
 			y = UnityEngine.Random.Range(150f, 210);
 			RotEmirVerSagaSola (y, 0.3f);
@@ -391,7 +391,7 @@ public class gergedan_sc : MonoBehaviour
 		// When blocked near the player, it chooses a heading inside both the window of ±75 degrees
 		// around the player's heading and the window of 100 to 260 degrees from its own heading.
 		// If the two do not overlap, it uses its own window.
-		if(kaya2 && carpma){//diger caprsa dur
+		if(yakin && carpma){//diger caprsa sinir_disi
 			carpma = false;
 			y = Ana.aaaaBas.transform.rotation.eulerAngles.y;
 			// the player's heading within 180 degrees of our back, so neither range wraps at ±180
@@ -475,7 +475,7 @@ public class gergedan_sc : MonoBehaviour
             return; // Bunun haricindeki tüm iþlemleri kesiyorum
         }
 
-		if (kaya2)
+		if (yakin)
 		{
             Vector3 p2 = pos + transform.TransformDirection(Vector3.forward * 0.2f);
 
@@ -692,11 +692,11 @@ public class gergedan_sc : MonoBehaviour
 		// Stops instead of stepping closer to the player.
 		if (mode_yilana == 1 || mode_yilana == 2) {
 
-			float su_uzak = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
+			float mesafe = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			p = pos + transform.TransformDirection(Vector3.forward * 0.1f);
-			float su_yakin = Vector3.Distance(Ana.aaaaBas.transform.position, p);
+			float mesafe_ileri = Vector3.Distance(Ana.aaaaBas.transform.position, p);
 
-			if(su_yakin < su_uzak){
+			if(mesafe_ileri < mesafe){
 				mov_mode = 2;
 				return;
 			}
@@ -721,12 +721,10 @@ public class gergedan_sc : MonoBehaviour
         switch (mov_mode)
         {
             case 0:
-			Vector3 pf = transform.position + transform.TransformDirection (Vector3.forward * hiz * Time.deltaTime);
-			transform.position = pf;
+			transform.position += transform.TransformDirection (Vector3.forward * hiz * Time.deltaTime);
                 break;
             case 1:
-			Vector3 p2f = transform.position + transform.TransformDirection (Vector3.forward * hiz_sinirli * Time.deltaTime);
-			transform.position = p2f;
+			transform.position += transform.TransformDirection (Vector3.forward * hiz_sinirli * Time.deltaTime);
                 break;
             case 2://durma
                 break;
@@ -813,8 +811,8 @@ public class gergedan_sc : MonoBehaviour
 		ces_sp.GetComponent<UISlider> ().value = courage + Random.Range (0.0001f, 0.001f);
 		kiz_sp.GetComponent<UISlider> ().value = 2.6f - anger + Random.Range (0.0001f, 0.001f);
 
-		Vector3 flag_top_parent = transform.position + transform.TransformDirection (Vector3.up * 2);
-		Vector3 a1 = Ana.play_cam.WorldToViewportPoint 				(flag_top_parent);
+		Vector3 yer = transform.position + transform.TransformDirection (Vector3.up * 2);
+		Vector3 a1 = Ana.play_cam.WorldToViewportPoint 				(yer);
 					float xx, yy;
 					yy = Screen.height;
 					xx = Screen.width;
