@@ -594,7 +594,6 @@ public class lion_sc : MonoBehaviour {
                 rot_c =0;
 				
 				rot_t=Random.Range(rot_min_t, rot_max_t);
-				float tt;
 				{
 					float srt;
 					srt = roty_sertlik*10;
@@ -604,8 +603,7 @@ public class lion_sc : MonoBehaviour {
 					{
 						rotyy = (-1)*rotyy;
 					}
-					tt = rotyy;
-					RotEmirVerSagaSola(tt, srt);
+					RotEmirVerSagaSola(rotyy, srt);
 				}
 			}
     }

@@ -320,7 +320,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 			// Starts at a random yaw, then steps by 30 degrees up to 11 times until a point 9
 			// ahead is inside ±TH. After 11 tries the last heading is kept even if it is still
 			// outside.
-			float turn = (float)UnityEngine.Random.Range(10, 320);
+			float turn = UnityEngine.Random.Range(10, 320);
 			UnityEngine.Transform body = base.transform;
 			UnityEngine.Quaternion firstRotation = body.rotation;
 			body.Rotate(0f, turn, 0f);
@@ -366,7 +366,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 				// until RotSerbest redraws it.
 				this.rot_t *= 5f;
 				int tries = 0;
-				float turn = (float)UnityEngine.Random.Range(10, 320);
+				float turn = UnityEngine.Random.Range(10, 320);
 				UnityEngine.Transform body = base.transform;
 				UnityEngine.Quaternion firstRotation = body.rotation;
 				body.Rotate(0f, turn, 0f);
@@ -508,7 +508,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 					if (UnityEngine.Vector3.Distance(step, Ana.aaaaBas.transform.position) < UnityEngine.Vector3.Distance(this.pos, Ana.aaaaBas.transform.position))
 					{
 						float target = Ana.aaaaBas.transform.rotation.eulerAngles.y;
-						float offset = (float)UnityEngine.Random.Range(-75, 75);
+						float offset = UnityEngine.Random.Range(-75, 75);
 						target += offset;
 						this.RotEmirVerEuler(target, 0.3f);
 						this.bk = true;
@@ -805,7 +805,7 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 			if (this.saldiri_c > this.saldiri_t)
 			{
 				this.saldiri_c = 0f;
-				this.saldiri_t = (float)UnityEngine.Random.Range(2, 5);
+				this.saldiri_t = UnityEngine.Random.Range(2, 5);
 				if (this.saldiri_b)
 				{
 					float stopChance = 1f - this.courage;
@@ -866,8 +866,8 @@ public class wolf_sc : UnityEngine.MonoBehaviour
 		this.kiz_sp.GetComponent<UISlider>().value = 2.6f - this.anger + UnityEngine.Random.Range(0.0001f, 0.001f);
 		UnityEngine.Vector3 position = base.transform.position + base.transform.TransformDirection(UnityEngine.Vector3.up * 2f);
 		UnityEngine.Vector3 viewport = Ana.play_cam.WorldToViewportPoint(position);
-		float height = (float)UnityEngine.Screen.height;
-		float width = (float)UnityEngine.Screen.width;
+		float height = UnityEngine.Screen.height;
+		float width = UnityEngine.Screen.width;
 		// Maps the viewport to a 1280x720 UI space fitted to aspect. For a 16:9 screen the aspect
 		// is 0.5625, the ratio 1, and the UI size 1280x720, centred at 0,0.
 		float aspect = height / width;
