@@ -152,18 +152,18 @@ public float zehirdevrede_c;
 						// Gain is (gap/10)^3 * 0.05, clamped to 0.05..0.1. A 20 degree gap gives
 						// 0.4, capped to 0.1, so the camera turns 2 degrees this frame. A 5 degree
 						// gap gives 0.006, raised to 0.05, so it turns 0.25 degrees.
-						float cccc=Diff/10;	
+						float kazanc=Diff/10;	
 					
-						 cccc =Mathf.Pow(cccc,3);
-						 cccc =Mathf.Abs(cccc);
+						 kazanc =Mathf.Pow(kazanc,3);
+						 kazanc =Mathf.Abs(kazanc);
 						
-						cccc *=0.05f;
+						kazanc *=0.05f;
 						
 						
-						if(cccc>0.1f) cccc =0.1f;
-						if(cccc<0.05f) cccc=0.05f;	
+						if(kazanc>0.1f) kazanc =0.1f;
+						if(kazanc<0.05f) kazanc=0.05f;	
 						
-						Diff *=cccc;
+						Diff *=kazanc;
 						
                         SourceAngle += Diff;
 		
@@ -183,18 +183,18 @@ public float zehirdevrede_c;
                             Diff -= 360;
                         }
 						
-								cccc=Diff;	
+								kazanc=Diff;	
 						
-						 cccc =Mathf.Abs(cccc);
-						cccc	*=0.02f;
+						 kazanc =Mathf.Abs(kazanc);
+						kazanc	*=0.02f;
 						
-						if(cccc>0.05f) cccc =0.05f;
-						if(cccc<0.005f) cccc=0.005f;
+						if(kazanc>0.05f) kazanc =0.05f;
+						if(kazanc<0.005f) kazanc=0.005f;
 						
 						// After clamping to 0.005..0.05 this is scaled down again, so pitch
 						// follows at most 0.01% of the gap per frame.
-						cccc *=0.002f;				
-						Diff *=cccc;
+						kazanc *=0.002f;				
+						Diff *=kazanc;
 						
                         SourceAngle2 += Diff;
 		
@@ -202,47 +202,47 @@ public float zehirdevrede_c;
 					
 					transform.rotation =Quaternion.Euler(position);
 					
-					Vector3 acs2=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.right*-5.5f+Vector3.up*3f+Vector3.forward*-2.2f);
+					Vector3 hedef=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.right*-5.5f+Vector3.up*3f+Vector3.forward*-2.2f);
 		
-		Vector3 mesafe11=new Vector3();
-		 mesafe11=transform.position ;
+		Vector3 kam_pos=new Vector3();
+		 kam_pos=transform.position ;
 		
-		Vector3 yazi=new Vector3();
-		yazi.y=acs2.y-mesafe11.y;
-		yazi.x=acs2.x-mesafe11.x;
-		yazi.z=acs2.z-mesafe11.z;
+		Vector3 fark=new Vector3();
+		fark.y=hedef.y-kam_pos.y;
+		fark.x=hedef.x-kam_pos.x;
+		fark.z=hedef.z-kam_pos.z;
 		
-		Vector3 yazi2=new Vector3();
-		yazi2=yazi; 
+		Vector3 kazanc_v=new Vector3();
+		kazanc_v=fark; 
 		
 		// Gain per axis is gap^4 * 0.75, clamped to 0.05..0.15, so the camera closes 5% to 15% of
 		// the gap each frame.
-		yazi2.x=Mathf.Pow(yazi2.x,4);
-		yazi2.y=Mathf.Pow(yazi2.y,4);
-		yazi2.z=Mathf.Pow(yazi2.z,4);
+		kazanc_v.x=Mathf.Pow(kazanc_v.x,4);
+		kazanc_v.y=Mathf.Pow(kazanc_v.y,4);
+		kazanc_v.z=Mathf.Pow(kazanc_v.z,4);
 		
 		
-		yazi2.x=Mathf.Abs(yazi2.x);
-		yazi2.y=Mathf.Abs(yazi2.y);
-		yazi2.z=Mathf.Abs(yazi2.z);
+		kazanc_v.x=Mathf.Abs(kazanc_v.x);
+		kazanc_v.y=Mathf.Abs(kazanc_v.y);
+		kazanc_v.z=Mathf.Abs(kazanc_v.z);
 		
 		
-		yazi2 *=0.75f;
+		kazanc_v *=0.75f;
 		
-		if(yazi2.x>0.15) yazi2.x=0.15f; 
-		if(yazi2.y>0.15) yazi2.y=0.15f; 
-		if(yazi2.z>0.15) yazi2.z=0.15f;
-		 if(yazi2.x<0.05f) yazi2.x=0.05f; 
-		if(yazi2.y<0.05f) yazi2.y=0.05f; 
-		 if(yazi2.z<0.05f) yazi2.z=0.05f; 
+		if(kazanc_v.x>0.15) kazanc_v.x=0.15f; 
+		if(kazanc_v.y>0.15) kazanc_v.y=0.15f; 
+		if(kazanc_v.z>0.15) kazanc_v.z=0.15f;
+		 if(kazanc_v.x<0.05f) kazanc_v.x=0.05f; 
+		if(kazanc_v.y<0.05f) kazanc_v.y=0.05f; 
+		 if(kazanc_v.z<0.05f) kazanc_v.z=0.05f; 
 		 
-		 yazi.x=yazi.x*yazi2.x;;
-		  yazi.y=yazi.y*yazi2.y;;
-		   yazi.z=yazi.z*yazi2.z;;
+		 fark.x=fark.x*kazanc_v.x;;
+		  fark.y=fark.y*kazanc_v.y;;
+		   fark.z=fark.z*kazanc_v.z;;
 		 
-		 mesafe11 +=yazi;
+		 kam_pos +=fark;
 		 
-		 transform.position=mesafe11;
+		 transform.position=kam_pos;
 			
 				}
 				else
@@ -269,18 +269,18 @@ public float zehirdevrede_c;
                             Diff -= 360;
                         }
 						
-						float cccc=Diff/10;	
+						float kazanc=Diff/10;	
 					
-						 cccc =Mathf.Pow(cccc,3);
-						 cccc =Mathf.Abs(cccc);
+						 kazanc =Mathf.Pow(kazanc,3);
+						 kazanc =Mathf.Abs(kazanc);
 						
-						cccc *=0.05f;
+						kazanc *=0.05f;
 						
 						
-						if(cccc>0.1f) cccc =0.1f;
-						if(cccc<0.05f) cccc=0.05f;
+						if(kazanc>0.1f) kazanc =0.1f;
+						if(kazanc<0.05f) kazanc=0.05f;
 						
-						Diff *=cccc;
+						Diff *=kazanc;
 						
                         SourceAngle += Diff;
 						
@@ -311,17 +311,17 @@ public float zehirdevrede_c;
 						
 						// Pitch gain is |gap|/10 * 0.01, clamped to 0.005..0.08. A 40 degree gap
 						// gives 0.04, so the camera pitches 1.6 degrees this frame.
-						cccc=Diff/10;
+						kazanc=Diff/10;
 							
-						 cccc =Mathf.Abs(cccc);
+						 kazanc =Mathf.Abs(kazanc);
 						
-						cccc *=0.01f;
+						kazanc *=0.01f;
 						
-						if(cccc>0.08f) cccc =0.08f;
-						if(cccc<0.005f) cccc=0.005f;
+						if(kazanc>0.08f) kazanc =0.08f;
+						if(kazanc<0.005f) kazanc=0.005f;
 						
 						
-						Diff *=cccc;
+						Diff *=kazanc;
 						
                         SourceAngle2 += Diff;
 						
@@ -333,21 +333,21 @@ public float zehirdevrede_c;
 					
 					transform.rotation =Quaternion.Euler(position);
 					
-			Vector3 acs2;
+			Vector3 hedef;
 			
 			if (Ana.fps_b)
-			acs2=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.up*1.8f+Vector3.back*0.2f);
+			hedef=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.up*1.8f+Vector3.back*0.2f);
 			else if (Ana.m_aaaa==55)
-			acs2=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.up*camy+Vector3.back*12);
+			hedef=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.up*camy+Vector3.back*12);
 			else
-			acs2=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.up*camy+Vector3.back*camz);
+			hedef=Ana.aaaa.transform.position+Ana.aaaa.transform.TransformDirection(Vector3.up*camy+Vector3.back*camz);
 			
 				
 			if (Ana.zehirdevrede_b)
 			
 			{
 				
-	acs2=Ana.go_zehir.transform.position+Ana.go_zehir.transform.TransformDirection(Vector3.up*2.2f+Vector3.back*5);
+	hedef=Ana.go_zehir.transform.position+Ana.go_zehir.transform.TransformDirection(Vector3.up*2.2f+Vector3.back*5);
 				
 	// Time.deltaTime is already scaled, so 0.05 s of game time passes at full speed before the
 	// slowdown starts.
@@ -373,91 +373,91 @@ public float zehirdevrede_c;
 				Ana.play_cam.fieldOfView =60;
 			}
 		
-		Vector3 mesafe11=new Vector3();
-		 mesafe11=transform.position ;
+		Vector3 kam_pos=new Vector3();
+		 kam_pos=transform.position ;
 		
-		Vector3 yazi=new Vector3();
-		yazi.y=acs2.y-mesafe11.y;
-		yazi.x=acs2.x-mesafe11.x;
-		yazi.z=acs2.z-mesafe11.z;
+		Vector3 fark=new Vector3();
+		fark.y=hedef.y-kam_pos.y;
+		fark.x=hedef.x-kam_pos.x;
+		fark.z=hedef.z-kam_pos.z;
 		
-		Vector3 yazi2=new Vector3();
-		yazi2=yazi; 
+		Vector3 kazanc_v=new Vector3();
+		kazanc_v=fark; 
 		
-		yazi2.x=Mathf.Pow(yazi2.x,4);
-		yazi2.y=Mathf.Pow(yazi2.y,4);
-		yazi2.z=Mathf.Pow(yazi2.z,4);
-		
-		
-		yazi2.x=Mathf.Abs(yazi2.x);
-		yazi2.y=Mathf.Abs(yazi2.y);
-		yazi2.z=Mathf.Abs(yazi2.z);
+		kazanc_v.x=Mathf.Pow(kazanc_v.x,4);
+		kazanc_v.y=Mathf.Pow(kazanc_v.y,4);
+		kazanc_v.z=Mathf.Pow(kazanc_v.z,4);
 		
 		
-		yazi2 *=0.75f;
+		kazanc_v.x=Mathf.Abs(kazanc_v.x);
+		kazanc_v.y=Mathf.Abs(kazanc_v.y);
+		kazanc_v.z=Mathf.Abs(kazanc_v.z);
 		
-		if(yazi2.x>0.45f) yazi2.x=0.45f; 
-		if(yazi2.y>0.45f) yazi2.y=0.45f; 
-		if(yazi2.z>0.45f) yazi2.z=0.45f;
+		
+		kazanc_v *=0.75f;
+		
+		if(kazanc_v.x>0.45f) kazanc_v.x=0.45f; 
+		if(kazanc_v.y>0.45f) kazanc_v.y=0.45f; 
+		if(kazanc_v.z>0.45f) kazanc_v.z=0.45f;
 		
 			
-		if(yazi2.x<0.05f) yazi2.x=0.05f; 
-		if(yazi2.y<0.05f) yazi2.y=0.05f; 
-		if(yazi2.z<0.05f) yazi2.z=0.05f; 
+		if(kazanc_v.x<0.05f) kazanc_v.x=0.05f; 
+		if(kazanc_v.y<0.05f) kazanc_v.y=0.05f; 
+		if(kazanc_v.z<0.05f) kazanc_v.z=0.05f; 
 		
 		// This step replaces the power-law gains above. Each axis gain grows linearly with the gap
 		// and is capped at 12.5 units sideways and forward and at 2.5 units vertically. A 6.25
 		// unit sideways gap gives 0.5 * 0.15 = 0.075, so the camera moves about 0.47 units this
 		// frame.
-		float xx2=Mathf.Abs(yazi.x);
+		float xx2=Mathf.Abs(fark.x);
 		float xx=0.2f;
 		
 		if(xx2 >12.5f) xx=1;
 		else
 		{
-			if(yazi.x==0) xx=0;
-			else xx = Mathf.Abs(yazi.x )/ 12.5f;
+			if(fark.x==0) xx=0;
+			else xx = Mathf.Abs(fark.x )/ 12.5f;
 		}
 		
-		 xx2=Mathf.Abs(yazi.y);
+		 xx2=Mathf.Abs(fark.y);
 		float yy=0.2f;
 		if(xx2 >2.5f) yy=1;
 		else
 		{
-			if(yazi.y==0) yy=0;
-			else yy = Mathf.Abs(yazi.y) / 2.5f;
+			if(fark.y==0) yy=0;
+			else yy = Mathf.Abs(fark.y) / 2.5f;
 		}
 		
-		 xx2=Mathf.Abs(yazi.z);
+		 xx2=Mathf.Abs(fark.z);
 		float zz=		0.2f;
 		if(xx2 >12.5f) zz=1;
 		else
 		{
-			if(yazi.z==0) zz=0;
-			else zz = Mathf.Abs(yazi.z) / 12.5f;
+			if(fark.z==0) zz=0;
+			else zz = Mathf.Abs(fark.z) / 12.5f;
 		}
 		
-		yazi2.x=xx*0.15f;
-		yazi2.y=yy*0.2f;
-		yazi2.z=zz*0.15f;
+		kazanc_v.x=xx*0.15f;
+		kazanc_v.y=yy*0.2f;
+		kazanc_v.z=zz*0.15f;
 		
 		// Enforce a minimum follow rate of 5% per frame, so a tiny gap still closes.
-		if(yazi2.x<0.05f) yazi2.x=0.05f; 
-		if(yazi2.y<0.05f) yazi2.y=0.05f; 
-		if(yazi2.z<0.05f) yazi2.z=0.05f; 
+		if(kazanc_v.x<0.05f) kazanc_v.x=0.05f; 
+		if(kazanc_v.y<0.05f) kazanc_v.y=0.05f; 
+		if(kazanc_v.z<0.05f) kazanc_v.z=0.05f; 
 		 
 		 // In first-person view and during the special attack the full gap is applied, so the
 		 // camera snaps to its target.
 		 if(Ana.fps_b!=true && Ana.zehirdevrede_b!=true)
 		 {
-		 yazi.x=yazi.x*yazi2.x;;
-		  yazi.y=yazi.y*yazi2.y;;
-		   yazi.z=yazi.z*yazi2.z;;
+		 fark.x=fark.x*kazanc_v.x;;
+		  fark.y=fark.y*kazanc_v.y;;
+		   fark.z=fark.z*kazanc_v.z;;
 		 }
 		 
-		 mesafe11 +=yazi;
+		 kam_pos +=fark;
 		 
-		 transform.position=mesafe11;
+		 transform.position=kam_pos;
 		 
 	}
 		}
