@@ -243,7 +243,7 @@ public class aaaa : MonoBehaviour {
 		// average resets every 25 frames.
 		if(++c_fizikivme > ( 0.5 / Time.deltaTime )) {
 			c_fizikivme = 0;
-			fps = ( 1f / ( total / (float)totalc ) ).ToString();
+			fps = ( 1f / ( total / totalc ) ).ToString();
 			total = 0f;
 			totalc = 0f;
 		}
@@ -251,7 +251,7 @@ public class aaaa : MonoBehaviour {
 		if(fps_cc > 10f) {
 			fps_cc = 0f;
 			// The long average covers about 10 seconds of frames.
-			fpst = ( 1f / ( (float)totalt / (float)totaltc ) ).ToString();
+			fpst = ( 1f / ( totalt / totaltc ) ).ToString();
 			totalt = 0f;
 			totaltc = 0f;
 		}

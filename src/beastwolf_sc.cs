@@ -1192,12 +1192,12 @@ public class beastwolf_sc : MonoBehaviour {
          if(tekseferPatla_b && Ana.dusus_b && Ana.preyToDie_go == gameObject){ Ana.as_dustu.Play(); patla_ps.Play(); tekseferPatla_b = false; }
       }else
       {
-      string qqq = co.collider.name + "12345";
-      if (qqq.Substring(0, 4) == "kaya")
+      string ad = co.collider.name + "12345";
+      if (ad.Substring(0, 4) == "kaya")
       {
          carpma = true;
       }else     
-      if (qqq.Substring(0, 4) == "agac")
+      if (ad.Substring(0, 4) == "agac")
       {
          carpma = true;
       }

@@ -984,13 +984,13 @@ public class boar_sc : MonoBehaviour {
 		lim=3f;
 		lim2=20f;
 		
-		float eee=0.5f;
+		float egim_adim=0.5f;
 		// A small per-frame correction always runs first. Then idling snaps tilt hard past 20
 		// degrees, while other modes allow up to 36 degrees before pulling back by 20.
 		if (rz>lim2){transform.Rotate(0,0,0-lim);}
 		if (rz<-lim2){transform.Rotate(0,0,0- -lim);}
-		if (rx>lim2){transform.Rotate(0-eee,0,0);}
-		if (rx<-lim2){transform.Rotate(0-(-eee)/1,0,0);}
+		if (rx>lim2){transform.Rotate(0-egim_adim,0,0);}
+		if (rx<-lim2){transform.Rotate(0-(-egim_adim)/1,0,0);}
 		
 		if (mode==1){
 			// OTURUR

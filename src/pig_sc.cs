@@ -838,7 +838,7 @@ public class pig_sc : MonoBehaviour {
 		// Changes viewport coordinates to NGUI pixels on a 1280x720 base that widens or grows
 		// taller to fit the aspect. Example: 1920x1080 gives k = h = 0.5625, so width 1280 and
 		// height 720, and a viewport of (0.5,0.5) maps to (0,0).
-		float k=(float)height/(float)width;
+		float k=height/width;
 		float h=0.5625f;
 		float o=h/k;
 		
