@@ -875,12 +875,12 @@ public class aslan_sc : MonoBehaviour {
 		mov_mode = 0;
 		
 		
-		Vector3 hvv;
+		Vector3 nokta;
 		float th;
 		
 		
-		hvv = pos + transform.TransformDirection(Vector3.forward * LIM_SU_RED);
-		if(Mathf.Abs(hvv.x) > Ana.THLIM || Mathf.Abs(hvv.z) > Ana.THLIM) {
+		nokta = pos + transform.TransformDirection(Vector3.forward * LIM_SU_RED);
+		if(Mathf.Abs(nokta.x) > Ana.THLIM || Mathf.Abs(nokta.z) > Ana.THLIM) {
 			
 			
 			mov_mode = 2;
@@ -891,8 +891,8 @@ public class aslan_sc : MonoBehaviour {
 		}
 		
 		
-		hvv = pos + transform.TransformDirection(Vector3.forward * LIM_SU_RED);
-		th = Ana.TerHLimitsiz(hvv.x, hvv.z);
+		nokta = pos + transform.TransformDirection(Vector3.forward * LIM_SU_RED);
+		th = Ana.TerHLimitsiz(nokta.x, nokta.z);
 		if(th < Ana.su_y) {
 			
 			mov_mode = 2;
@@ -921,8 +921,8 @@ public class aslan_sc : MonoBehaviour {
 		
 			float mesa = Vector3.Distance(Ana.aaaaBas.transform.position, pos);
 			
-			hvv = pos + transform.TransformDirection(Vector3.forward * 0.1f);
-			float yeniMesa = Vector3.Distance(Ana.aaaaBas.transform.position, hvv);
+			nokta = pos + transform.TransformDirection(Vector3.forward * 0.1f);
+			float yeniMesa = Vector3.Distance(Ana.aaaaBas.transform.position, nokta);
 			if(yeniMesa < mesa) {
 				mov_mode = 2;
 				return;
@@ -1390,11 +1390,11 @@ public class aslan_sc : MonoBehaviour {
 		
 		// This uses the collider's ToString, which starts with the object name; padding keeps
 		// Substring(0,5) safe.
-		string gb1 = co + "12345";
-		gb1 = gb1.Substring(0,5);
+		string ad = co + "12345";
+		ad = ad.Substring(0,5);
 		
 		
-		if(gb1 == "czehi") { // Zehir
+		if(ad == "czehi") { // Zehir
 			
 			
 			// Poison always kills. Points and the count for the level are given only if it was
@@ -1409,7 +1409,7 @@ public class aslan_sc : MonoBehaviour {
 				Ana.LevelOk();
 			}
 		}
-		else if(gb1 == "aaaaB") {
+		else if(ad == "aaaaB") {
 			
 			
 			// m_aaaa 100 is a light bite of 0.1 health and 2 a heavy bite of 0.2; other values do

@@ -1042,13 +1042,13 @@ public class boar_sc : MonoBehaviour {
 			}
 			return;
 		}
-		string aga;
-		aga=co.collider.name+"12345";
-		char ch=aga[4];
-		aga=aga.Substring(0,4);
-		if (aga=="kaya"){
+		string ad;
+		ad=co.collider.name+"12345";
+		char ch=ad[4];
+		ad=ad.Substring(0,4);
+		if (ad=="kaya"){
 			carpma=true;
-		} else if (aga=="agac"){
+		} else if (ad=="agac"){
 			carpma=true;
 		}
 

@@ -229,28 +229,28 @@ public class crocodile_sc : MonoBehaviour
         as_1.volume=0.9f*Ana.set_sound;
         as_2.volume=0.9f*Ana.set_sound;
         c_au+=Time.deltaTime;
-        int ids;
+        int ses;
         // Rechecks the sound only every 0.3 to 1.5 s, so the clip does not restart every frame.
         if(c_au>t_au)
         {
             c_au=0;
             if(mode_yilana==0)//idle
             {
-                ids=0;
+                ses=0;
             }
             else if(mode_yilana==1)//yakın
             {
-                ids=2;
+                ses=2;
             }
             else if(mode_yilana==2)//kova
             {
-                ids=1;
+                ses=1;
             }
             else//uzak
             {
-                ids=0;
+                ses=0;
             }
-            switch(ids)
+            switch(ses)
             {
                 case 0:
                 {
@@ -685,17 +685,17 @@ public class crocodile_sc : MonoBehaviour
         {
             hiz_c=0;
             hiz_t=Random.Range(hiz_min_t,hiz_max_t);
-            float ids;
-            ids=idle_o;
+            float olasilik;
+            olasilik=idle_o;
             if(mode_yilana==3)
             {
-                ids=0.95f;
+                olasilik=0.95f;
             }
             else if(mode_yilana==1 || mode_yilana==2)
             {
                 return;
             }
-            if(Ana.Sans(ids))
+            if(Ana.Sans(olasilik))
             {
                 mode=1;
             }
@@ -1334,7 +1334,7 @@ public class crocodile_sc : MonoBehaviour
 
     /// <summary>
     /// Re-arms a pooled crocodile. renk_zorluk packs a level index in the thousands and an animal
-    /// index below: 2007 gives ds=2, av=7. Only av%100 in 0..19 selects a bar set; any other value
+    /// index below: 2007 gives lev=2, av=7. Only av%100 in 0..19 selects a bar set; any other value
     /// leaves the bars unset and the later slider access fails.
     /// </summary>
     void Imp(uint renk_zorluk)

@@ -1244,8 +1244,8 @@ public class fil_sc : MonoBehaviour {
 	
 	/// <summary>
 	/// Recycles this animal for a new round. renk_zorluk packs level and slot: 3007 gives lev 3 and
-	/// rnk 7. rnk indexes Ana.levs[lev].avlar, while rnk % 100 + 1 only picks which set of bars to
-	/// use, so rnk 7 uses set 8.
+	/// av 7. av indexes Ana.levs[lev].avlar, while av % 100 + 1 only picks which set of bars to
+	/// use, so av 7 uses set 8.
 	/// </summary>
 	void Imp (uint renk_zorluk)
 	{
