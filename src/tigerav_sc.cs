@@ -1510,8 +1510,8 @@ public class tigerav_sc : MonoBehaviour {
 	
 	/// <summary>
 	/// Spawns or respawns the animal from a packed code: thousands select the level entry in
-	/// Ana.levs, the remainder selects the animal entry and its bar set. Example: 2015 gives zorluk
-	/// 2 and renk 15, which picks the 16th bar set.
+	/// Ana.levs, the remainder selects the animal entry and its bar set. Example: 2015 gives lev
+	/// 2 and av 15, which picks the 16th bar set.
 	/// </summary>
 	void Imp(uint renk_zorluk)
 	{
