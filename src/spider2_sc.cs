@@ -498,7 +498,6 @@ public class spider2_sc : MonoBehaviour {
 			aci=Random.Range(roty_genis_min,roty_genis_max);
 			if(Ana.Sans(rot_denge_o)){aci*=-1f;}
 			
-			
 			RotEmirVerSagaSola(aci,sure);
 		}
 	}
@@ -915,7 +914,6 @@ public class spider2_sc : MonoBehaviour {
 	//========
 	
 	void Duzeltme(){
-		
 		
 		float aci_x,aci_z;
 		
